@@ -944,7 +944,7 @@ namespace talteTro
 		{
 			// First throws InvalidOperationException when no variable has this name; if several
 			// match, the first is returned.
-			return LogVarList.First(v=>v.Varname==varname);
+			return LogVarList.First(v=>v.VarName==varname);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

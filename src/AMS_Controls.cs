@@ -235,7 +235,7 @@ namespace talteTro
     #region BaseLineBar
     partial class ASliderBar_Drag
     {
-        class BaseLineBar
+        public class BaseLineBar
         {
             public Pen BarPen;
             public Pen BarPen_bg;
@@ -248,7 +248,7 @@ namespace talteTro
     #region BarAdj
     partial class ASliderBar_Drag
     {
-        class BarAdj
+        public partial class BarAdj
         {
             //-----------------------------[BBLine架構]----------------------------//
             public BaseLineBar BBLine;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace talteTro
 {
-    public class AutoCompleteTextBox : TextBox
+    public partial class AutoCompleteTextBox : TextBox
     {
         private ListBox _listBox = new ListBox();
         private bool _isAdded = false;

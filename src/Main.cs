@@ -18,13 +18,13 @@ using talteTro.AMS;
 using talteTro.ECUSerial;
 using talteTro.Hex;
 using Microsoft.Win32;
-using talteTro.QB_DataControl;
+using static talteTro.QB_DataControl;
 using talteTro.PeripheralCheck;
 using System.Runtime.CompilerServices;
 
 namespace talteTro
 {
-    public class Main : Form
+    public partial class Main : Form
     {
         //Singleton
         [MethodImpl(MethodImplOptions.NoInlining)]

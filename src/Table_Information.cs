@@ -7,7 +7,7 @@ namespace talteTro
 	/// Plain data holder with public fields; nothing here validates sizes, limits or scaling, so
 	/// callers must keep them consistent.
 	/// </summary>
-	public class Table_Information : IDisposable
+	public partial class Table_Information : IDisposable
 	{
 		private bool disposed;
 
@@ -41,7 +41,7 @@ namespace talteTro
 
 		public float Gain;
 
-		public float Offset;
+		public int Offset;
 
 		public string BitDes;
 

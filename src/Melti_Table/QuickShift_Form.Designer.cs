@@ -20,7 +20,7 @@ namespace talteTro.Melti_Table
             this.toolStripButton_ReadAll = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.panel_QB = new System.Windows.Forms.Panel();
-            this.SliderBar_QS = new ASliderBar_QS();
+            this.SliderBar_QS = new ASliderBar_Drag();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.panel3 = new System.Windows.Forms.Panel();
             this.QS_Ten_AD = new System.Windows.Forms.TextBox();
@@ -246,7 +246,7 @@ namespace talteTro.Melti_Table
         private System.Windows.Forms.ToolStripButton toolStripButton_ReadAll;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
         private System.Windows.Forms.Panel panel_QB;
-        private ASliderBar_QS SliderBar_QS;
+        private ASliderBar_Drag SliderBar_QS;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.TextBox QS_Ten_AD;

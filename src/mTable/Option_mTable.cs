@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using talteTro.Melti_Table.Multi_Common;
+using static talteTro.Melti_Table.Multi_Common;
 using File_System;
 using QBDLL_Common;
 

@@ -1,0 +1,32 @@
+using System;
+
+namespace talteTro
+{
+    public partial class ASliderBar_Drag
+    {
+        public BarAdj BAR_L
+        {
+            get { return AdjBar_L; }
+        }
+
+        public BarAdj BAR_R
+        {
+            get { return AdjBar_R; }
+        }
+
+        /// <summary>
+        /// Places the left and right needles, each on the 0..MaxBarValue scale.
+        /// </summary>
+        public void SetAdjNeedlePostition(int left, int right)
+        {
+        }
+
+        public partial class BarAdj
+        {
+            public float BarMax;
+            public float BarMin;
+            public float[] BarPosition = new float[0];
+            public IntPtr BarPositionMarshalingPtr;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace talteTro
+{
+    partial class FavoriteForm
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace talteTro
+{
+    partial class MessageForm
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}

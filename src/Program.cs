@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Forms;
+
+namespace talteTro
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new Main(args));
+        }
+    }
+}
