@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace talteTro
+{
+    public partial class Main
+    {
+        /// <summary>
+        /// Shared state of the conventional (single) table forms.
+        /// </summary>
+        internal static class Conventional
+        {
+            internal delegate void MsgAccept(ref string[] tableValues, ref CommonDataDSet comData);
+
+            internal static CommonDataDSet ComData = new CommonDataDSet();
+            internal static Dictionary<string, string[]> t2BytesTable = new Dictionary<string, string[]>();
+            internal static TuneSettings _Settings = new TuneSettings();
+            internal static ManageFileRW _ManageFileRW = new ManageFileRW();
+            internal static ORom _ORom = new ORom();
+            internal static ResourceRW _ResourceRW = new ResourceRW();
+            internal static bool IsSaveDebugForm_En;
+            internal static bool IsScope3D_writeback_Onetime;
+            internal static MsgAccept IsMsgAcceptDelegate;
+            internal static List<string> SetIvieWTables = new List<string>();
+
+            internal static void update_TableIndexDebug(bool enable)
+            {
+            }
+
+            internal static void Set_TableIndexDebug(ref string[] tableInf)
+            {
+            }
+
+            internal static void EE_MAP_Edit_ExtraPara(ref AMPData_Analyze mfile, ref CommonDataDSet comData, ref List<EE_TableEditor> editors, int modifyIdx, ref ReadEE_Config config)
+            {
+            }
+
+            internal static void Re_DrawScopecenter(ref AMPData_Analyze mfile, ref CommonDataDSet comData)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Settings kept between table forms.
+        /// </summary>
+        internal class TuneSettings
+        {
+            public string TSAdj = "";
+            public int O2SFC_CL_BaiseR16;
+            public int VEModify_Idx;
+            public byte[] VE_D2_1 = new byte[64];
+            public string[] _TableValuesStr2_1 = new string[64];
+            public double[] _eng_t_ln = new double[25];
+        }
+
+        internal class ResourceRW
+        {
+            public Image port_red
+            {
+                get { return Properties.Resources.link; }
+            }
+        }
+
+        internal ManageFileRW _ManageFileRW = new ManageFileRW();
+    }
+}
