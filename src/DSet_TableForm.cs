@@ -80,6 +80,7 @@ namespace talteTro
         public DSet_TableForm(   Form mF,string tablename,ref AMPData_Analyze mfilez,ref System.Resources.ResourceManager LRM)
         {
             MForm = mF as Main;//主窗体
+            _Comm_Mix1 = MForm.Comm_Link;
             _LocRM = LRM;
             _MFile = mfilez;
             InitializeComponent();
@@ -170,8 +171,8 @@ namespace talteTro
             Tinf_TPSZero.TP = ComData.TavleInf[22];
 
 			// These two fields are static, so this assignment affects every open instance. Waiting
-			// must stay different from Learning, or the two branches of button_TPSZero_Click both
-			// run on one click.
+			// must stay different from Learning, or button_TPSZero_Click can never stop a learning
+			// run.
 			Tps_Waiting=0;
             Tps_Learning = 1;
             Tps_ZeroStatus = Tps_Waiting;
@@ -641,9 +642,9 @@ namespace talteTro
 			if (Tps_ZeroStatus == Tps_Waiting && LED_Idx1.Item[4] == On)
             {
                 Tps_LearningTimer.Enabled = true;
-
+                Tps_ZeroStatus = Tps_Learning;
             }
-            if (Tps_ZeroStatus == Tps_Learning && LED_Idx1.Item[4] == On)
+            else if (Tps_ZeroStatus == Tps_Learning && LED_Idx1.Item[4] == On)
             {
                 Tps_LearningTimer.Enabled = false;
 				Tps_ZeroStatus = Tps_Waiting;
@@ -759,8 +760,8 @@ namespace talteTro
                     == DialogResult.OK)
                 {
                     // The manager list index is the last character of the form name minus 1, so
-                    // the name must end in a digit from 1 to 9. Base.Owner must be a Main.
-                    List<EE_TableEditor> list_Manager = (List<EE_TableEditor>)(base.Owner as Main).
+                    // the name must end in a digit from 1 to 9. Base.MdiParent must be a Main.
+                    List<EE_TableEditor> list_Manager = (List<EE_TableEditor>)(base.MdiParent as Main).
                         _ManageFileRW.List_Manager[int.Parse(base.Name.Substring(base.Name.Length - 1, 1)) - 1];
                     list_Manager[0]._ECU_EETableName = ComData.TavleInf[0];
                     // Writes ReqEmCode.Init into fixed byte offsets across editors 0 and 3 to 6,
@@ -869,7 +870,8 @@ namespace talteTro
             this.TSButton_Save,
             this.toolStripSeparator2,
             this.toolStripButton_ShowAFR,
-            this.toolStripButton_IviewSbyS});
+            this.toolStripButton_IviewSbyS,
+            this.toolStripButton_Screenshot});
             this.TS_D23tabfun.Name = "TS_D23tabfun";
             this.D2TSLab_Adj.Name = "D2TSLab_Adj";
             this.TStextBox_adj.Name = "TStextBox_adj";
@@ -887,7 +889,13 @@ namespace talteTro
             this.toolStripSeparator5.Name = "toolStripSeparator5";
             this.toolStripButton_scope.Name = "toolStripButton_scope";
             this.toolStripButton_CellTrack.Name = "toolStripButton_CellTrack";
+            this.toolStripButton_CellTrack.Text = "Cell Track";
+            this.toolStripButton_CellTrack.CheckOnClick = true;
+            this.toolStripButton_CellTrack.Click += new System.EventHandler(this.toolStripButton_CellTrack_Click);
             this.toolStripButton_SynIview.Name = "toolStripButton_SynIview";
+            this.toolStripButton_SynIview.Text = "iView";
+            this.toolStripButton_SynIview.CheckOnClick = true;
+            this.toolStripButton_SynIview.Click += new System.EventHandler(this.toolStripButton_SynIview_Click);
             this.toolStripSeparator7.Name = "toolStripSeparator7";
             this.toolStripButton_smarttuning.Name = "toolStripButton_smarttuning";
             this.toolStripButton_HideGraph.Name = "toolStripButton_HideGraph";
@@ -895,6 +903,7 @@ namespace talteTro
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripButton_ShowAFR.Name = "toolStripButton_ShowAFR";
             this.toolStripButton_IviewSbyS.Name = "toolStripButton_IviewSbyS";
+            this.toolStripButton_IviewSbyS.Text = "Side by Side";
             this.toolStripButton_IviewSbyS.Click += new System.EventHandler(this.toolStripButton_IviewSbyS_Click);
             // 
             // panel1
@@ -915,10 +924,60 @@ namespace talteTro
             this.panel1.Controls.Add(this.button_TPSZero);
             this.panel1.Controls.Add(this.label4);
             this.panel1.Controls.Add(this.button_resetISC);
+            this.panel1.Controls.Add(this.comboBox_SAE_MotorType);
+            this.panel1.Controls.Add(this.comboBox_MultiParabase);
+            this.panel1.Controls.Add(this.button_DifCal);
+            this.panel1.Controls.Add(this.label36_DifCal);
+            this.panel1.Controls.Add(this.progressBar_runtiming);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Right;
+            this.panel1.Width = 240;
             this.panel1.Name = "panel1";
             this.vLabel_ScaleY.Name = "vLabel_ScaleY";
             this.label_ScaleX.Name = "label_ScaleX";
+            this.label_ScaleX.Location = new System.Drawing.Point(120, 6);
             this.label_TableName.Name = "label_TableName";
+            this.label_TableName.Location = new System.Drawing.Point(6, 6);
+            this.comboBox_SAE_MotorType.Location = new System.Drawing.Point(6, 32);
+            this.comboBox_SAE_MotorType.Items.AddRange(CoFile.MotorTypes);
+            this.label3.Location = new System.Drawing.Point(6, 62);
+            this.label3.Text = "VSS";
+            this.textBox_D1_VSS.Location = new System.Drawing.Point(110, 60);
+            this.textBox_D1_VSS.Visible = false;
+            this.label2.Location = new System.Drawing.Point(6, 88);
+            this.label2.Text = "VVA";
+            this.textBox_D1_VVA.Location = new System.Drawing.Point(110, 86);
+            this.textBox_D1_VVA.Visible = false;
+            this.label1.Location = new System.Drawing.Point(6, 114);
+            this.label1.Text = "Fan";
+            this.textBox_D1_Fan.Location = new System.Drawing.Point(110, 112);
+            this.textBox_D1_Fan.Visible = false;
+            this.label_RPMLimit.Location = new System.Drawing.Point(6, 140);
+            this.label_RPMLimit.Text = "RPM Limit";
+            this.textBox_D1_RPMLimit.Location = new System.Drawing.Point(110, 138);
+            this.LED_Index.Location = new System.Drawing.Point(6, 166);
+            this.LED_Index.Size = new System.Drawing.Size(200, 16);
+            this.label_tpsZero.Location = new System.Drawing.Point(6, 190);
+            this.label_tpsZero.Text = "TPS Zero";
+            this.comboBox_MultiParabase.Location = new System.Drawing.Point(6, 214);
+            this.comboBox_MultiParabase.Items.AddRange(MultiParas);
+            this.comboBox_MultiParabase.SelectedIndex = 0;
+            this.button_TPSZero.Location = new System.Drawing.Point(130, 212);
+            this.button_TPSZero.Text = TuneConst.LearnText;
+            this.label4.Location = new System.Drawing.Point(6, 248);
+            this.label4.Text = "ISC";
+            this.button_resetISC.Location = new System.Drawing.Point(110, 244);
+            this.button_resetISC.Text = "Reset ISC";
+            this.button_DifCal.Location = new System.Drawing.Point(6, 276);
+            this.label36_DifCal.Location = new System.Drawing.Point(110, 280);
+            this.progressBar_runtiming.Location = new System.Drawing.Point(6, 306);
+            this.dataTable.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataTable.Columns.Add("Table", "Table");
+            this.dataTable.Columns.Add("Value", "Value");
+            this.dataTable.Columns[0].ReadOnly = true;
+            this.Scope3D.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.Scope3D.Height = 100;
+            this.Tps_LearningTimer.Interval = 1000;
+            this.Tps_LearningTimer.Tick += new System.EventHandler(this.TpsLearmTimer_Tick);
             this.textBox_D1_VSS.Name = "textBox_D1_VSS";
             this.textBox_D1_VSS.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_D1_N_KeyPress);
             this.textBox_D1_VSS.LostFocus += new System.EventHandler(this.textBox_D1_N_LostFocus);
@@ -954,8 +1013,11 @@ namespace talteTro
             // 
             // DSet_TableForm
             // 
+            this.Controls.Add(this.dataTable);
+            this.Controls.Add(this.Scope3D);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.TS_D23tabfun);
+            this.ClientSize = new System.Drawing.Size(640, 420);
             this.Name = "DSet_TableForm";
             this.Activated += new System.EventHandler(this.D23_TableForm_Activated);
             this.Deactivate += new System.EventHandler(this.D23_TableForm_Deactivate);

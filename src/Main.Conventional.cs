@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 
 namespace talteTro
 {
@@ -12,8 +13,8 @@ namespace talteTro
         {
             internal delegate void MsgAccept(ref string[] tableValues, ref CommonDataDSet comData);
 
-            internal static CommonDataDSet ComData = new CommonDataDSet();
-            internal static Dictionary<string, string[]> t2BytesTable = new Dictionary<string, string[]>();
+            internal static CommonDataDSet ComData = new CommonDataDSet { TbValueStart_RowCount = 1 };
+            internal static Dictionary<string, string[]> t2BytesTable = stock.Catalog.Where(r => r[0] == "R").ToDictionary(r => r[1], r => r.Skip(1).ToArray());
             internal static TuneSettings _Settings = new TuneSettings();
             internal static ManageFileRW _ManageFileRW = new ManageFileRW();
             internal static ORom _ORom = new ORom();
@@ -33,6 +34,11 @@ namespace talteTro
 
             internal static void EE_MAP_Edit_ExtraPara(ref AMPData_Analyze mfile, ref CommonDataDSet comData, ref List<EE_TableEditor> editors, int modifyIdx, ref ReadEE_Config config)
             {
+                if (config._WriteFlag)
+                {
+                    editors[17]._CheckEditIndex = modifyIdx;
+                    editors[17]._CheckEditValue = editors[17]._TableValues[modifyIdx];
+                }
             }
 
             internal static void Re_DrawScopecenter(ref AMPData_Analyze mfile, ref CommonDataDSet comData)
@@ -61,6 +67,14 @@ namespace talteTro
             }
         }
 
-        internal ManageFileRW _ManageFileRW = new ManageFileRW();
+        internal ManageFileRW _ManageFileRW = Conventional._ManageFileRW;
+
+        /// <summary>
+        /// The link the table forms send through.
+        /// </summary>
+        internal Comm_Mix Comm_Link
+        {
+            get { return comm; }
+        }
     }
 }

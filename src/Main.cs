@@ -1063,6 +1063,7 @@ private void label_IGT_Tab2_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void label_Set_Tab3_Click(object sender, EventArgs e)
 {
+OpenTableForm(ECUDB_STD.NAB_SP1);
 }
 
 
@@ -1087,6 +1088,8 @@ private void label_Chart_Tab5_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void button_Import_Click(object sender, EventArgs e)
 {
+if (openFileDialog.ShowDialog() == DialogResult.OK)
+Import_FileOpen(openFileDialog.FileName);
 }
 
 
@@ -1095,6 +1098,9 @@ private void button_Import_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void Import_FileOpen(string path)
 {
+IP_MFile = new AMPData_Analyze(this);
+if (IP_MFile.OpenFile(path))
+Import_Table_and_WriteOut(IP_MFile);
 }
 
 
@@ -1105,7 +1111,9 @@ private void Import_FileOpen(string path)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void Import_Table_and_WriteOut(AMPData_Analyze imp_MFile)
 {
-
+foreach (Form form in Ower_And_MDIChlid_Form())
+if (form is OE_Interface)
+(form as OE_Interface).Import_TableValue(imp_MFile);
 }
 
 
@@ -1144,12 +1152,16 @@ private void button_mReadAll_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void button_WreiteAll_Click(object sender, EventArgs e)
 {
+Kick_Table_WriteOut();
 }
 
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void Kick_Table_WriteOut()
 {
+foreach (Form form in Ower_And_MDIChlid_Form())
+if (form is OE_Interface)
+(form as OE_Interface).WriteAll_TableValue();
 }
 
 
@@ -1247,6 +1259,18 @@ private void OpenPeripheralForm()
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void OpenTableForm(string TreeClickNodeName)
 {
+Form form;
+if (CalTabe_Dic.TryGetValue("Setting", out form) && !form.IsDisposed)
+{
+form.Activate();
+return;
+}
+form = new DSet_TableForm(this, TreeClickNodeName, ref MFile, ref LocRM);
+// button_resetISC_Click picks its editor list by the name's last digit: Setting is tab 3.
+form.Name += 3;
+form.MdiParent = this;
+CalTabe_Dic["Setting"] = form;
+form.Show();
 }
 
 
