@@ -290,6 +290,15 @@ namespace talteTro
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool OpenFile(string Fpath)
 		{
+			try
+			{
+				BMPSi_Data = System.IO.File.ReadAllBytes(Fpath);
+			}
+			catch (System.Exception)
+			{
+				return false;
+			}
+			CurAMP_FilePath = Fpath;
 			return true;
 		}
 		
@@ -955,6 +964,7 @@ namespace talteTro
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SaveDatToFile()
 		{
+			System.IO.File.WriteAllBytes(CurAMP_FilePath, BMPSi_Data);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -13,5 +13,10 @@ namespace talteTro
         }
 
         public ToolStripStatusLabel port_status;
+
+        /// <summary>
+        /// The command line; a map path given there opens at start.
+        /// </summary>
+        private string[] StartArgs;
     }
 }

@@ -326,6 +326,7 @@ private static extern IntPtr AddFontMemResourceEx(IntPtr pbFont, uint cbFont, In
 public Main(string[] arg)
 {
 InitializeComponent();
+StartArgs = arg;
 // Assigned only after InitializeComponent returns. Code that reads _instance while the designer
 // setup is still running sees the value held before this constructor, which is null for the first
 // form.
@@ -344,7 +345,11 @@ return 0;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void Main_FormClosing(object sender, FormClosingEventArgs e)
 {
-
+if (Comm_Mix.IsPortOpen)
+{
+    comm.Close_Port();
+    Comm_Mix.IsPortOpen = false;
+}
 }
 
 
@@ -412,7 +417,14 @@ return null;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void Main_Load(object sender, EventArgs e)
 {
-
+LocRM = new System.Resources.ResourceManager("talteTro.Language", typeof(Main).Assembly);
+comm = new Comm_Mix(this);
+comm.EventReturnDataStream += new ReturnReadStream(comm_EventReturnDataStream);
+ReceivedAction = ReceivedData_Distributor;
+MFile = AMPData_Analyze.initial(this);
+Port_Search();
+if (StartArgs != null && StartArgs.Length > 0)
+    DO_FileOpen(StartArgs[0]);
 }
 
 
@@ -439,7 +451,9 @@ private void CalTable_PreLoading()
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void CalTable_Close()
 {
-
+foreach (Form f in MdiChildren)
+    f.Close();
+CalTabe_Dic.Clear();
 }
 
 
@@ -484,7 +498,8 @@ private void Functions_HideSetting()
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void OpenDAT_Click(object sender, EventArgs e)
 {
-
+if (openFileDialog.ShowDialog() == DialogResult.OK)
+    DO_FileOpen(openFileDialog.FileName);
 }
 
 
@@ -492,7 +507,12 @@ private void OpenDAT_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private bool DO_FileOpen(String path)
 {
-
+if (!MFile.OpenFile(path))
+{
+    label_mapStarus.Text = "Cannot open " + path;
+    return false;
+}
+label_mapStarus.Text = Path.GetFileName(path);
 return true;
 }
 //------End------FFile----------------
@@ -502,7 +522,8 @@ return true;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void tStripMenuItem_SaveAs_Click(object sender, EventArgs e)
 {
-
+if (MFile.BMPSi_Data != null && saveFileDialog.ShowDialog() == DialogResult.OK)
+    SaveTableToAMSFile(saveFileDialog.FileName);
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -524,7 +545,8 @@ return null;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void SaveAll_Click(object sender, EventArgs e)
 {
-
+if (MFile.BMPSi_Data != null)
+    SaveTableToAMSFile(MFile.CurAMP_FilePath);
 }
 
 
@@ -540,6 +562,8 @@ public void SaveTableValueToFile()
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void tStripMenuItem_Close_Click(object sender, EventArgs e)
 {
+CalTable_Close();
+CleanAllMPAInf();
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -896,14 +920,14 @@ private void Dashboard_FormClosing(object sender, FormClosingEventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_H_Click(object sender, EventArgs e)
 {
-
+LayoutMdi(MdiLayout.TileHorizontal);
 }
 
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_V_Click(object sender, EventArgs e)
 {
-
+LayoutMdi(MdiLayout.TileVertical);
 }
 
 
@@ -911,12 +935,14 @@ private void ToolStripMenuItem_V_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_S_Click(object sender, EventArgs e)
 {
+LayoutMdi(MdiLayout.Cascade);
 }
 
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void tSMenuItem_About_Click(object sender, EventArgs e)
 {
+MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, "About");
 }
 
 
@@ -1028,7 +1054,9 @@ private void set_MAP_StatusBar(int mode3value)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public Form[] Ower_And_MDIChlid_Form()
 {
-return null;
+List<Form> forms = new List<Form>(OwnedForms);
+forms.AddRange(MdiChildren);
+return forms.ToArray();
 }
 
 
@@ -1118,7 +1146,8 @@ private void Import_Table_and_WriteOut(AMPData_Analyze imp_MFile)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void CleanAllMPAInf()
 {
-
+MFile = AMPData_Analyze.initial(this);
+label_mapStarus.Text = "";
 }
 
 
@@ -1127,6 +1156,7 @@ private void CleanAllMPAInf()
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void button_mOpenMAP_Click(object sender, EventArgs e)
 {
+OpenDAT_Click(sender, e);
 }
 
 
@@ -1164,7 +1194,7 @@ private void Button_Port_UNLINK_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void button_mLink_Click(object sender, EventArgs e)
 {
-
+Start_Link();
 }
 
 
@@ -1201,6 +1231,11 @@ public static void writeMsg(RichTextBox richTextBox, string msg, Color color)
 #region Windows Form Designer generated code
 protected override void Dispose(bool disposing)
 {
+if (disposing && (components != null))
+{
+    components.Dispose();
+}
+base.Dispose(disposing);
 }
 
 
@@ -1210,6 +1245,272 @@ protected override void Dispose(bool disposing)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void InitializeComponent()
 {
+this.components = new System.ComponentModel.Container();
+this.menuStrip_tools = new System.Windows.Forms.MenuStrip();
+this.TSMenuItem_File = new System.Windows.Forms.ToolStripMenuItem("File");
+this.tStripMenuItem_Open = new System.Windows.Forms.ToolStripMenuItem("Open", null, this.OpenDAT_Click);
+this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+this.tStripMenuItem_Save = new System.Windows.Forms.ToolStripMenuItem("Save", null, this.SaveAll_Click);
+this.tStripMenuItem_SaveAs = new System.Windows.Forms.ToolStripMenuItem("Save As", null, this.tStripMenuItem_SaveAs_Click);
+this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+this.tStripMenuItem_Close = new System.Windows.Forms.ToolStripMenuItem("Close", null, this.tStripMenuItem_Close_Click);
+this.TSMenuItem_Setting = new System.Windows.Forms.ToolStripMenuItem("Setting");
+this.TSMenuItem_Set_KeyNumber = new System.Windows.Forms.ToolStripMenuItem("Set Key Number", null, this.TSMenuItem_Set_KeyNumber_Click);
+this.toolStripSeparator12 = new System.Windows.Forms.ToolStripSeparator();
+this.toolStripMenuItem_pincode = new System.Windows.Forms.ToolStripMenuItem("PIN Code");
+this.toolStripTextBox_PINCodeSet = new System.Windows.Forms.ToolStripTextBox();
+this.toolStripSeparator11 = new System.Windows.Forms.ToolStripSeparator();
+this.TSMenuItem_DisablePMonitor = new System.Windows.Forms.ToolStripMenuItem("Disable P Monitor", null, this.TSMenuItem_DisablePMonitor_Click);
+this.TSMenuItem_Tools = new System.Windows.Forms.ToolStripMenuItem("Tools");
+this.toolStripMenuItem_Search = new System.Windows.Forms.ToolStripMenuItem("Search");
+this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+this.TStripMenuItem_TPSReset = new System.Windows.Forms.ToolStripMenuItem("TPS Reset", null, this.TStripMenuItem_TPSReset_Click);
+this.TStripMenuItem_ReadAll = new System.Windows.Forms.ToolStripMenuItem("Read All", null, this.TStripMenuItem_ReadAll_Click);
+this.toolStripMenuItem_InjTest = new System.Windows.Forms.ToolStripMenuItem("Injection Test", null, this.toolStripMenuItem_InjTest_Click);
+this.toolStripMenuItem_ECUMemory = new System.Windows.Forms.ToolStripMenuItem("ECU Memory");
+this.ToolStripMenuItem_GearSetting = new System.Windows.Forms.ToolStripMenuItem("Gear Setting", null, this.ToolStripMenuItem_GearSetting_Click);
+this.toolStripMenuItem_Gsensor = new System.Windows.Forms.ToolStripMenuItem("G Sensor", null, this.toolStripMenuItem_Gsensor_Click);
+this.toolStripMenuItem_FinishLine = new System.Windows.Forms.ToolStripMenuItem("Finish Line", null, this.toolStripMenuItem_FinishLine_Click);
+this.toolStripMenuItem_ModuleList = new System.Windows.Forms.ToolStripMenuItem("Module List", null, this.toolStripMenuItem_ModuleList_Click);
+this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
+this.toolStripMenuItem_OpQB = new System.Windows.Forms.ToolStripMenuItem("QB", null, this.toolStripMenuItem_OpQB_Click);
+this.toolStripMenuItem_OpLapIv = new System.Windows.Forms.ToolStripMenuItem("LapIv", null, this.toolStripMenuItem_OpLapIv_Click);
+this.toolStripMenuItem_LapViewPRO = new System.Windows.Forms.ToolStripMenuItem("LapView PRO", null, this.toolStripMenuItem_LapViewPRO_Click);
+this.toolStripMenuItem_OpIv = new System.Windows.Forms.ToolStripMenuItem("iView", null, this.toolStripMenuItem_OpIv_Click);
+this.toolStripMenuItem_Online = new System.Windows.Forms.ToolStripMenuItem("Online", null, this.toolStripMenuItem_Online_Click);
+this.toolStripSeparator13 = new System.Windows.Forms.ToolStripSeparator();
+this.TStripMenuItem_tableDebug = new System.Windows.Forms.ToolStripMenuItem("Table Debug", null, this.TStripMenuItem_tableDebug_Click);
+this.TStripMenuItem_VariableDebug = new System.Windows.Forms.ToolStripMenuItem("Variable Debug", null, this.TStripMenuItem_VariableDebug_Click);
+this.TStripMenuItem_MiniECU = new System.Windows.Forms.ToolStripMenuItem("Mini ECU", null, this.TStripMenuItem_MiniECU_Click);
+this.TStripMenuItem_4CECU = new System.Windows.Forms.ToolStripMenuItem("4C ECU", null, this.TStripMenuItem_4CECU_Click);
+this.TStripMenuItem_M5ECU = new System.Windows.Forms.ToolStripMenuItem("M5 ECU", null, this.TStripMenuItem_M5ECU_Click);
+this.TSMenuItem_windows = new System.Windows.Forms.ToolStripMenuItem("Windows");
+this.ToolStripMenuItem_H = new System.Windows.Forms.ToolStripMenuItem("H", null, this.ToolStripMenuItem_H_Click);
+this.ToolStripMenuItem_V = new System.Windows.Forms.ToolStripMenuItem("V", null, this.ToolStripMenuItem_V_Click);
+this.ToolStripMenuItem_S = new System.Windows.Forms.ToolStripMenuItem("S", null, this.ToolStripMenuItem_S_Click);
+this.toolStripSeparator14 = new System.Windows.Forms.ToolStripSeparator();
+this.ToolStripMenuItem_Msg = new System.Windows.Forms.ToolStripMenuItem("Message", null, this.ToolStripMenuItem_Msg_Click);
+this.TSMenuItem_Help = new System.Windows.Forms.ToolStripMenuItem("Help");
+this.tSMenuItem_About = new System.Windows.Forms.ToolStripMenuItem("About", null, this.tSMenuItem_About_Click);
+this.statusStrip_main = new System.Windows.Forms.StatusStrip();
+this.port_status = new System.Windows.Forms.ToolStripStatusLabel();
+this.splitter1 = new System.Windows.Forms.Splitter();
+this.imageList_Log = new System.Windows.Forms.ImageList(this.components);
+this.imageList_Table = new System.Windows.Forms.ImageList(this.components);
+this.imageList_tree = new System.Windows.Forms.ImageList(this.components);
+this.imageList_TSM = new System.Windows.Forms.ImageList(this.components);
+this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+this.contextM_scopeset = new System.Windows.Forms.ContextMenuStrip(this.components);
+this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+this.Timer_TryLinkFail = new System.Windows.Forms.Timer(this.components);
+this.Timer_linkWatch = new System.Windows.Forms.Timer(this.components);
+this.Timer_AT_index = new System.Windows.Forms.Timer(this.components);
+this.timer_CheckAUP = new System.Windows.Forms.Timer(this.components);
+this.panel3 = new System.Windows.Forms.Panel();
+this.label6 = new System.Windows.Forms.Label();
+this.TSComboBox_Port = new System.Windows.Forms.ComboBox();
+this.button_mLink = new System.Windows.Forms.Button();
+this.led_linkstatus = new System.Windows.Forms.Panel();
+this.label_linklabel = new System.Windows.Forms.Label();
+this.label_linkstatus = new System.Windows.Forms.Label();
+this.button_mOpenMAP = new System.Windows.Forms.Button();
+this.button_mSaveMAP = new System.Windows.Forms.Button();
+this.button_mFlashMAP = new System.Windows.Forms.Button();
+this.button_mReadAll = new System.Windows.Forms.Button();
+this.button_WreiteAll = new System.Windows.Forms.Button();
+this.button_Import = new System.Windows.Forms.Button();
+this.button_LogData = new System.Windows.Forms.Button();
+this.label_logtimer = new System.Windows.Forms.Label();
+this.panel4 = new System.Windows.Forms.Panel();
+this.label_Fuel_Tab1 = new System.Windows.Forms.Label();
+this.label_IGT_Tab2 = new System.Windows.Forms.Label();
+this.label_Set_Tab3 = new System.Windows.Forms.Label();
+this.label_Malf_Tab4 = new System.Windows.Forms.Label();
+this.label_Chart_Tab5 = new System.Windows.Forms.Label();
+this.label_HEXFlash = new System.Windows.Forms.Label();
+this.panel_gauge = new System.Windows.Forms.Panel();
+this.meter_RPM = new NationalInstruments.UI.WindowsForms.Meter();
+this.meter_TPS = new NationalInstruments.UI.WindowsForms.Meter();
+this.meter_SA = new NationalInstruments.UI.WindowsForms.Meter();
+this.meter_VSS = new NationalInstruments.UI.WindowsForms.Meter();
+this.label_RPMValue = new System.Windows.Forms.Label();
+this.label_TPSValue = new System.Windows.Forms.Label();
+this.label_SAValue = new System.Windows.Forms.Label();
+this.label_VssValue = new System.Windows.Forms.Label();
+this.label7 = new System.Windows.Forms.Label();
+this.label8 = new System.Windows.Forms.Label();
+this.label9 = new System.Windows.Forms.Label();
+this.label10 = new System.Windows.Forms.Label();
+this.label2 = new System.Windows.Forms.Label();
+this.label3 = new System.Windows.Forms.Label();
+this.label12 = new System.Windows.Forms.Label();
+this.label13 = new System.Windows.Forms.Label();
+this.monitorBar1 = new talteTro.Gauge.MonitorBar();
+this.monitorBar2 = new talteTro.Gauge.MonitorBar();
+this.monitorBar3 = new talteTro.Gauge.MonitorBar();
+this.panel1 = new System.Windows.Forms.Panel();
+this.label1 = new System.Windows.Forms.Label();
+this.label_V = new System.Windows.Forms.Label();
+this.label4 = new System.Windows.Forms.Label();
+this.monitorBar5 = new talteTro.Gauge.MonitorBar();
+this.monitorBar6 = new talteTro.Gauge.MonitorBar();
+this.monitorBar7 = new talteTro.Gauge.MonitorBar();
+this.panel_logo = new System.Windows.Forms.Panel();
+this.panel2 = new System.Windows.Forms.Panel();
+this.progressBar_OE = new System.Windows.Forms.ProgressBar();
+this.label_mapStarus = new System.Windows.Forms.Label();
+this.menuStrip_tools.SuspendLayout();
+this.SuspendLayout();
+// 
+// menuStrip_tools
+// 
+this.TSMenuItem_File.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+this.tStripMenuItem_Open, this.toolStripSeparator1, this.tStripMenuItem_Save, this.tStripMenuItem_SaveAs, this.toolStripSeparator5, this.tStripMenuItem_Close});
+this.toolStripMenuItem_pincode.DropDownItems.Add(this.toolStripTextBox_PINCodeSet);
+this.toolStripTextBox_PINCodeSet.TextChanged += new System.EventHandler(this.toolStripTextBox_PINCodeSet_TextChanged);
+this.TSMenuItem_Setting.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+this.TSMenuItem_Set_KeyNumber, this.toolStripSeparator12, this.toolStripMenuItem_pincode, this.toolStripSeparator11, this.TSMenuItem_DisablePMonitor});
+this.TSMenuItem_Tools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+this.toolStripMenuItem_Search, this.toolStripSeparator6, this.TStripMenuItem_TPSReset, this.TStripMenuItem_ReadAll, this.toolStripMenuItem_InjTest,
+this.toolStripMenuItem_ECUMemory, this.ToolStripMenuItem_GearSetting, this.toolStripMenuItem_Gsensor, this.toolStripMenuItem_FinishLine,
+this.toolStripMenuItem_ModuleList, this.toolStripSeparator8, this.toolStripMenuItem_OpQB, this.toolStripMenuItem_OpLapIv, this.toolStripMenuItem_LapViewPRO,
+this.toolStripMenuItem_OpIv, this.toolStripMenuItem_Online, this.toolStripSeparator13, this.TStripMenuItem_tableDebug, this.TStripMenuItem_VariableDebug,
+this.TStripMenuItem_MiniECU, this.TStripMenuItem_4CECU, this.TStripMenuItem_M5ECU});
+this.TSMenuItem_windows.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+this.ToolStripMenuItem_H, this.ToolStripMenuItem_V, this.ToolStripMenuItem_S, this.toolStripSeparator14, this.ToolStripMenuItem_Msg});
+this.TSMenuItem_Help.DropDownItems.Add(this.tSMenuItem_About);
+this.menuStrip_tools.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+this.TSMenuItem_File, this.TSMenuItem_Setting, this.TSMenuItem_Tools, this.TSMenuItem_windows, this.TSMenuItem_Help});
+this.menuStrip_tools.MdiWindowListItem = this.TSMenuItem_windows;
+this.menuStrip_tools.Name = "menuStrip_tools";
+// 
+// panel3: port and buttons
+// 
+this.panel3.Dock = System.Windows.Forms.DockStyle.Top;
+this.panel3.Height = 36;
+this.panel3.Name = "panel3";
+this.label6.Text = "Port";
+this.label6.AutoSize = true;
+this.label6.Location = new System.Drawing.Point(6, 10);
+this.TSComboBox_Port.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+this.TSComboBox_Port.Location = new System.Drawing.Point(40, 6);
+this.TSComboBox_Port.Size = new System.Drawing.Size(120, 21);
+this.TSComboBox_Port.MouseEnter += new System.EventHandler(this.TSComboBox_Port_MouseEnter);
+this.led_linkstatus.BackColor = System.Drawing.Color.Red;
+this.led_linkstatus.Location = new System.Drawing.Point(250, 10);
+this.led_linkstatus.Size = new System.Drawing.Size(14, 14);
+this.label_linklabel.Text = "Link";
+this.label_linklabel.AutoSize = true;
+this.label_linklabel.Location = new System.Drawing.Point(268, 10);
+this.label_linkstatus.Text = "Not linked";
+this.label_linkstatus.AutoSize = true;
+this.label_linkstatus.Location = new System.Drawing.Point(300, 10);
+this.label_logtimer.AutoSize = true;
+this.label_logtimer.Location = new System.Drawing.Point(1000, 10);
+System.Windows.Forms.Button[] buttons = { this.button_mLink, this.button_mOpenMAP, this.button_mSaveMAP, this.button_mFlashMAP,
+this.button_mReadAll, this.button_WreiteAll, this.button_Import, this.button_LogData };
+string[] texts = { "Link", "Open MAP", "Save MAP", "Flash MAP", "Read All", "Write All", "Import", "Log" };
+System.EventHandler[] clicks = { this.button_mLink_Click, this.button_mOpenMAP_Click, this.button_mSaveMAP_Click, this.button_mFlashMAP_Click,
+this.button_mReadAll_Click, this.button_WreiteAll_Click, this.button_Import_Click, this.button_LogData_Click };
+for (int i = 0; i < buttons.Length; i++)
+{
+buttons[i].Text = texts[i];
+buttons[i].Size = new System.Drawing.Size(80, 26);
+buttons[i].Location = new System.Drawing.Point(i == 0 ? 165 : 310 + i * 85, 4);
+buttons[i].Click += clicks[i];
+}
+this.panel3.Controls.AddRange(new System.Windows.Forms.Control[] { this.label6, this.TSComboBox_Port, this.led_linkstatus, this.label_linklabel,
+this.label_linkstatus, this.label_logtimer });
+this.panel3.Controls.AddRange(buttons);
+// 
+// panel4: tabs
+// 
+this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
+this.panel4.Height = 26;
+this.panel4.Name = "panel4";
+System.Windows.Forms.Label[] tabs = { this.label_Fuel_Tab1, this.label_IGT_Tab2, this.label_Set_Tab3, this.label_Malf_Tab4, this.label_Chart_Tab5, this.label_HEXFlash };
+string[] tabTexts = { "Fuel Table", "Ignition Table", "Setting", "Malfunction", "Chart", "HEX Flash" };
+System.EventHandler[] tabClicks = { this.label_Fuel_Tab1_Click, this.label_IGT_Tab2_Click, this.label_Set_Tab3_Click, this.label_Malf_Tab4_Click,
+this.label_Chart_Tab5_Click, this.label_HEXFlash_Click };
+for (int i = 0; i < tabs.Length; i++)
+{
+tabs[i].Text = tabTexts[i];
+tabs[i].BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+tabs[i].TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+tabs[i].Bounds = new System.Drawing.Rectangle(4 + i * 105, 2, 100, 22);
+tabs[i].Click += tabClicks[i];
+}
+this.panel4.Controls.AddRange(tabs);
+// 
+// panel_gauge: meters, values and bars
+// 
+this.panel_gauge.Dock = System.Windows.Forms.DockStyle.Left;
+this.panel_gauge.Width = 200;
+this.panel_gauge.Name = "panel_gauge";
+System.Windows.Forms.Control[] gauges = { this.meter_RPM, this.label_RPMValue, this.label7, this.meter_TPS, this.label_TPSValue, this.label8,
+this.meter_SA, this.label_SAValue, this.label9, this.meter_VSS, this.label_VssValue, this.label10, this.monitorBar1, this.label2,
+this.monitorBar2, this.label3, this.monitorBar3, this.label12, this.label13 };
+for (int i = 0; i < gauges.Length; i++)
+gauges[i].Bounds = new System.Drawing.Rectangle(5 + (i % 3) * 65, 5 + (i / 3) * 70, 60, gauges[i] is NationalInstruments.UI.WindowsForms.Meter ? 60 : 16);
+this.label_RPMValue.Text = this.label_TPSValue.Text = this.label_SAValue.Text = this.label_VssValue.Text = "0";
+this.panel_gauge.Controls.AddRange(gauges);
+this.label_V.Text = "V";
+System.Windows.Forms.Control[] gauges2 = { this.monitorBar5, this.label1, this.monitorBar6, this.label_V, this.monitorBar7, this.label4 };
+for (int i = 0; i < gauges2.Length; i++)
+gauges2[i].Bounds = new System.Drawing.Rectangle(5 + (i % 2) * 130, 4 + (i / 2) * 22, i % 2 == 0 ? 125 : 60, 16);
+this.panel1.Controls.AddRange(gauges2);
+this.panel1.Bounds = new System.Drawing.Rectangle(0, 470, 200, 70);
+this.panel1.Name = "panel1";
+this.panel_logo.Bounds = new System.Drawing.Rectangle(0, 545, 200, 60);
+this.panel_logo.Name = "panel_logo";
+this.panel_gauge.Controls.Add(this.panel1);
+this.panel_gauge.Controls.Add(this.panel_logo);
+this.splitter1.Dock = System.Windows.Forms.DockStyle.Left;
+// 
+// panel2: map status and progress
+// 
+this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
+this.panel2.Height = 24;
+this.panel2.Name = "panel2";
+this.label_mapStarus.AutoSize = true;
+this.label_mapStarus.Location = new System.Drawing.Point(6, 5);
+this.label_mapStarus.Name = "label_mapStarus";
+this.progressBar_OE.Dock = System.Windows.Forms.DockStyle.Right;
+this.progressBar_OE.Width = 200;
+this.panel2.Controls.Add(this.label_mapStarus);
+this.panel2.Controls.Add(this.progressBar_OE);
+this.statusStrip_main.Items.Add(this.port_status);
+this.statusStrip_main.Name = "statusStrip_main";
+// 
+// timers and dialogs
+// 
+this.Timer_TryLinkFail.Tick += new System.EventHandler(this.Timer_TryLinkFail_Tick);
+this.Timer_linkWatch.Tick += new System.EventHandler(this.Timer_linkWatch_Tick);
+this.Timer_AT_index.Tick += new System.EventHandler(this.Timer_AT_index_Tick);
+this.openFileDialog.Filter = "MAP files|*.*";
+this.saveFileDialog.Filter = "MAP files|*.*";
+// 
+// Main
+// 
+this.ClientSize = new System.Drawing.Size(1280, 760);
+this.Controls.Add(this.splitter1);
+this.Controls.Add(this.panel_gauge);
+this.Controls.Add(this.panel2);
+this.Controls.Add(this.statusStrip_main);
+this.Controls.Add(this.panel4);
+this.Controls.Add(this.panel3);
+this.Controls.Add(this.menuStrip_tools);
+this.IsMdiContainer = true;
+this.MainMenuStrip = this.menuStrip_tools;
+this.Name = "Main";
+this.Text = "talteTro";
+this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Main_FormClosing);
+this.Load += new System.EventHandler(this.Main_Load);
+this.menuStrip_tools.ResumeLayout(false);
+this.menuStrip_tools.PerformLayout();
+this.ResumeLayout(false);
+this.PerformLayout();
 }
 
 
@@ -1288,7 +1589,11 @@ private void Load_FontData()
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void Port_Search()
 {
-
+string caption = "";
+string[] names = comm.SetPortNameValues(ref caption);
+TSComboBox_Port.Items.Clear();
+if (names != null)
+    TSComboBox_Port.Items.AddRange(names);
 }
 
 
@@ -1306,7 +1611,19 @@ private void iLink_Communication_Start()
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void Start_Link()
 {
-
+if (Comm_Mix.IsPortOpen)
+{
+    comm.Close_Port();
+    Comm_Mix.IsPortOpen = false;
+    Port_Button_Control("Unlink");
+    return;
+}
+if (TSComboBox_Port.SelectedItem == null)
+    return;
+string port = TSComboBox_Port.SelectedItem.ToString();
+comm.PortName = port;
+Comm_Mix.IsPortOpen = comm.OpenPort(port, port.StartsWith("bluetooth"));
+Port_Button_Control(Comm_Mix.IsPortOpen ? "Link" : "Unlink");
 }
 
 
@@ -1334,6 +1651,10 @@ private void toolStripButton_PortRefresh_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void Port_Button_Control(string status)
 {
+bool linked = status == "Link";
+label_linkstatus.Text = linked ? "Linked" : "Not linked";
+led_linkstatus.BackColor = linked ? Color.Lime : Color.Red;
+button_mLink.Text = linked ? "Unlink" : "Link";
 }
 
 
@@ -1396,6 +1717,10 @@ public void LogReset_Check()
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void comm_EventReturnDataStream(byte[] ReceivedData)
 {
+if (InvokeRequired)
+    BeginInvoke(ReceivedAction, ReceivedData);
+else
+    ReceivedAction(ReceivedData);
 }
 
 
@@ -1404,6 +1729,16 @@ private void comm_EventReturnDataStream(byte[] ReceivedData)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ReceivedData_Distributor(byte[] ReceivedData)
 {
+GetFunBoxVer(ReceivedData);
+foreach (Form f in Ower_And_MDIChlid_Form())
+{
+    if (f is DSet_TableForm)
+        ((DSet_TableForm)f).Received_FormECU(ReceivedData);
+    else if (f is talteTro.Melti_Table.QuickShift_Form)
+        ((talteTro.Melti_Table.QuickShift_Form)f).Received_FormECU(ReceivedData);
+    else if (f is Var_DebugForm)
+        ((Var_DebugForm)f).Received_FormECU(ReceivedData);
+}
 }
 
 
@@ -1551,7 +1886,7 @@ return null;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void button_mSaveMAP_Click(object sender, EventArgs e)
 {
-
+SaveAll_Click(sender, e);
 }
 
 
@@ -1559,6 +1894,9 @@ private void button_mSaveMAP_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void SaveTableToAMSFile(string path)
 {
+MFile.CurAMP_FilePath = path;
+MFile.SaveDatToFile();
+label_mapStarus.Text = Path.GetFileName(path);
 }
 
 
