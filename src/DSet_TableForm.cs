@@ -423,6 +423,7 @@ namespace talteTro
                 Reec._ReadFlag = false;
                 Reec._WriteFlag = true;
                 Main.Conventional.EE_MAP_Edit_ExtraPara(ref _MFile, ref ComData, ref EditManger, ModifyIdx, ref Reec);
+                ComData.CurTableName = ComData.TavleInf[0];
             }
         }
         /// <summary>
@@ -933,6 +934,7 @@ namespace talteTro
             this.panel1.Width = 240;
             this.panel1.Name = "panel1";
             this.vLabel_ScaleY.Name = "vLabel_ScaleY";
+            this.vLabel_ScaleY.Location = new System.Drawing.Point(6, 332);
             this.label_ScaleX.Name = "label_ScaleX";
             this.label_ScaleX.Location = new System.Drawing.Point(120, 6);
             this.label_TableName.Name = "label_TableName";

@@ -1091,6 +1091,7 @@ private void label_IGT_Tab2_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void label_Set_Tab3_Click(object sender, EventArgs e)
 {
+if (MFile.BMPSi_Data != null)
 OpenTableForm(ECUDB_STD.NAB_SP1);
 }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,7 +14,12 @@ namespace talteTro.Tests
     public class SettingTableTests : IDisposable
     {
         readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-        readonly Main main = TestSupport.StartMain();
+        readonly Main main = new Main(new string[0]);
+
+        public SettingTableTests()
+        {
+            main.Show(); // runs Main_Load; the MDI child loads once its parent shows
+        }
 
         public void Dispose()
         {
@@ -46,12 +50,6 @@ namespace talteTro.Tests
         {
             return TestSupport.Field<DataGridView>(form, "dataTable").Rows.Cast<DataGridViewRow>()
                 .Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
-        }
-
-        static object Conventional(string field)
-        {
-            return typeof(Main).GetNestedType("Conventional", BindingFlags.NonPublic)
-                .GetField(field, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         }
 
         [Fact]
@@ -87,8 +85,7 @@ namespace talteTro.Tests
         public void D1BoxLeave_MapsVEModifyIdx_AndEditorAddress()
         {
             DSet_TableForm form = OpenSetting(Map(7));
-            object settings = Conventional("_Settings");
-            EE_TableEditor editor = ((List<EE_TableEditor>)((ManageFileRW)Conventional("_ManageFileRW")).List_Manager[0])[17];
+            EE_TableEditor editor = ((List<EE_TableEditor>)Main.Conventional._ManageFileRW.List_Manager[0])[17];
             ComboBox motor = TestSupport.Field<ComboBox>(form, "comboBox_SAE_MotorType");
             var cases = new[] {
                 (idx: 10, motor: 1, mapped: 3, name: "AirFU_R_DSet", addr: 0x11F8), // NAB SP1
@@ -98,7 +95,7 @@ namespace talteTro.Tests
                 (idx: 14, motor: -1, mapped: 14, name: "NAB_SP1", addr: 0x11F8) };
             foreach (var c in cases)
             {
-                settings.GetType().GetField("VEModify_Idx").SetValue(settings, c.idx);
+                Main.Conventional._Settings.VEModify_Idx = c.idx;
                 motor.SelectedIndex = c.motor;
                 TestSupport.Call(form, "textBox_D1_N_LostFocus", null, EventArgs.Empty);
                 Assert.Equal((c.mapped, c.name, c.addr, 4), (editor._NAB_CurIndx, editor._ECU_EETableName, editor._ECU_Indx_Address, editor._SIZE));
