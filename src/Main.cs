@@ -1092,7 +1092,7 @@ private void label_IGT_Tab2_Click(object sender, EventArgs e)
 private void label_Set_Tab3_Click(object sender, EventArgs e)
 {
 if (MFile.BMPSi_Data != null)
-OpenTableForm(ECUDB_STD.NAB_SP1);
+    OpenTableForm(ECUDB_STD.NAB_SP1);
 }
 
 
@@ -1118,7 +1118,7 @@ private void label_Chart_Tab5_Click(object sender, EventArgs e)
 private void button_Import_Click(object sender, EventArgs e)
 {
 if (openFileDialog.ShowDialog() == DialogResult.OK)
-Import_FileOpen(openFileDialog.FileName);
+    Import_FileOpen(openFileDialog.FileName);
 }
 
 
@@ -1129,7 +1129,7 @@ private void Import_FileOpen(string path)
 {
 IP_MFile = new AMPData_Analyze(this);
 if (IP_MFile.OpenFile(path))
-Import_Table_and_WriteOut(IP_MFile);
+    Import_Table_and_WriteOut(IP_MFile);
 }
 
 
@@ -1141,8 +1141,8 @@ Import_Table_and_WriteOut(IP_MFile);
 private void Import_Table_and_WriteOut(AMPData_Analyze imp_MFile)
 {
 foreach (Form form in Ower_And_MDIChlid_Form())
-if (form is OE_Interface)
-(form as OE_Interface).Import_TableValue(imp_MFile);
+    if (form is OE_Interface)
+        (form as OE_Interface).Import_TableValue(imp_MFile);
 }
 
 
@@ -1191,8 +1191,8 @@ Kick_Table_WriteOut();
 private void Kick_Table_WriteOut()
 {
 foreach (Form form in Ower_And_MDIChlid_Form())
-if (form is OE_Interface)
-(form as OE_Interface).WriteAll_TableValue();
+    if (form is OE_Interface)
+        (form as OE_Interface).WriteAll_TableValue();
 }
 
 
@@ -1564,8 +1564,8 @@ private void OpenTableForm(string TreeClickNodeName)
 Form form;
 if (CalTabe_Dic.TryGetValue("Setting", out form) && !form.IsDisposed)
 {
-form.Activate();
-return;
+    form.Activate();
+    return;
 }
 form = new DSet_TableForm(this, TreeClickNodeName, ref MFile, ref LocRM);
 // button_resetISC_Click picks its editor list by the name's last digit: Setting is tab 3.
