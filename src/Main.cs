@@ -78,7 +78,7 @@ public RC1_Command RC_CMD;
 
 
         //Message form
-MessageForm2 MsgForm;
+MessageForm MsgForm;
 TPS_ResetForm TPSResetForm;
 
 G_ResetForm GSensorResetForm;
@@ -577,7 +577,7 @@ return null;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void TSMenuItem_Set_KeyNumber_Click(object sender, EventArgs e)
 {
-
+using (RegisterForm RegForm = new RegisterForm(this, ref LocRM)) RegForm.ShowDialog(this);
 }
 
 
@@ -933,7 +933,8 @@ private void TSMenuItem_DisablePMonitor_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_Msg_Click(object sender, EventArgs e)
 {
-
+if (MsgForm == null) MsgForm = new MessageForm(this);
+MsgForm.Show();
 }
 
 
@@ -1015,7 +1016,7 @@ private void toolStripMenuItem_FinishLine_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_ModuleList_Click(object sender, EventArgs e)
 {
-
+OpenPeripheralForm();
 }
 
 
@@ -1239,6 +1240,8 @@ return null;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void OpenPeripheralForm()
 {
+if (mPeripheralForm == null || mPeripheralForm.IsDisposed) mPeripheralForm = new PeripheralForm();
+mPeripheralForm.Show();
 }
 
 
@@ -1437,6 +1440,7 @@ return true;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void GetFunBoxVer(byte[] ReceivedData)
 {
+DetectFunBoxVer = ReceivedData[ecu_D.mOBD.datastartidx];
 }
 
 

@@ -51,7 +51,7 @@ namespace talteTro {
             if (SN == textBox_LiceNum.Text) {
                 try {
                     string rpath = System.AppDomain.CurrentDomain.BaseDirectory;
-                    FileStream fs = new FileStream(rpath + @"\Cardinals.li", FileMode.Create);
+                    FileStream fs = new FileStream(Path.Combine(rpath, "Cardinals.li"), FileMode.Create);
                     UTF8Encoding uTF8 = new UTF8Encoding(true);
                     byte[] encBuffer = uTF8.GetBytes(SN);
                     fs.Write(encBuffer, 0, encBuffer.Length);
@@ -85,7 +85,7 @@ namespace talteTro {
             string SN = "";
             try {
                 string rpath = System.AppDomain.CurrentDomain.BaseDirectory;
-                StreamReader sdr = new StreamReader(rpath + @"\Cardinals.li");
+                StreamReader sdr = new StreamReader(Path.Combine(rpath, "Cardinals.li"));
                 SN = sdr.ReadLine();
                 sdr.Close();
             } catch { };

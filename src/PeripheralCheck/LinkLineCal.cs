@@ -56,6 +56,8 @@ namespace talteTro.PeripheralCheck
 
         private void ECU_PictureBox_Paint(object sender, PaintEventArgs e)
         {
+            foreach (PH_Data item in this.PH_items)
+                e.Graphics.DrawLine(this.Line_pen, this.ECU_PH_Data.Right_P, item.Left_P);
         }
 
         public void Unlink_ALL()
