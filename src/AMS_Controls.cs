@@ -359,6 +359,17 @@ namespace talteTro.AMS
         private VarInf _parentByte;
         public VarInf(string[] infline)
         {
+            VarName = infline[0];
+            ID = Convert.ToInt32(infline[1], 16);
+            CellByte = Convert.ToInt32(infline[2], 16);
+            Gain = float.Parse(infline[3]);
+            Offset = float.Parse(infline[4]);
+            Unit = infline[6];
+            BitNum = int.Parse(infline[8]);
+            Dec = int.Parse(infline[9]);
+            Min = double.Parse(infline[10]);
+            Max = double.Parse(infline[11]);
+            TypeGroup = infline[12];
         }
 
         public VarInf ParentByte

@@ -59,18 +59,46 @@ namespace talteTro
         public ShareSetting ShareSet = new ShareSetting();
         public ECUMonitorData ecu_D = new ECUMonitorData();
 
+        /// <summary>
+        /// Writes a variable: sends the frame as CmdFormWR_UpdateECU does, then lets the monitor
+        /// timer run again, which ends the wait of the form that asked.
+        /// </summary>
         public bool CmdFormWR_UpdateVariale(int id, int[] data, bool debugEn)
         {
-            return false;
+            if (!CmdFormWR_UpdateECU(id, data, 0, debugEn)) return false;
+            ecu_D.SysMonTimer.Enabled = true;
+            return true;
         }
 
+        /// <summary>
+        /// Sends id (low byte first) and data as one frame when linked: 16-bit little-endian length,
+        /// payload, then the negated sum of the payload. Returns whether it was sent.
+        /// </summary>
         public bool CmdFormWR_UpdateECU(int id, int[] data, int timeout, bool debugEn)
         {
-            return false;
+            if (!Comm_Mix.IsPortOpen) return false;
+            byte[] SMsg = new byte[data.Length + 5];
+            SMsg[0] = (byte)(data.Length + 2);
+            SMsg[1] = (byte)((data.Length + 2) >> 8);
+            SMsg[2] = (byte)id;
+            SMsg[3] = (byte)(id >> 8);
+            byte CHK = (byte)(SMsg[2] + SMsg[3]);
+            for (int i = 0; i < data.Length; i++)
+            {
+                SMsg[i + 4] = (byte)data[i];
+                CHK += SMsg[i + 4];
+            }
+            SMsg[SMsg.Length - 1] = (byte)(-CHK);
+            comm.WriteData(SMsg);
+            return true;
         }
 
+        /// <summary>
+        /// Lists the variables again in the open variable monitor.
+        /// </summary>
         public void Variable_ViewME(ref DataTable table)
         {
+            MFile.Var_DebugForm.Initial_TableForm();
         }
     }
 }

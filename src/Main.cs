@@ -589,7 +589,10 @@ public void TStripMenuItem_tableDebug_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public void TStripMenuItem_VariableDebug_Click(object sender, EventArgs e)
 {
-
+MFile.Var_DebugForm = new Var_DebugForm(this);
+MFile.Var_DebugForm.MdiParent = this;
+MFile.Var_DebugForm.Show();
+ShareSet.Form_VarEN = true;
 }
 
 

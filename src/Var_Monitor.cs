@@ -36,6 +36,8 @@ namespace talteTro {
                         sndpass = MForm.CmdFormWR_UpdateVariale(0x0100, MForm.ShareSet.StringConvertToASCII(cellvalue_2), MForm.ShareSet.Form_DebugEN);
                     }
                     else {
+                        CommDataV.Gain = Convert.ToSingle(dgv_Var.CurrentRow.Cells["VGain"].Value);
+                        CommDataV.Offset = Convert.ToSingle(dgv_Var.CurrentRow.Cells["VOffset"].Value);
                         float cellvalue = Convert.ToSingle(dgv_Var.CurrentCell.Value);
                         int[] convertvalue2 = CellValueToInternal2Byte(cellvalue);
                         sndpass = MForm.CmdFormWR_UpdateVariale(0x0100, convertvalue2, MForm.ShareSet.Form_DebugEN);
@@ -105,6 +107,7 @@ namespace talteTro {
             this.textBox_search.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
             this.textBox_search.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.CustomSource;
             this.textBox_search.AutoCompleteCustomSource = System_Name_List;
+            this.textBox_search.Values = list;
             for (int i = 0; i < list.Length; i++)
                 System_Name_List.Add(list[i]);
         }
@@ -133,6 +136,8 @@ namespace talteTro {
                                 if (MForm.ecu_D.SysReadBuf[wi + start + 2] == 0x0D) cellstring = "\\r";
                                 dgv_Var.Rows[myRowIndex].Cells["Value"].Value = cellstring;
                             } else {
+                                CommDataV.Gain = Convert.ToSingle(dgv_Var.Rows[myRowIndex].Cells["VGain"].Value);
+                                CommDataV.Offset = Convert.ToSingle(dgv_Var.Rows[myRowIndex].Cells["VOffset"].Value);
                                 int value = Get_VarValue(wi + start + 2, bytelen);
                                 cellvalue = value * CommDataV.Gain + CommDataV.Offset;
                                 cellstring = cellvalue.ToString();

@@ -1,0 +1,170 @@
+using System;
+using System.IO.Ports;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace talteTro.Tests
+{
+    public class VariableMonitorTests
+    {
+        static Main main;
+        static Var_DebugForm form;
+
+        static Var_DebugForm OpenForm()
+        {
+            if (form == null || form.IsDisposed)
+            {
+                main = TestSupport.StartMain();
+                AMPData_Analyze.initial(main);
+                form = new Var_DebugForm(main);
+                form.Show();
+            }
+            return form;
+        }
+
+        static DataGridView Grid { get { return TestSupport.Field<DataGridView>(form, "dgv_Var"); } }
+        static TextBox Status { get { return TestSupport.Field<TextBox>(form, "textBox_Status"); } }
+
+        static DataGridViewRow Row(string name)
+        {
+            foreach (DataGridViewRow r in Grid.Rows)
+                if (r.Cells["VName"].Value.ToString() == name) return r;
+            return null;
+        }
+
+        static void PressEnterOnValue(string name, string value)
+        {
+            Grid.CurrentCell = Row(name).Cells["Value"];
+            Grid.CurrentCell.Value = value;
+            TestSupport.Call(form, "dgv_Var_KeyPress", Grid, new KeyPressEventArgs('\r'));
+        }
+
+        /// <summary>
+        /// Links Main to a port that reports itself open (Mono's SerialPort keeps that in is_open),
+        /// so WriteData hands frames to the writer, whose buffer is returned.
+        /// </summary>
+        static byte[] FakeLink()
+        {
+            Assembly asm = typeof(Main).Assembly;
+            FieldInfo commField = typeof(Main).GetField("comm", BindingFlags.Instance | BindingFlags.NonPublic);
+            object comm = commField.GetValue(main) ?? Activator.CreateInstance(asm.GetType("talteTro.Comm_Mix"), main);
+            commField.SetValue(main, comm);
+            var port = new SerialPort();
+            typeof(SerialPort).GetField("is_open", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(port, true);
+            var wc = Activator.CreateInstance(asm.GetType("talteTro.WriteControl"), true);
+            comm.GetType().GetField("comPort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(comm, port);
+            comm.GetType().GetField("Wcontrol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(comm, wc);
+            Comm_Mix_IsPortOpen(true);
+            return TestSupport.Field<byte[]>(wc, "SendOutArray");
+        }
+
+        static void Comm_Mix_IsPortOpen(bool open)
+        {
+            typeof(Main).Assembly.GetType("talteTro.Comm_Mix").GetField("IsPortOpen").SetValue(null, open);
+        }
+
+        [Fact]
+        public void MonitorListsCatalog_SearchSelectsRow_FrameUpdatesValue()
+        {
+            OpenForm();
+            Assert.Equal(14, Grid.RowCount);
+            Assert.Equal("04", Row("T_Eng").Cells["ID"].Value);
+
+            var box = TestSupport.Field<AutoCompleteTextBox>(form, "textBox_search");
+            box.Text = "T_E";
+            Application.DoEvents();
+            Assert.Equal(0, box.SelectedIndex);
+            TestSupport.Call(box, "_listBox_Click", box, EventArgs.Empty);
+            TestSupport.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Assert.Equal("T_Eng", Grid.CurrentRow.Cells["VName"].Value);
+
+            // Frame: length 6, command, T_Eng's record (ID, ID, raw 100), two zeros, checksum.
+            byte[] frame = { 6, 0, 0x55, 0x04, 0x04, 100, 0, 0, 63 };
+            main.ecu_D.SysReadBuf = frame;
+            main.ecu_D.DGV_row = frame.Length - main.ecu_D.mOBD.datastartidx - 5;
+            form.Received_FormECU(frame);
+            Application.DoEvents();
+            Assert.Equal("60", Row("T_Eng").Cells["Value"].Value);
+
+            Comm_Mix_IsPortOpen(false);
+            Status.Text = "before";
+            PressEnterOnValue("T_Eng", "25");
+            Assert.Equal(main.ShareSet.LanMsg(20) ?? "", Status.Text);
+        }
+
+        [Theory]
+        [InlineData(2, 60f, 1f, -40f, new[] { 100, 0 })]
+        [InlineData(2, 1000f, 0.1f, 0f, new[] { 0x10, 0x27 })]
+        [InlineData(4, 1000f, 0.5f, -100f, new[] { 0x98, 0x08, 0, 0 })]
+        [InlineData(4, -1f, 1f, 0f, new[] { 0xFF, 0xFF, 0xFF, 0xFF })]
+        public void CellValueToInternal_UsesGainAndOffset(int size, float value, float gain, float offset, int[] expected)
+        {
+            OpenForm();
+            var v = TestSupport.Field<CommonDataV>(form, "CommDataV");
+            v.Gain = gain;
+            v.Offset = offset;
+            Assert.Equal(expected, size == 2 ? form.CellValueToInternal2Byte(value) : form.CellValueToInternal4Byte((long)value));
+        }
+
+        [Theory]
+        [InlineData(0, 0x22)]
+        [InlineData(1, 0x3322)]
+        [InlineData(3, 0x55443322)]
+        public void GetVarValue_ReadsLittleEndianBySize(int bytelen, int expected)
+        {
+            OpenForm();
+            main.ecu_D.SysReadBuf = new byte[] { 0x11, 0x22, 0x33, 0x44, 0x55 };
+            Assert.Equal(expected, form.Get_VarValue(1, bytelen));
+        }
+
+        [Fact]
+        public void EnterOnValue_WhenLinked_SendsFrameWithNegatedSumAndEndsWait()
+        {
+            OpenForm();
+            byte[] sent = FakeLink();
+            try
+            {
+                main.ecu_D.SysMonTimer.Enabled = false;
+                PressEnterOnValue("SA", "30");
+                // SA: gain 0.5, offset -20, so 30 is raw 100; id 0x0100 low byte first.
+                Assert.Equal(new byte[] { 4, 0, 0x00, 0x01, 100, 0, unchecked((byte)-(1 + 100)) }, new ArraySegment<byte>(sent, 0, 7));
+                Assert.True(main.ecu_D.SysMonTimer.Enabled);
+            }
+            finally
+            {
+                main.ecu_D.SysMonTimer.Enabled = false;
+                Comm_Mix_IsPortOpen(false);
+                ((System.Threading.ManualResetEvent)typeof(Main).Assembly.GetType("talteTro.Comm_Mix").GetField("ReadyEvent").GetValue(null)).Reset();
+            }
+        }
+
+        [Fact]
+        public void EnterOnEnumValue_ShowsMessageAndSendsNothing()
+        {
+            OpenForm();
+            byte[] sent = FakeLink();
+            Form shown = null;
+            // MessageBox.Show blocks; under Mono its MessageBoxForm is in Application.OpenForms and
+            // a timer ticking inside its modal loop can close it.
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm") { shown = f; timer.Stop(); f.Close(); break; }
+            };
+            try
+            {
+                timer.Start();
+                PressEnterOnValue("Mode3", "2");
+                Assert.NotNull(shown);
+                Assert.Equal(0, sent[0]);
+            }
+            finally
+            {
+                timer.Dispose();
+                Comm_Mix_IsPortOpen(false);
+            }
+        }
+    }
+}
