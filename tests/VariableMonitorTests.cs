@@ -1,5 +1,6 @@
 using System;
 using System.IO.Ports;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -11,20 +12,17 @@ namespace talteTro.Tests
         static Main main;
         static Var_DebugForm form;
 
-        static Var_DebugForm OpenForm()
+        static void OpenForm()
         {
             if (form == null || form.IsDisposed)
             {
                 main = TestSupport.StartMain();
-                AMPData_Analyze.initial(main);
-                form = new Var_DebugForm(main);
-                form.Show();
+                TestSupport.Click(main, "TStripMenuItem_VariableDebug_Click");
+                form = main.MdiChildren.OfType<Var_DebugForm>().Single();
             }
-            return form;
         }
 
-        static DataGridView Grid { get { return TestSupport.Field<DataGridView>(form, "dgv_Var"); } }
-        static TextBox Status { get { return TestSupport.Field<TextBox>(form, "textBox_Status"); } }
+        static DataGridView Grid { get { return form.dgv_Var; } }
 
         static DataGridViewRow Row(string name)
         {
@@ -46,22 +44,14 @@ namespace talteTro.Tests
         /// </summary>
         static byte[] FakeLink()
         {
-            Assembly asm = typeof(Main).Assembly;
-            FieldInfo commField = typeof(Main).GetField("comm", BindingFlags.Instance | BindingFlags.NonPublic);
-            object comm = commField.GetValue(main) ?? Activator.CreateInstance(asm.GetType("talteTro.Comm_Mix"), main);
-            commField.SetValue(main, comm);
+            var comm = TestSupport.Field<Comm_Mix>(main, "comm");
             var port = new SerialPort();
             typeof(SerialPort).GetField("is_open", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(port, true);
-            var wc = Activator.CreateInstance(asm.GetType("talteTro.WriteControl"), true);
-            comm.GetType().GetField("comPort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(comm, port);
-            comm.GetType().GetField("Wcontrol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(comm, wc);
-            Comm_Mix_IsPortOpen(true);
+            var wc = new WriteControl();
+            typeof(Comm_Mix).GetField("comPort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(comm, port);
+            typeof(Comm_Mix).GetField("Wcontrol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(comm, wc);
+            Comm_Mix.IsPortOpen = true;
             return TestSupport.Field<byte[]>(wc, "SendOutArray");
-        }
-
-        static void Comm_Mix_IsPortOpen(bool open)
-        {
-            typeof(Main).Assembly.GetType("talteTro.Comm_Mix").GetField("IsPortOpen").SetValue(null, open);
         }
 
         [Fact]
@@ -79,7 +69,8 @@ namespace talteTro.Tests
             TestSupport.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.Equal("T_Eng", Grid.CurrentRow.Cells["VName"].Value);
 
-            // Frame: length 6, command, T_Eng's record (ID, ID, raw 100), two zeros, checksum.
+            // Handed to ecu_D as ReceivedData_Distributor does. Frame: length 6, command,
+            // T_Eng's record (ID, ID, raw 100), two zeros, checksum.
             byte[] frame = { 6, 0, 0x55, 0x04, 0x04, 100, 0, 0, 63 };
             main.ecu_D.SysReadBuf = frame;
             main.ecu_D.DGV_row = frame.Length - main.ecu_D.mOBD.datastartidx - 5;
@@ -87,10 +78,10 @@ namespace talteTro.Tests
             Application.DoEvents();
             Assert.Equal("60", Row("T_Eng").Cells["Value"].Value);
 
-            Comm_Mix_IsPortOpen(false);
-            Status.Text = "before";
+            Comm_Mix.IsPortOpen = false;
+            form.textBox_Status.Text = "before";
             PressEnterOnValue("T_Eng", "25");
-            Assert.Equal(main.ShareSet.LanMsg(20) ?? "", Status.Text);
+            Assert.Equal(main.ShareSet.LanMsg(20) ?? "", form.textBox_Status.Text);
         }
 
         [Theory]
@@ -134,8 +125,8 @@ namespace talteTro.Tests
             finally
             {
                 main.ecu_D.SysMonTimer.Enabled = false;
-                Comm_Mix_IsPortOpen(false);
-                ((System.Threading.ManualResetEvent)typeof(Main).Assembly.GetType("talteTro.Comm_Mix").GetField("ReadyEvent").GetValue(null)).Reset();
+                Comm_Mix.IsPortOpen = false;
+                Comm_Mix.ReadyEvent.Reset();
             }
         }
 
@@ -163,7 +154,7 @@ namespace talteTro.Tests
             finally
             {
                 timer.Dispose();
-                Comm_Mix_IsPortOpen(false);
+                Comm_Mix.IsPortOpen = false;
             }
         }
     }
