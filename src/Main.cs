@@ -386,7 +386,14 @@ private void toolStripMenuItem_OpIv_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_Online_Click(object sender, EventArgs e)
 {
-
+if (QB_DataControl.Initial() != null)
+{
+QB_DataControl.Instance().setProcessBar(this.progressBar_OE);
+QB_DataControl.Instance().setInfoLabel(this.label_mapStarus);
+QB_DataControl.Instance().Reload_QBDataEvent += new Reload_QBDataListener(this.QB_Reload_QBData);
+QB_DataControl.Instance().FileDownload_CompletedEvent += new FileDownload_Completed_Listener(this.QB_FileDownload_Completed);
+}
+QB_DataControl.Instance().Load_ReleaseInfFile();
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]

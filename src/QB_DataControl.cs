@@ -14,7 +14,7 @@ namespace talteTro
         public static int QB_NonDetect_VerFile = 160;
         public static int QB_VerFile_Error = 161;
         public static int QB_VerFileAnalyzeCompleted = 162;
-        public static string ReleaseInfPath = Application.StartupPath + "\\mCache\\Banana\\Release_inf.json";
+        public static string ReleaseInfPath = Path.Combine(Application.StartupPath, "mCache", "Banana", "Release_inf.json");
         public static string QBPackage_Path = "QBPackage";
         private Queue<QB_DataControl.DL_Item> VType_DL_Queue;
         public static Dictionary<string, QB_DataControl.QbVersion> QBVer_Dict;
@@ -91,7 +91,7 @@ namespace talteTro
                 bool flag = !this.RepeatCheck(key);
                 if (flag)
                 {
-                    string folderpath = Application.StartupPath + "\\" + QB_DataControl.QBPackage_Path + "\\qbp_" + key + "\\" + value.QBVerName;
+                    string folderpath = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, value.QBVerName);
                     this.set_Vtype_Download(folderpath, key);
                 }
                 else
@@ -107,9 +107,9 @@ namespace talteTro
 						'_'
 					});
                     string text = array2[array2.Length - 2];
-                    string path = Application.StartupPath + "\\" + QB_DataControl.QBPackage_Path + "\\qbp_" + key + "\\" + text + "_" + str;
+                    string path = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, text + "_" + str);
                     this.DelStoreDirectory(path);
-                    string folderpath2 = Application.StartupPath + "\\" + QB_DataControl.QBPackage_Path + "\\qbp_" + key + "\\" + value.QBVerName;
+                    string folderpath2 = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, value.QBVerName);
                     this.set_Vtype_Download(folderpath2, key);
                 }
             }
@@ -282,7 +282,7 @@ namespace talteTro
                     {
                         QB_DataControl.QBVer_Dict.Clear();
                     }
-                    string text2 = "http://downloads.example/release/tuner_2/" + DateTime.Now.ToString("yyyy.MM.dd") + "/Image_Option_Detail.xml";
+                    string text2 = QB_DataControl.ReleaseServer + "/release/tuner_2/" + DateTime.Now.ToString("yyyy.MM.dd") + "/Image_Option_Detail.xml";
                     SafeInvoke.Invoke(this.mLabel, delegate
                     {
                         this.mLabel.Text = MLanguage.ltRsString("UploadingXML");
@@ -292,7 +292,7 @@ namespace talteTro
                         mProgressBar.Value = 0;
                     });
 
-                    string fileName = this.CurDLItem.Folder_Path + "\\" + array[0] + "_details.xml";
+                    string fileName = Path.Combine(this.CurDLItem.Folder_Path, array[0] + "_details.xml");
                     this.ForceDLClient.CancelAsync();
                     this.ForceDLClient.DownloadFileAsync(new Uri(text2), fileName);
                     this.ForceDLClient.Dispose();
