@@ -51,6 +51,7 @@ namespace talteTro.Tests
                 server.StandardOutput.ReadLine();
                 QB_DataControl.ReleaseServer = "http://127.0.0.1:" + port;
                 Main main = TestSupport.StartMain();
+                main.Show(); // as the user runs it: the label is set from the download's thread
                 TestSupport.Click(main, "toolStripMenuItem_Online_Click"); // no release info yet: nothing to do
                 var completed = new AutoResetEvent(false);
                 QB_DataControl.Instance().FileDownload_CompletedEvent += item => completed.Set();
@@ -69,6 +70,7 @@ namespace talteTro.Tests
                 TestSupport.Click(main, "toolStripMenuItem_Online_Click");
                 WaitFor(completed);
                 Assert.Equal("UpgradeFailed", label.Text);
+                main.Dispose();
             }
             finally
             {
