@@ -1739,6 +1739,8 @@ else
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ReceivedData_Distributor(byte[] ReceivedData)
 {
+ecu_D.SysReadBuf = ReceivedData;
+ecu_D.DGV_row = ReceivedData.Length - ecu_D.mOBD.datastartidx - 5;
 GetFunBoxVer(ReceivedData);
 foreach (Form f in Ower_And_MDIChlid_Form())
 {

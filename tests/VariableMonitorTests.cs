@@ -69,12 +69,10 @@ namespace talteTro.Tests
             TestSupport.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.Equal("T_Eng", Grid.CurrentRow.Cells["VName"].Value);
 
-            // Handed to ecu_D as ReceivedData_Distributor does. Frame: length 6, command,
+            // A reply from the link reaches the form through Main. Frame: length 6, command,
             // T_Eng's record (ID, ID, raw 100), two zeros, checksum.
             byte[] frame = { 6, 0, 0x55, 0x04, 0x04, 100, 0, 0, 63 };
-            main.ecu_D.SysReadBuf = frame;
-            main.ecu_D.DGV_row = frame.Length - main.ecu_D.mOBD.datastartidx - 5;
-            form.Received_FormECU(frame);
+            TestSupport.Call(main, "comm_EventReturnDataStream", frame);
             Application.DoEvents();
             Assert.Equal("60", Row("T_Eng").Cells["Value"].Value);
 
