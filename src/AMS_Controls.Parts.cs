@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace talteTro
 {
@@ -19,14 +20,22 @@ namespace talteTro
         /// </summary>
         public void SetAdjNeedlePostition(int left, int right)
         {
+            AdjBar_L.PositionRate = left / (float)MaxBarValue;
+            AdjBar_R.PositionRate = right / (float)MaxBarValue;
+            Needle_Change(false);
         }
 
         public partial class BarAdj
         {
             public float BarMax;
             public float BarMin;
-            public float[] BarPosition = new float[0];
+            public float[] BarPosition = new float[1];
             public IntPtr BarPositionMarshalingPtr;
+
+            public BarAdj()
+            {
+                BarPositionMarshalingPtr = Marshal.AllocHGlobal(sizeof(float) * BarPosition.Length);
+            }
         }
     }
 }

@@ -68,18 +68,29 @@ namespace talteTro
         #region Auto generate
         protected override void Dispose(bool disposing)
         {
-
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(AdjBar_L.BarPositionMarshalingPtr);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(AdjBar_R.BarPositionMarshalingPtr);
+            base.Dispose(disposing);
         }
         private void InitializeComponent()
         {
-
+            BaseLine = new BaseLineBar { BarPen = new Pen(Color.Gray, 3) };
+            AdjBar_L = new BarAdj { BBLine = BaseLine, AdjPen = new Pen(Color.Blue, 3) };
+            AdjBar_R = new BarAdj { BBLine = BaseLine, AdjPen = new Pen(Color.Red, 3) };
+            DoubleBuffered = true;
+            MouseDown += ASliderBar_QS_MouseDown;
+            MouseMove += ASliderBar_QS_MouseMove;
+            MouseUp += ASliderBar_QS_MouseUp;
+            Paint += ASliderBar_QS_Paint;
+            Resize += delegate { Position_int(); };
         }
         #endregion
 
         #region constructor
         public ASliderBar_Drag()
         {
-
+            InitializeComponent();
+            Position_int();
         }
         #endregion
 
@@ -118,7 +129,11 @@ namespace talteTro
         /// <param name="e"></param>
         private void ASliderBar_QS_MouseUp(object sender, MouseEventArgs e)
         {
-
+            if (AdjBar_L.In_Drag || AdjBar_R.In_Drag)
+            {
+                AdjBar_L.In_Drag = AdjBar_R.In_Drag = false;
+                Needle_Change(true);
+            }
         }
 
         /// <summary>
@@ -139,7 +154,9 @@ namespace talteTro
         /// </summary>
         private void Needle_Change(bool NeedAutoSend)
         {
-
+            Invalidate();
+            if (NeedAutoSend && AdjNeedle_Changed != null)
+                AdjNeedle_Changed(AdjBar_L.PositionRate, AdjBar_R.PositionRate);
         }
 
         /// <summary>
@@ -149,7 +166,14 @@ namespace talteTro
         /// <param name="e"></param>
         private void ASliderBar_QS_MouseMove(object sender, MouseEventArgs e)
         {
-
+            foreach (BarAdj bar in new BarAdj[] { AdjBar_L, AdjBar_R })
+            {
+                if (bar.In_Drag)
+                {
+                    bar.PositionRate = Math.Min(1, Math.Max(0, (e.X - BaseLine.st_P.X) / (float)(BaseLine.end_P.X - BaseLine.st_P.X)));
+                    Invalidate();
+                }
+            }
         }
 
         /// <summary>
@@ -169,7 +193,14 @@ namespace talteTro
         /// <param name="e"></param>
         private void ASliderBar_QS_MouseDown(object sender, MouseEventArgs e)
         {
-
+            foreach (BarAdj bar in new BarAdj[] { AdjBar_L, AdjBar_R })
+            {
+                if (e.X >= bar.Left && e.X <= bar.Right && e.Y >= bar.Top && e.Y <= bar.Bottom)
+                {
+                    bar.In_Drag = true;
+                    return;
+                }
+            }
         }
 
         /// <summary>
@@ -179,7 +210,9 @@ namespace talteTro
         /// <param name="e"></param>
         private void ASliderBar_QS_Paint(object sender, PaintEventArgs e)
         {
-
+            e.Graphics.DrawLine(BaseLine.BarPen, BaseLine.st_P, BaseLine.end_P);
+            e.Graphics.DrawLine(AdjBar_L.AdjPen, AdjBar_L.st_P, AdjBar_L.end_P);
+            e.Graphics.DrawLine(AdjBar_R.AdjPen, AdjBar_R.st_P, AdjBar_R.end_P);
         }
 
         /// <summary>
@@ -187,7 +220,10 @@ namespace talteTro
         /// </summary>
         private void Position_int()
         {
-
+            BaseLine.st_P = new Point(AdjBar_L.Adj_Half_Height, Height / 2);
+            BaseLine.end_P = new Point(Width - AdjBar_L.Adj_Half_Height, Height / 2);
+            AdjBar_L.PositionRate = L_Default_rate;
+            AdjBar_R.PositionRate = R_Default_rate;
         }
 
         #region 對外公開
@@ -274,38 +310,42 @@ namespace talteTro
             {
                 get
                 {
-                    return 0;
+                    return _PositionRate;
                 }
                 set
                 {
+                    _PositionRate = value;
+                    int x = BBLine.st_P.X + (int)((BBLine.end_P.X - BBLine.st_P.X) * value);
+                    st_P = new Point(x, BBLine.st_P.Y - Adj_Half_Height);
+                    end_P = new Point(x, BBLine.st_P.Y + Adj_Half_Height);
                 }
             }
             public int Left
             {
                 get
                 {
-                    return 0;
+                    return st_P.X - Adj_Half_Height / 2;
                 }
             }
             public int Right
             {
                 get
                 {
-                    return 0;
+                    return st_P.X + Adj_Half_Height / 2;
                 }
             }
             public int Top
             {
                 get
                 {
-                    return 0;
+                    return st_P.Y;
                 }
             }
             public int Bottom
             {
                 get
                 {
-                    return 0;
+                    return end_P.Y;
                 }
             }
             public string AdjValue

@@ -23,7 +23,10 @@ namespace talteTro
             public AttentionIndicator AttentionIndicator = new AttentionIndicator();
         }
 
-        internal MultiTableLink MultiTables = new MultiTableLink();
+        internal MultiTableLink MultiTables
+        {
+            get { return new MultiTableLink { _Comm = comm }; }
+        }
         public TableConverter MnTableConv = new TableConverter();
 
         public void Received_FormECU(byte[] ReceivedData)

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
+using System.IO;
 
 namespace talteTro.Melti_Table
 {
@@ -34,7 +37,7 @@ namespace talteTro.Melti_Table
 
     public static class NBO2_ADx_CC
     {
-        public static float _ADvalueScale = 1f;
+        public static float _ADvalueScale = Convert.ToSingle(Multi_Common.Store_Query("SELECT Value FROM QS_Option WHERE Name = 'ADvalueScale'").Rows[0][0]);
     }
 
     public static class MainWindows
@@ -50,10 +53,21 @@ namespace talteTro.Melti_Table
     /// </summary>
     public static class CardinalsTune
     {
-        public static int AxisMax = 10;
-        public static float[] CellContent = new float[0];
-        public static Bitmap Backcolor_output = new Bitmap(20, 2);
+        public static int AxisMax = Convert.ToInt32(Multi_Common.Store_Query("SELECT Value FROM QS_Option WHERE Name = 'AxisMax'").Rows[0][0]);
+        public static float[] CellContent = Load_CellContent();
+        public static Bitmap Backcolor_output = new Bitmap(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QS_Backcolor.png"));
         public static byte[] ReMappingData = new byte[0];
+
+        /// <summary>
+        /// Cell k of row id lands at id * AxisMax + k.
+        /// </summary>
+        static float[] Load_CellContent()
+        {
+            float[] cells = new float[Convert.ToInt32(Multi_Common.Store_Query("SELECT COUNT(*) FROM QS_Table").Rows[0][0]) * AxisMax];
+            foreach (DataRow r in Multi_Common.Store_Query("SELECT Row, Idx, Value FROM QS_Cell").Rows)
+                cells[Convert.ToInt32(r["Row"]) * AxisMax + Convert.ToInt32(r["Idx"])] = Convert.ToSingle(r["Value"]);
+            return cells;
+        }
     }
 
     public class FCalItem

@@ -520,6 +520,7 @@ namespace talteTro.Melti_Table
             {
                 TableSet_Dict[s] = new Multi_Common.TableSet();
                 TableSet_Dict[s].inf = new Table_Information();
+                TableSet_Dict[s]._Comm = MForm.MultiTables._Comm;
             }
             // QSS4 takes its Fcal key from QSS1, with option "15".
             TableSet_Dict["QSS4"].inf.FcalKey = "QSS1";
@@ -793,9 +794,6 @@ namespace talteTro.Melti_Table
             // supplies the command. Otherwise the last command is sent again as a retry.
             if (SendOut_ReTryCMD == null)
             {
-                // Erase_AutoRW_Flag clears DataSynchronized on all eight tables, so the loop that
-                // follows finds no flagged table and returns null.
-                Erase_AutoRW_Flag();
                 foreach (Multi_Common.TableSet s in TableSet_Dict.Values)
                 {
                     if (s.DataSynchronized == true)
@@ -918,9 +916,6 @@ namespace talteTro.Melti_Table
             //repeat read 
             if (SendOut_ReTryCMD == null)
             {
-                // As in the write path, every flag is cleared before the search, so the loop finds
-                // no flagged table and returns null.
-                Erase_AutoRW_Flag();
                 foreach (Multi_Common.TableSet s in TableSet_Dict.Values)
                 {
                     if (s.DataSynchronized == true)
@@ -1150,6 +1145,7 @@ namespace talteTro.Melti_Table
                 }
 
                 TableSet_Dict[s].EditDataArray[0] = CellValueLimit(Cvalue, TableSet_Dict[s].inf);
+                TableSet_Dict[s].inf.Modified = DateTime.Now.ToString("o");
 
                 // A value that differs after CellValueLimit was clamped, so the tuner is told the
                 // limit and the value that was kept.
@@ -1189,6 +1185,7 @@ namespace talteTro.Melti_Table
             {
                 if (TableSet_Dict[s].EditDataArray == null) continue;
                 TableSet_Dict[s].EditDataArray = SlopeCal(TableSet_Dict[s].EditDataArray);
+                TableSet_Dict[s].inf.Modified = DateTime.Now.ToString("o");
             }
 
             TrimValue_WriteBackToDgv(dgv_QS, TableSet_Dict["QSS2"], 0);
