@@ -19,6 +19,10 @@ namespace talteTro.Melti_Table
         /// </summary>
         public static string StorePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuickShift.db");
 
+        /// <summary>
+        /// Runs one statement on the store, its values given as parameters, and returns the rows it
+        /// gives.
+        /// </summary>
         public static DataTable Store_Query(string sql, params SqliteParameter[] parameters)
         {
             using (SqliteConnection con = new SqliteConnection("Data Source=" + StorePath))

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Windows.Forms;
 using Mono.Data.Sqlite;
 
 namespace talteTro.Melti_Table
