@@ -366,10 +366,10 @@ private void toolStripTextBox_PINCodeSet_TextChanged(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_OpQB_Click(object sender, EventArgs e)
 {
-    Melti_Table.QuickShift_Form QSForm = new Melti_Table.QuickShift_Form(this, ref LocRM);
-    QSForm.TSStatusLab = port_status;
-    QSForm.MdiParent = this;
-    QSForm.Show();
+Melti_Table.QuickShift_Form QSForm = new Melti_Table.QuickShift_Form(this, ref LocRM);
+QSForm.TSStatusLab = port_status;
+QSForm.MdiParent = this;
+QSForm.Show();
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
