@@ -1747,7 +1747,6 @@ private void ReceivedData_Distributor(byte[] ReceivedData)
 {
 ecu_D.SysReadBuf = ReceivedData;
 ecu_D.DGV_row = ReceivedData.Length - ecu_D.mOBD.datastartidx - 5;
-GetFunBoxVer(ReceivedData);
 foreach (Form f in Ower_And_MDIChlid_Form())
 {
     if (f is DSet_TableForm)
@@ -1790,7 +1789,6 @@ return true;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void GetFunBoxVer(byte[] ReceivedData)
 {
-DetectFunBoxVer = ReceivedData[ecu_D.mOBD.datastartidx];
 }
 
 

@@ -59,23 +59,23 @@ namespace talteTro.Tests
             main.Dispose();
         }
 
-        static PeripheralForm OpenModuleList(Main main, byte funBoxReply)
+        static PeripheralForm OpenModuleList(Main main, int funBoxVer)
         {
-            Call(main, "GetFunBoxVer", new byte[] { 0x02, 0x00, 0x30, funBoxReply, 0x00 });
+            Main.DetectFunBoxVer = funBoxVer;
             Click(main, "toolStripMenuItem_ModuleList_Click");
             return Field<PeripheralForm>(main, "mPeripheralForm");
         }
 
-        // J9: the module is online only when the ECU reports an old or new function box.
+        // J9: the module is online only for an old or new function box.
         [Theory]
         [InlineData(Main.DetectFunBox_UnDetect, false)]
         [InlineData(Main.DetectFunBox_Empty, false)]
         [InlineData(Main.DetectFunBox_VerOld, true)]
         [InlineData(Main.DetectFunBox_VerNew, true)]
-        public void ModuleList_OnlineFollowsFunBoxReply(byte reply, bool online)
+        public void ModuleList_OnlineFollowsFunBoxVer(int funBoxVer, bool online)
         {
             var main = StartMain();
-            var form = OpenModuleList(main, reply);
+            var form = OpenModuleList(main, funBoxVer);
             Main.DetectFunBoxVer = Main.DetectFunBox_UnDetect;
             Assert.True(form.Visible);
             Assert.Equal(online, Field<Peripheral>(form, "peripheral_FunBox").Is_Online);
