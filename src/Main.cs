@@ -78,7 +78,7 @@ public RC1_Command RC_CMD;
 
 
         //Message form
-MessageForm2 MsgForm;
+MessageForm MsgForm;
 TPS_ResetForm TPSResetForm;
 
 G_ResetForm GSensorResetForm;
@@ -366,7 +366,10 @@ private void toolStripTextBox_PINCodeSet_TextChanged(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_OpQB_Click(object sender, EventArgs e)
 {
-
+Melti_Table.QuickShift_Form QSForm = new Melti_Table.QuickShift_Form(this, ref LocRM);
+QSForm.TSStatusLab = port_status;
+QSForm.MdiParent = this;
+QSForm.Show();
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -391,7 +394,14 @@ private void toolStripMenuItem_OpIv_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_Online_Click(object sender, EventArgs e)
 {
-
+if (QB_DataControl.Initial() != null)
+{
+QB_DataControl.Instance().setProcessBar(this.progressBar_OE);
+QB_DataControl.Instance().setInfoLabel(this.label_mapStarus);
+QB_DataControl.Instance().Reload_QBDataEvent += new Reload_QBDataListener(this.QB_Reload_QBData);
+QB_DataControl.Instance().FileDownload_CompletedEvent += new FileDownload_Completed_Listener(this.QB_FileDownload_Completed);
+}
+QB_DataControl.Instance().Load_ReleaseInfFile();
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -601,7 +611,7 @@ return null;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void TSMenuItem_Set_KeyNumber_Click(object sender, EventArgs e)
 {
-
+using (RegisterForm RegForm = new RegisterForm(this, ref LocRM)) RegForm.ShowDialog(this);
 }
 
 
@@ -613,7 +623,10 @@ public void TStripMenuItem_tableDebug_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 public void TStripMenuItem_VariableDebug_Click(object sender, EventArgs e)
 {
-
+MFile.Var_DebugForm = new Var_DebugForm(this);
+MFile.Var_DebugForm.MdiParent = this;
+MFile.Var_DebugForm.Show();
+ShareSet.Form_VarEN = true;
 }
 
 
@@ -959,7 +972,8 @@ private void TSMenuItem_DisablePMonitor_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_Msg_Click(object sender, EventArgs e)
 {
-
+if (MsgForm == null) MsgForm = new MessageForm(this);
+MsgForm.Show();
 }
 
 
@@ -1041,7 +1055,7 @@ private void toolStripMenuItem_FinishLine_Click(object sender, EventArgs e)
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_ModuleList_Click(object sender, EventArgs e)
 {
-
+OpenPeripheralForm();
 }
 
 
@@ -1553,6 +1567,8 @@ return null;
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void OpenPeripheralForm()
 {
+if (mPeripheralForm == null || mPeripheralForm.IsDisposed) mPeripheralForm = new PeripheralForm();
+mPeripheralForm.Show();
 }
 
 
@@ -1754,7 +1770,8 @@ else
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ReceivedData_Distributor(byte[] ReceivedData)
 {
-GetFunBoxVer(ReceivedData);
+ecu_D.SysReadBuf = ReceivedData;
+ecu_D.DGV_row = ReceivedData.Length - ecu_D.mOBD.datastartidx - 5;
 foreach (Form f in Ower_And_MDIChlid_Form())
 {
     if (f is DSet_TableForm)
