@@ -523,6 +523,9 @@ if (!MFile.OpenFile(path))
     return false;
 }
 label_mapStarus.Text = Path.GetFileName(path);
+foreach (Form form in Ower_And_MDIChlid_Form())
+    if (form is OE_Interface)
+        (form as OE_Interface).Refresh_TabValue();
 return true;
 }
 //------End------FFile----------------
