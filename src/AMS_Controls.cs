@@ -68,8 +68,12 @@ namespace talteTro
         #region Auto generate
         protected override void Dispose(bool disposing)
         {
-            System.Runtime.InteropServices.Marshal.FreeHGlobal(AdjBar_L.BarPositionMarshalingPtr);
-            System.Runtime.InteropServices.Marshal.FreeHGlobal(AdjBar_R.BarPositionMarshalingPtr);
+            // Dispose may run more than once; a freed buffer is forgotten so it is not freed twice.
+            foreach (BarAdj bar in new BarAdj[] { AdjBar_L, AdjBar_R })
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(bar.BarPositionMarshalingPtr);
+                bar.BarPositionMarshalingPtr = IntPtr.Zero;
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()
