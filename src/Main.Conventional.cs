@@ -61,10 +61,10 @@ namespace talteTro
 
         internal class ResourceRW
         {
-            public Image port_red
-            {
-                get { return Properties.Resources.link; }
-            }
+            /// <summary>
+            /// The "port closed" icon; like the program's other images (Properties.Resources) it is not held.
+            /// </summary>
+            public Image port_red;
         }
 
         internal ManageFileRW _ManageFileRW = Conventional._ManageFileRW;

@@ -8,7 +8,6 @@ namespace talteTro
         [STAThread]
         static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
             Application.Run(new Main(args));
         }
     }
