@@ -80,7 +80,7 @@ namespace talteTro
         public DSet_TableForm(   Form mF,string tablename,ref AMPData_Analyze mfilez,ref System.Resources.ResourceManager LRM)
         {
             MForm = mF as Main;//主窗体
-            _Comm_Mix1 = MForm.Comm_Link;
+            _Comm_Mix1 = MForm.MultiTables._Comm;
             _LocRM = LRM;
             _MFile = mfilez;
             InitializeComponent();

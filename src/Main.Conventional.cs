@@ -68,13 +68,5 @@ namespace talteTro
         }
 
         internal ManageFileRW _ManageFileRW = Conventional._ManageFileRW;
-
-        /// <summary>
-        /// The link the table forms send through.
-        /// </summary>
-        internal Comm_Mix Comm_Link
-        {
-            get { return comm; }
-        }
     }
 }

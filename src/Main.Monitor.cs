@@ -77,19 +77,12 @@ namespace talteTro
         public bool CmdFormWR_UpdateECU(int id, int[] data, int timeout, bool debugEn)
         {
             if (!Comm_Mix.IsPortOpen) return false;
-            byte[] SMsg = new byte[data.Length + 5];
-            SMsg[0] = (byte)(data.Length + 2);
-            SMsg[1] = (byte)((data.Length + 2) >> 8);
-            SMsg[2] = (byte)id;
-            SMsg[3] = (byte)(id >> 8);
-            byte CHK = (byte)(SMsg[2] + SMsg[3]);
+            byte[] payload = new byte[data.Length + 2];
+            payload[0] = (byte)id;
+            payload[1] = (byte)(id >> 8);
             for (int i = 0; i < data.Length; i++)
-            {
-                SMsg[i + 4] = (byte)data[i];
-                CHK += SMsg[i + 4];
-            }
-            SMsg[SMsg.Length - 1] = (byte)(-CHK);
-            comm.WriteData(SMsg);
+                payload[i + 2] = (byte)data[i];
+            comm.WriteData(WriteTable_ToRecord.Frame(payload));
             return true;
         }
 
