@@ -269,6 +269,7 @@ namespace talteTro{
                     {
                         this.comPort.Open();
                     }
+                    PortClosing = false;
                     Cur_Device = 0;
                     Wcontrol = new WriteControl();
                     Wcontrol.COM_PORT = comPort;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -141,7 +142,8 @@ namespace talteTro
     internal class WriteTable_ToRecord
     {
         /// <summary>
-        /// Sends each table's bytes of the map image (WA1, return byte, Xida_ID high and low, data) when linked.
+        /// Sends each table's bytes of the map image (WA1, return byte, Xida_ID high and low, data) when linked,
+        /// one frame per 100 ms (the writer's multi-write gap), as the writer drops a frame handed on while it sends.
         /// </summary>
         public bool WriteBack(ref Comm_Mix comm, ref AMPData_Analyze mfile, ref CommonDataDSet comData, Table_Information[] tinfs)
         {
@@ -156,12 +158,13 @@ namespace talteTro
                 payload[3] = (byte)Tinf.Xida_ID;
                 Array.Copy(mfile.BMPSi_Data, Tinf.Offset, payload, 4, Tinf.Length);
                 comm.WriteData(Frame(payload));
+                Thread.Sleep(100);
             }
             return true;
         }
 
         /// <summary>
-        /// Sends the first count editors (WA1, address high and low, then _SIZE table values).
+        /// Sends the first count editors (WA1, address high and low, then _SIZE table values), 100 ms apart as WriteBack.
         /// </summary>
         public void FormSetTable_Process(ref Comm_Mix comm, ref AMPData_Analyze mfile, ref CommonDataDSet comData, List<EE_TableEditor> editors, int count)
         {
@@ -173,6 +176,7 @@ namespace talteTro
                 payload[2] = (byte)editor._ECU_Indx_Address;
                 Array.Copy(editor._TableValues, 0, payload, 3, editor._SIZE);
                 comm.WriteData(Frame(payload));
+                Thread.Sleep(100);
             }
         }
 

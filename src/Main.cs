@@ -1774,7 +1774,7 @@ else
 private void ReceivedData_Distributor(byte[] ReceivedData)
 {
 ecu_D.SysReadBuf = ReceivedData;
-ecu_D.DGV_row = ReceivedData.Length - ecu_D.mOBD.datastartidx - 5;
+ecu_D.DGV_row = ReceivedData.Length - ecu_D.mOBD.datastartidx - 4;
 foreach (Form f in Ower_And_MDIChlid_Form())
 {
     if (f is DSet_TableForm)

@@ -156,10 +156,22 @@ namespace talteTro.Tests
             Assert.Equal("48.000", TestSupport.Field<TextBox>(f, "textBox_Ten_min").Text);
             Assert.Equal("105.000", TestSupport.Field<TextBox>(f, "textBox_Ten_max").Text);
 
-            TestSupport.Click(f, "toolStripButton_WriteAll_Click");
-            Assert.True(SpinWait.SpinUntil(() => main.port_status.Text.StartsWith("<Write>QSS1"), 5000));
+            byte[] sent = TestSupport.Field<byte[]>(TestSupport.FakeLink(main), "SendOutArray");
+            try
+            {
+                TestSupport.Click(f, "toolStripButton_WriteAll_Click");
+                Assert.True(SpinWait.SpinUntil(() => main.port_status.Text.StartsWith("<Write>QSS1"), 5000));
+            }
+            finally
+            {
+                Comm_Mix.IsPortOpen = false;
+                Comm_Mix.ReadyEvent.Reset();
+            }
             byte[] row = Stored["QSS1"].SelectMany(v => BitConverter.GetBytes(v).Reverse()).ToArray();
-            Assert.Equal(new byte[] { 0x75, 0, 40 }.Concat(row), TestSupport.Field<byte[]>(f, "SendOut_ReTryCMD"));
+            byte[] cmd = new byte[] { 0x75, 0, 40 }.Concat(row).ToArray();
+            Assert.Equal(cmd, TestSupport.Field<byte[]>(f, "SendOut_ReTryCMD"));
+            // On the wire it is framed: 16-bit little-endian length, the command, negated-sum checksum.
+            Assert.Equal(new byte[] { (byte)cmd.Length, 0 }.Concat(cmd).Concat(new[] { (byte)-cmd.Sum(b => b) }), sent.Take(cmd.Length + 3));
             Assert.False(Table(f, "QSS1").DataSynchronized);
             Assert.True(Table(f, "QSS2").DataSynchronized);
         }

@@ -62,11 +62,33 @@ namespace talteTro.Tests
             Assert.Equal(new[] { "D1=112", "AE=11.9", "O2=12.6", "CL=-163" }, Grid(form));
 
             TestSupport.Field<DataGridView>(form, "dataTable").Rows[1].Cells[1].Value = "2.5";
-            TestSupport.Click(main, "button_WreiteAll_Click");
+            // Linked, with the writer running on its stream branch: each table's frame must reach the stream.
+            WriteControl wc = TestSupport.FakeLink(main);
+            var written = new MemoryStream();
+            wc.LinkDevice_IsBT = true;
+            wc.BT_Strram = written;
+            var writer = new System.Threading.Thread(wc.Write_Work) { IsBackground = true };
+            writer.Start();
+            try
+            {
+                TestSupport.Click(main, "button_WreiteAll_Click");
+                System.Threading.SpinWait.SpinUntil(() => written.Length >= 32, 2000);
+            }
+            finally
+            {
+                writer.Abort();
+                Comm_Mix.IsPortOpen = false;
+                Comm_Mix.ReadyEvent.Reset();
+            }
             TestSupport.Click(main, "SaveAll_Click");
 
             map[17] = 25;
             Assert.Equal(map, File.ReadAllBytes(Path.Combine(dir, "a.map")));
+            // Four frames of length 5 (WA1, return byte, Xida_ID high and low, the table's byte).
+            byte[] sent = written.ToArray();
+            Assert.Equal(32, sent.Length);
+            Assert.Equal(Enumerable.Repeat((byte)5, 4), Enumerable.Range(0, 4).Select(i => sent[8 * i]));
+            Assert.Equal(map.Skip(16).Take(4), Enumerable.Range(0, 4).Select(i => sent[8 * i + 6]));
         }
 
         [Fact]

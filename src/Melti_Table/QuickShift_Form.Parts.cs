@@ -38,7 +38,8 @@ namespace talteTro.Melti_Table
             if (!Comm_Mix.IsPortOpen)
                 return;
             comm.EventReturnDataStream += new ReturnReadStream(receive);
-            comm.WriteData(cmd);
+            // Framed as every other send; a null command (create_Write_K_CMD's refusal) still only wakes the writer.
+            comm.WriteData(cmd == null ? null : WriteTable_ToRecord.Frame(cmd));
         }
 
         private byte[] create_onlyOneCellData_CMD(int addr, int value, bool read)
