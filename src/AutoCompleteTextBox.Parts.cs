@@ -1,13 +1,15 @@
+using System;
+
 namespace talteTro
 {
     public partial class AutoCompleteTextBox
     {
         /// <summary>
-        /// The selected suggestion; -1 when none is.
+        /// The position of the box's Text in Values; -1 when it is not there.
         /// </summary>
         public int SelectedIndex
         {
-            get { return _listBox.SelectedIndex; }
+            get { return Array.IndexOf(Values, Text); }
         }
     }
 }

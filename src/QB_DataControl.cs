@@ -212,11 +212,11 @@ namespace talteTro
             {
                 if (this.mLabel != null)
                 {
-                    this.mLabel.Text = MLanguage.ltRsString("SuccessfulUpgrade");
+                    SafeInvoke.Invoke(this.mLabel, delegate { this.mLabel.Text = MLanguage.ltRsString("SuccessfulUpgrade"); });
                 }
                 if (this.mProgressBar != null)
                 {
-                    this.mProgressBar.Value = 0;
+                    SafeInvoke.Invoke(this.mProgressBar, delegate { this.mProgressBar.Value = 0; });
                 }
                 if (this.CurDLItem != null)
                 {
@@ -227,11 +227,11 @@ namespace talteTro
             {
                 if (this.mLabel != null)
                 {
-                    this.mLabel.Text = MLanguage.ltRsString("UpgradeFailed");
+                    SafeInvoke.Invoke(this.mLabel, delegate { this.mLabel.Text = MLanguage.ltRsString("UpgradeFailed"); });
                 }
                 if (this.mProgressBar != null)
                 {
-                    this.mProgressBar.Value = 0;
+                    SafeInvoke.Invoke(this.mProgressBar, delegate { this.mProgressBar.Value = 0; });
                 }
             }
             if (this.FileDownload_CompletedEvent != null)
@@ -241,7 +241,7 @@ namespace talteTro
         }
         private void ShowUploadingJson(object s)
         {
-            this.mLabel.Text = MLanguage.ltRsString("UploadingJSON");
+            SafeInvoke.Invoke(this.mLabel, delegate { this.mLabel.Text = MLanguage.ltRsString("UploadingJSON"); });
         }
         private void FillProgressBar(object a, EventArgs d)
         {

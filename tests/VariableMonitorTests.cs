@@ -1,7 +1,5 @@
 using System;
-using System.IO.Ports;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,7 +14,8 @@ namespace talteTro.Tests
         {
             if (form == null || form.IsDisposed)
             {
-                main = TestSupport.StartMain();
+                main = new Main(new string[0]);
+                main.Show(); // runs Main_Load; the search box's suggestions show only in a shown window
                 TestSupport.Click(main, "TStripMenuItem_VariableDebug_Click");
                 form = main.MdiChildren.OfType<Var_DebugForm>().Single();
             }
@@ -38,20 +37,9 @@ namespace talteTro.Tests
             TestSupport.Call(form, "dgv_Var_KeyPress", Grid, new KeyPressEventArgs('\r'));
         }
 
-        /// <summary>
-        /// Links Main to a port that reports itself open (Mono's SerialPort keeps that in is_open),
-        /// so WriteData hands frames to the writer, whose buffer is returned.
-        /// </summary>
         static byte[] FakeLink()
         {
-            var comm = TestSupport.Field<Comm_Mix>(main, "comm");
-            var port = new SerialPort();
-            typeof(SerialPort).GetField("is_open", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(port, true);
-            var wc = new WriteControl();
-            typeof(Comm_Mix).GetField("comPort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(comm, port);
-            typeof(Comm_Mix).GetField("Wcontrol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(comm, wc);
-            Comm_Mix.IsPortOpen = true;
-            return TestSupport.Field<byte[]>(wc, "SendOutArray");
+            return TestSupport.Field<byte[]>(TestSupport.FakeLink(main), "SendOutArray");
         }
 
         [Fact]
@@ -62,19 +50,23 @@ namespace talteTro.Tests
             Assert.Equal("04", Row("T_Eng").Cells["ID"].Value);
 
             var box = TestSupport.Field<AutoCompleteTextBox>(form, "textBox_search");
-            box.Text = "T_E";
+            // Type T_, Down to the suggestion, Enter: the box reads it and its row is selected.
+            Grid.CurrentCell = Row("RPM").Cells["VName"];
+            box.Text = "T_";
             Application.DoEvents();
-            Assert.Equal(0, box.SelectedIndex);
-            TestSupport.Call(box, "_listBox_Click", box, EventArgs.Empty);
+            TestSupport.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Down));
             TestSupport.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Assert.Equal("T_Eng", box.Text);
             Assert.Equal("T_Eng", Grid.CurrentRow.Cells["VName"].Value);
 
-            // A reply from the link reaches the form through Main. Frame: length 6, command,
-            // T_Eng's record (ID, ID, raw 100), two zeros, checksum.
-            byte[] frame = { 6, 0, 0x55, 0x04, 0x04, 100, 0, 0, 63 };
+            // A reply from the link reaches the form through Main. Frame: length 7, command,
+            // T_Eng's record (ID, ID, raw 100), TPS_Percent's (ID, ID, raw 50) right before the
+            // checksum, then the zero that the port reader appends.
+            byte[] frame = { 7, 0, 0x55, 0x04, 0x04, 100, 0x06, 0x06, 50, 1, 0 };
             TestSupport.Call(main, "comm_EventReturnDataStream", frame);
             Application.DoEvents();
             Assert.Equal("60", Row("T_Eng").Cells["Value"].Value);
+            Assert.Equal("25", Row("TPS_Percent").Cells["Value"].Value);
 
             Comm_Mix.IsPortOpen = false;
             form.textBox_Status.Text = "before";
