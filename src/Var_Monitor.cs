@@ -19,6 +19,13 @@ namespace talteTro {
         protected override void WndProc(ref Message m) {
             base.WndProc(ref m);
         }
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+            if ((keyData == Keys.Enter) && dgv_Var.ContainsFocus && dgv_Var.EndEdit()) {
+                dgv_Var_KeyPress(dgv_Var, new KeyPressEventArgs('\r'));
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
         #region DGV Edit
         private void dgv_Var_KeyPress(object sender, KeyPressEventArgs e) {
             if (dgv_Var.CurrentCell.RowIndex == -1) return;

@@ -30,11 +30,22 @@ namespace talteTro.Tests
             return null;
         }
 
+        // Types the value into the cell's editor (null: no edit) and presses Enter through the
+        // window's key processing, as the message loop does; the current row must stay put.
         static void PressEnterOnValue(string name, string value)
         {
+            Grid.Focus();
             Grid.CurrentCell = Row(name).Cells["Value"];
-            Grid.CurrentCell.Value = value;
-            TestSupport.Call(form, "dgv_Var_KeyPress", Grid, new KeyPressEventArgs('\r'));
+            Control target = Grid;
+            if (value != null)
+            {
+                Grid.BeginEdit(true);
+                Grid.EditingControl.Text = value;
+                target = Grid.EditingControl;
+            }
+            var keyDown = Message.Create(target.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Enter, IntPtr.Zero);
+            target.PreProcessMessage(ref keyDown);
+            Assert.Equal(name, Grid.CurrentRow.Cells["VName"].Value);
         }
 
         static byte[] FakeLink()
@@ -71,6 +82,9 @@ namespace talteTro.Tests
             Comm_Mix.IsPortOpen = false;
             form.textBox_Status.Text = "before";
             PressEnterOnValue("T_Eng", "25");
+            Assert.Equal(main.ShareSet.LanMsg(20) ?? "", form.textBox_Status.Text);
+            form.textBox_Status.Text = "before";
+            PressEnterOnValue("T_Eng", null);
             Assert.Equal(main.ShareSet.LanMsg(20) ?? "", form.textBox_Status.Text);
         }
 
