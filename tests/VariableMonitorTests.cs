@@ -81,6 +81,7 @@ namespace talteTro.Tests
 
             Comm_Mix.IsPortOpen = false;
             form.textBox_Status.Text = "before";
+            Row("SA").Cells["Value"].Value = ""; // the row below is empty: the grid must not move to it
             PressEnterOnValue("T_Eng", "25");
             Assert.Equal(main.ShareSet.LanMsg(20) ?? "", form.textBox_Status.Text);
             form.textBox_Status.Text = "before";
