@@ -316,10 +316,6 @@ namespace talteTro
 
 			foreach (KeyValuePair<string, string[]> D in searchNamesfilter.FilterDict)
 			{
-				// Every entry is offered to both dictionaries first. Later calls for the same key
-				// are ignored by the ContainsKey checks, so calling these again does no harm.
-				AddIsgPara(D);
-				AddKnockPara(D);
 				//knock
 				if (searchNamesfilter.RangeTableNames.Contains(D.Key))
 				{
@@ -779,12 +775,12 @@ namespace talteTro
 				case 180:
 					{
 						int offset = 0;
-						// Reads (Rows - 1) * 2 bytes into column 0, so column 0 must be at least
-						// that long.
-						for (int j = 0; j < (Tinf.Rows - 1) * 2; j++)
+						// Reads Rows - 1 two-byte slots into column 0, keeping the first byte of
+						// each.
+						for (int j = 0; j < Tinf.Rows - 1; j++)
 						{
 							tempval[0][j] = (byte)BMP_Data_temp[offset];
-							offset += 1;
+							offset += 2;
 						}
 						for (int i = 0; i < Tinf.Cols - 1; i++)
 						{
@@ -792,8 +788,8 @@ namespace talteTro
 							offset += 1;
 						}
 						// Column 8 is indexed directly, so the table needs at least 9 columns.
-						// These two bytes fill rows 0 and 1 of that column.
-						tempval[8][0] = (byte)((((int)BMP_Data_temp[offset] >> 8) & 0xFF) + (((int)BMP_Data_temp[offset + 1] << 8) & 0xFF00));
+						// These two bytes fill rows 1 and 0 of that column, in that order.
+						tempval[8][0] = (byte)BMP_Data_temp[offset + 1];
 						tempval[8][1] = (byte)((((int)BMP_Data_temp[offset] >> 0) & 0xff) + (((int)BMP_Data_temp[offset + 1]) & 0xff00));
 						offset += 2;
 						// The body starts at row 2 because rows 0 and 1 are already filled above.
@@ -874,20 +870,21 @@ namespace talteTro
 				case 2:
 					{
 						tempdata = (int)(KValue);
-						// Two bytes are stored low byte first: 300 becomes 0x2C 0x01.
-						BMP_Data_temp[0] = (byte)((tempdata >> 0) & 0xff);
-						BMP_Data_temp[1] = (byte)((tempdata >> 8) & 0xff);
+						// Two bytes are stored high byte first, as Get_K_TableValue reads them: -2
+						// becomes 0xFF 0xFE.
+						BMP_Data_temp[0] = (byte)((tempdata >> 8) & 0xff);
+						BMP_Data_temp[1] = (byte)((tempdata >> 0) & 0xff);
 					}
 					break;
 				case 4:
 					{
 						tempdata = (int)(KValue);
-						// Four bytes are stored high byte first: -1 becomes FF FF FF FF, and 66051
-						// becomes 00 01 02 03.
+						// The high byte first, then the low three bytes low first, as Get_K_TableValue
+						// reads them: -1 becomes FF FF FF FF, and 66051 becomes 00 03 02 01.
 						BMP_Data_temp[0] = (byte)((tempdata >> 24) & 0xff);
-						BMP_Data_temp[1] = (byte)((tempdata >> 16) & 0xff);
+						BMP_Data_temp[1] = (byte)((tempdata >> 0) & 0xff);
 						BMP_Data_temp[2] = (byte)((tempdata >> 8) & 0xff);
-						BMP_Data_temp[3] = (byte)((tempdata >> 0) & 0xff);
+						BMP_Data_temp[3] = (byte)((tempdata >> 16) & 0xff);
 					}
 					break;
 			}

@@ -178,8 +178,9 @@ namespace talteTro
             Tps_ZeroStatus = Tps_Waiting;
             TableInf_Initial();
 
+            string adj = Main.Conventional._Settings.TSAdj;
             TStextBox_adj.Text = "";
-            TStextBox_adj.Text =Main.Conventional._Settings.TSAdj;
+            TStextBox_adj.Text = adj;
             progressBar_runtiming.Visible = false;
 
         }

@@ -59,19 +59,33 @@ namespace talteTro.Tests
             Assert.Equal(bitValue, MFile.Get_K_BitValue("K", t, ref dgv, ref row));
         }
 
+        // Saved as Get_K_TableValue reads it back.
         [Theory]
-        [InlineData(1, 12.9f, "0C")]       // truncated
-        [InlineData(1, 300f, "2C")]        // low byte only
-        [InlineData(2, 300f, "2C01")]      // low byte first
-        [InlineData(4, 66051f, "00010203")] // high byte first
-        [InlineData(4, -1f, "FFFFFFFF")]
-        [InlineData(12, 5f, "000000000000000000000000")] // other lengths write zeros
-        public void Save_TableValue_ByteOrders(int length, float value, string expected)
+        [InlineData(1, 12.9f, "0C", 12)]       // truncated
+        [InlineData(1, 300f, "2C", 44)]        // low byte only
+        [InlineData(2, 5f, "0005", 5)]         // high byte first
+        [InlineData(2, -2f, "FFFE", -2)]
+        [InlineData(4, 66051f, "00030201", 66051)] // high byte, then the low three low first
+        [InlineData(4, -1f, "FFFFFFFF", -1)]
+        [InlineData(12, 5f, "000000000000000000000000", 0)] // other lengths write zeros
+        public void Save_TableValue_ByteOrders(int length, float value, string expected, double readBack)
         {
             Table_Information t = Map("AAAAAAAAAAAAAAAAAAAAAAAA", length);
             MFile.Save_TableValue(t, ref value);
             Assert.Equal(expected, BitConverter.ToString(MFile.BMPSi_Data, 2, length).Replace("-", ""));
             Assert.Equal(0, MFile.BMPSi_Data[0] | MFile.BMPSi_Data[1]);
+            int row = 0;
+            Assert.Equal(readBack, MFile.Get_K_TableValue("K", t, ref row));
+        }
+
+        // ISG length 180: row-axis 2-byte slots (first byte kept), the column axis, column 8's
+        // rows 1 and 0, then the body from row 2.
+        [Fact]
+        public void Get_RawISG_TableValue_ReadsEachPart()
+        {
+            byte[][] v = MFile.Get_RawISG_TableValue(Map("0102030405060708090A0B0C0D0E" + "0F1011121314151617", 180, 3, 9));
+            Assert.Equal(new byte[] { 5, 3, 0x0F }, v[0]);
+            Assert.Equal(new byte[] { 0x0E, 0x0D, 0x17 }, v[8]);
         }
 
         [Theory]

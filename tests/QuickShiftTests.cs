@@ -134,6 +134,7 @@ namespace talteTro.Tests
             TestSupport.Click(f, "TSButton_Slope_Click");
             Assert.Equal(new float[] { 70, 65, 60, 55 }, Table(f, "QSS2").EditDataArray);
             Assert.Equal(new float[] { 80, 75, 70, 65 }, Table(f, "QSS3").EditDataArray);
+            Assert.Equal(new float[] { 50 }, Table(f, "K65").EditDataArray); // one value: no line to fit
         }
 
         [Theory]

@@ -92,6 +92,14 @@ namespace talteTro.Tests
         }
 
         [Fact]
+        public void Load_ShowsTheStoredAdjustValue_AndKeepsIt()
+        {
+            Main.Conventional._Settings.TSAdj = "5";
+            DSet_TableForm form = OpenSetting(Map(7));
+            Assert.Equal(("5", "5"), (TestSupport.Field<ToolStripTextBox>(form, "TStextBox_adj").Text, Main.Conventional._Settings.TSAdj));
+        }
+
+        [Fact]
         public void Import_ShowsSecondMapsValues_AndKeepsTheOpenMap()
         {
             DSet_TableForm form = OpenSetting(Map(7));

@@ -481,11 +481,10 @@ namespace talteTro.Melti_Table
 
                 float[] output = Organize_Capacity(source, Tinf.Capacity, ty, from, to);
 
-                // The commands carry the values as they were read, cast to int, not the converted
-                // output.
+                // The commands carry the converted output, cast to int.
                 Send_CMD(
                     MForm.MultiTables._Comm,
-                    create_onlyOneCellData_CMD(D1_CAP_Dict["NBO_AD_1"].Addr, (int)source[0], false),
+                    create_onlyOneCellData_CMD(D1_CAP_Dict["NBO_AD_1"].Addr, (int)output[0], false),
                     new Receive_MainW(MForm.Received_FormECU),
                     null,
                     Timeout.Infinite,
@@ -493,7 +492,7 @@ namespace talteTro.Melti_Table
                 );
                 Send_CMD(
                     MForm.MultiTables._Comm,
-                    create_onlyOneCellData_CMD(D1_CAP_Dict["NBO_AD_2"].Addr, (int)source[1], false),
+                    create_onlyOneCellData_CMD(D1_CAP_Dict["NBO_AD_2"].Addr, (int)output[1], false),
                     new Receive_MainW(MForm.Received_FormECU),
                     null,
                     Timeout.Infinite,
@@ -1113,9 +1112,9 @@ namespace talteTro.Melti_Table
         {
 
             Erase_AutoRW_Flag();
-            // Convert.ToInt16 throws on text that is empty, not a number, or outside
-            // -32768..32767, before any table is changed.
-            int energy = Convert.ToInt16(TStextBox_adj.Text); ;
+            // Text that is empty, not a number, or outside -32768..32767 changes no table.
+            short energy;
+            if (!short.TryParse(TStextBox_adj.Text, out energy)) return;
             float Cvalue;
 
             foreach (string s in QS_Tables)
@@ -1183,7 +1182,8 @@ namespace talteTro.Melti_Table
 
             foreach (string s in QS_Tables)
             {
-                if (TableSet_Dict[s].EditDataArray == null) continue;
+                // A one-value table has no line to fit, so it is left as it is.
+                if (TableSet_Dict[s].EditDataArray == null || TableSet_Dict[s].EditDataArray.Length < 2) continue;
                 TableSet_Dict[s].EditDataArray = SlopeCal(TableSet_Dict[s].EditDataArray);
                 TableSet_Dict[s].inf.Modified = DateTime.Now.ToString("o");
             }
@@ -1205,7 +1205,7 @@ namespace talteTro.Melti_Table
                 {
                     // Spreads the x positions evenly from Y_RPM_min to Y_RPM_max, e.g. min 0, max
                     // 6000 and 4 values give 0, 2000, 4000, 6000. With a single value the divisor
-                    // RawArray.Length - 1 is zero, so the float step is infinite or NaN.
+                    // RawArray.Length - 1 is zero, so TSButton_Slope_Click passes no such table.
                     xary[index] = (float)(Y_RPM_min + index * ((Y_RPM_max - Y_RPM_min) / (RawArray.Length - 1)));
                     index++;
                 }

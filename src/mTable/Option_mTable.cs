@@ -324,8 +324,11 @@ namespace talteTro.mTable
 
         private void Inf_Label_Initial()
         {
-            this.label_MinValue.Text = this.Tset.tInf.minValue.ToString(this.Tset.tInf.ValueFormat);
-            this.label_MaxValue.Text = this.Tset.tInf.maxValue.ToString(this.Tset.tInf.ValueFormat);
+            if (this.Tset.tInf != null)
+            {
+                this.label_MinValue.Text = this.Tset.tInf.minValue.ToString(this.Tset.tInf.ValueFormat);
+                this.label_MaxValue.Text = this.Tset.tInf.maxValue.ToString(this.Tset.tInf.ValueFormat);
+            }
             bool flag = !string.IsNullOrEmpty(this.Tset.TableDescription);
             if (flag)
             {
