@@ -147,7 +147,7 @@ namespace talteTro.Tests
         }
 
         [Fact]
-        public void SliderMove_ThenWriteAll_WritesTheFirstTouchedTable()
+        public void SliderMove_ThenWriteAll_WritesTheFirstTouchedTable_ReadAllReadsTheNext()
         {
             QuickShift_Form f = OpenQB();
             var slider = TestSupport.Field<ASliderBar_Drag>(f, "SliderBar_QS");
@@ -175,6 +175,10 @@ namespace talteTro.Tests
             Assert.Equal(new byte[] { (byte)cmd.Length, 0 }.Concat(cmd).Concat(new[] { (byte)-cmd.Sum(b => b) }), sent.Take(cmd.Length + 3));
             Assert.False(Table(f, "QSS1").DataSynchronized);
             Assert.True(Table(f, "QSS2").DataSynchronized);
+
+            TestSupport.Click(f, "toolStripButton_ReadAll_Click"); // reads the next touched table's row
+            Assert.True(SpinWait.SpinUntil(() => main.port_status.Text.StartsWith("<Read>QSS2"), 5000));
+            Assert.Equal(new byte[] { 0x74, 1, 4 }, TestSupport.Field<byte[]>(f, "SendOut_ReTryCMD"));
         }
     }
 }
