@@ -88,6 +88,15 @@ namespace talteTro.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// The worker threads report through the window's message queue, so it is pumped while waiting.
+        /// </summary>
+        bool Status(string start)
+        {
+            Application.DoEvents();
+            return main.port_status.Text.StartsWith(start);
+        }
+
         [Fact]
         public void QB_ShowsTheStore_PlusFiveAndSave_ReopenShowsTheNewValues()
         {
@@ -161,7 +170,7 @@ namespace talteTro.Tests
             try
             {
                 TestSupport.Click(f, "toolStripButton_WriteAll_Click");
-                Assert.True(SpinWait.SpinUntil(() => main.port_status.Text.StartsWith("<Write>QSS1"), 5000));
+                Assert.True(SpinWait.SpinUntil(() => Status("<Write>QSS1"), 5000));
             }
             finally
             {
@@ -177,7 +186,7 @@ namespace talteTro.Tests
             Assert.True(Table(f, "QSS2").DataSynchronized);
 
             TestSupport.Click(f, "toolStripButton_ReadAll_Click"); // reads the next touched table's row
-            Assert.True(SpinWait.SpinUntil(() => main.port_status.Text.StartsWith("<Read>QSS2"), 5000));
+            Assert.True(SpinWait.SpinUntil(() => Status("<Read>QSS2"), 5000));
             Assert.Equal(new byte[] { 0x74, 1, 4 }, TestSupport.Field<byte[]>(f, "SendOut_ReTryCMD"));
         }
     }

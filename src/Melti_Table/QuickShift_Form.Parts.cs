@@ -65,8 +65,9 @@ namespace talteTro.Melti_Table
 
         private void Print_To_STSlab(string text)
         {
+            // Write All and Read All report from their worker threads; the label is Main's.
             if (_StatusLab != null)
-                _StatusLab.Text = text;
+                MTCommand.SafeInvoke.Invoke(_StatusLab.Owner, delegate { _StatusLab.Text = text; });
         }
 
         private void Send_SQLITE_UpdateCommand()
