@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -105,6 +106,15 @@ namespace talteTro.Tests
                 bg.DrawToBitmap(bmp, new Rectangle(Point.Empty, bg.Size));
                 Assert.Equal(Color.Gray.ToArgb(), bmp.GetPixel((ecu.Right + module.Left) / 2, module.Top + module.Height / 2).ToArgb());
             }
+
+            // in a container offset inside the picture box, the anchors are still the picture box's points
+            var panel = new Panel { Location = new Point(40, 30), Size = new Size(400, 100) };
+            bg.Controls.Add(panel);
+            panel.Controls.Add(module);
+            Call(link, "Unlink_ALL");
+            Call(link, "add_Peripheral", new List<Peripheral> { module });
+            item = Field<IList>(link, "PH_items").Cast<object>().Single();
+            Assert.Equal(new PointF(panel.Left + module.Left - 20, panel.Top + module.Top + module.Height / 2), Field<PointF>(item, "Left_P"));
             form.Close();
             main.Dispose();
         }
