@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -94,7 +95,7 @@ namespace talteTro
                     string folderpath = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, value.QBVerName);
                     this.set_Vtype_Download(folderpath, key);
                 }
-                else
+                else if (this.VType_DL_status == QB_DataControl.DL_IDLE && !this.VType_DL_Queue.Any(item => item.WebDL_Path.Contains(key)))
                 {
                     string[] array = key.Split(new char[]
 					{
@@ -208,6 +209,7 @@ namespace talteTro
         }
         private void ForceDLClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            this.VType_DL_status = QB_DataControl.DL_IDLE;
             if (e.Error == null)
             {
                 if (this.mLabel != null)
@@ -249,7 +251,7 @@ namespace talteTro
         }
         private void DownloadNextItem(object s)
         {
-            bool flag = this.VType_DL_Queue.Count == 0;
+            bool flag = this.VType_DL_Queue.Count == 0 || this.VType_DL_status == QB_DataControl.DL_Runing;
             if (!flag)
             {
                 this.VType_DL_status = QB_DataControl.DL_Runing;
@@ -297,8 +299,9 @@ namespace talteTro
                     this.ForceDLClient.DownloadFileAsync(new Uri(text2), fileName);
                     this.ForceDLClient.Dispose();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    this.ForceDLClient_DownloadFileCompleted(this.ForceDLClient, new AsyncCompletedEventArgs(ex, false, null));
                 }
             }
         }

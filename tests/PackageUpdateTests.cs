@@ -70,6 +70,14 @@ namespace talteTro.Tests
                 TestSupport.Click(main, "toolStripMenuItem_Online_Click");
                 WaitFor(completed);
                 Assert.Equal("UpgradeFailed", label.Text);
+
+                // a package folder that cannot be made (a file holds its name) fails the same way
+                File.WriteAllText(Path.Combine(Packages, "qbp_release", "tuner_2", "2024.06.01"), "");
+                File.WriteAllText(QB_DataControl.ReleaseInfPath, "{\"release/tuner_2/2024.06.01\": \"tuner_2024.06.01\"}");
+                label.Text = "";
+                TestSupport.Click(main, "toolStripMenuItem_Online_Click");
+                WaitFor(completed);
+                Assert.Equal("UpgradeFailed", label.Text);
                 main.Dispose();
             }
             finally
@@ -79,21 +87,45 @@ namespace talteTro.Tests
             }
         }
 
-        [Fact]
-        public void QBDataCompare_RepeatedPackage_ClearsItsFolderAndQueuesItAgain()
+        // a package downloaded before has its folder cleared and is queued again; one still queued or downloading is left as it is
+        [Theory]
+        [InlineData(false, 0, false)]
+        [InlineData(false, 1, true)]
+        [InlineData(true, 0, true)]
+        public void QBDataCompare_RepeatedPackage_ClearsItsFolderAndQueuesItAgain(bool queued, int dlStatus, bool inFlight)
         {
             var qb = new QB_DataControl();
-            qb.set_Vtype_Download("queued", Key);
             string old = Path.Combine(Packages, "qbp_" + Key, "tuner_2024.05.01");
+            if (queued)
+                qb.set_Vtype_Download("queued", Key);
+            else
+                SetCurDLItem(qb, old, dlStatus);
             Directory.CreateDirectory(Path.Combine(old, "sub"));
             File.WriteAllText(Path.Combine(old, "tuner_2024.05.01_details.xml"), "old");
 
             qb.QBDataCompare(new Dictionary<string, QB_DataControl.QbVersion> { { Key, new QB_DataControl.QbVersion("tuner_2024.06.01") } });
 
-            Assert.False(Directory.Exists(old));
+            Assert.Equal(inFlight, Directory.Exists(old));
             object[] queue = TestSupport.Field<IEnumerable>(qb, "VType_DL_Queue").Cast<object>().ToArray();
-            Assert.Equal(2, queue.Length);
-            Assert.Equal(Path.Combine(Packages, "qbp_" + Key, "tuner_2024.06.01"), TestSupport.Field<string>(queue[1], "Folder_Path"));
+            Assert.Equal(inFlight ? 0 : 1, queue.Count(i => TestSupport.Field<string>(i, "Folder_Path") == Path.Combine(Packages, "qbp_" + Key, "tuner_2024.06.01")));
+        }
+
+        // packages download one at a time: the next waits while one is running
+        [Fact]
+        public void DownloadNextItem_WaitsWhileOneIsRunning()
+        {
+            var qb = new QB_DataControl();
+            SetCurDLItem(qb, Path.Combine(Packages, "running"), 1);
+            qb.set_Vtype_Download(Path.Combine(Packages, "next"), Key);
+            TestSupport.Call(qb, "DownloadNextItem", new object[] { null });
+            Assert.Single(TestSupport.Field<IEnumerable>(qb, "VType_DL_Queue").Cast<object>());
+        }
+
+        static void SetCurDLItem(QB_DataControl qb, string folder, int dlStatus)
+        {
+            typeof(QB_DataControl).GetField("CurDLItem", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(qb,
+                Activator.CreateInstance(typeof(QB_DataControl).GetNestedType("DL_Item", BindingFlags.NonPublic), folder, Key));
+            typeof(QB_DataControl).GetField("VType_DL_status", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(qb, dlStatus);
         }
 
         [Theory]
@@ -107,8 +139,7 @@ namespace talteTro.Tests
             if (queued)
                 qb.set_Vtype_Download(folder, Key);
             else
-                typeof(QB_DataControl).GetField("CurDLItem", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(qb,
-                    Activator.CreateInstance(typeof(QB_DataControl).GetNestedType("DL_Item", BindingFlags.NonPublic), folder, Key));
+                SetCurDLItem(qb, folder, 0);
 
             Assert.Equal(repeated, (bool)TestSupport.Call(qb, "RepeatCheck", key));
         }
