@@ -70,6 +70,9 @@ namespace talteTro
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
