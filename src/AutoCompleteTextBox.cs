@@ -92,6 +92,8 @@ namespace talteTro
 
         private void _listBox_Click(object sender, EventArgs e)
         {
+            if (this._listBox.SelectedItem == null)
+                return;
             String text = this._listBox.SelectedItem.ToString();
             this._formerValue = text;
             base.Text = text;
