@@ -26,6 +26,9 @@ namespace talteTro.SuperContextMenu
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
