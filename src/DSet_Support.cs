@@ -143,7 +143,7 @@ namespace talteTro
     {
         /// <summary>
         /// Sends each table's bytes of the map image (WA1, return byte, Xida_ID high and low, data) when linked,
-        /// one frame per 100 ms (the writer's multi-write gap), as the writer drops a frame handed on while it sends.
+        /// one frame per 100 ms, as the writer holds one frame: one handed on before it took the last replaces it.
         /// </summary>
         public bool WriteBack(ref Comm_Mix comm, ref AMPData_Analyze mfile, ref CommonDataDSet comData, Table_Information[] tinfs)
         {

@@ -39,7 +39,7 @@ namespace talteTro{
 		/// <summary>
 		/// The writer loop blocks on the shared ReadyEvent. A frame is sent as length plus 3 bytes,
 		/// taken from SendOutArray bytes 0 and 1. A multi-write resends the buffer Multi_times
-		/// times with a fixed 100 ms gap.
+		/// times, Multi_gap ms apart.
 		/// </summary>
 		public void Write_Work()
 		{
@@ -52,8 +52,14 @@ namespace talteTro{
 					Got_MultiWriteData = false;
 					for (int i = 0; i < Multi_times; i++)
 					{
-						Wrtie_out(SendOutArray);
-						Thread.Sleep(100);
+						lock (SendOutArray)
+						{
+							if (LinkDevice_IsBT && _CliStream != null)
+								_CliStream.Write(SendOutArray, 0, SendOutArray[1] * 256 + SendOutArray[0] + 3);
+							else if (!LinkDevice_IsBT && _comPort.IsOpen)
+								_comPort.Write(SendOutArray, 0, SendOutArray[1] * 256 + SendOutArray[0] + 3);
+						}
+						Thread.Sleep(Multi_gap);
 					}
                     continue;
 				}
@@ -61,6 +67,7 @@ namespace talteTro{
 				{
 					if (Got_WriteData==true && _CliStream != null && ReqWriteWork_Stop == false)
 					{
+						lock (SendOutArray)
 						{
 							Got_WriteData = false;
 							if (_CliStream != null)
@@ -75,6 +82,7 @@ namespace talteTro{
 				{
 					if (_comPort.IsOpen && Got_WriteData == true && ReqWriteWork_Stop == false)
 					{
+						lock (SendOutArray)
 						{
 							Got_WriteData = false;
 							if (_comPort.IsOpen)
@@ -85,12 +93,13 @@ namespace talteTro{
 						}
 					}
 				}
-				// Clears a Set that arrived during the send and drops the pending flag, so a
-				// Wrtie_out issued in that window is not sent.
+				// Clears the Set of the frame just sent; a frame handed on meanwhile (it waits for the
+				// send to end) sets it again, so that frame is sent next.
 				if (Comm_Mix.ReadyEvent.WaitOne(1))
 				{
 					Comm_Mix.ReadyEvent.Reset();
-					Got_WriteData = false;
+					if (Got_WriteData)
+						Comm_Mix.ReadyEvent.Set();
 				}
 
 			}
@@ -100,7 +109,7 @@ namespace talteTro{
 		public void Wrtie_out(byte[] Sout)
 		{
 			ReqWriteWork_Stop =false;
-			if (Sout != null)
+			if (Sout != null) lock (SendOutArray)
 			{
 				// When the caller passes SendOutArray itself, it is not cleared, so the data is
 				// not wiped before it is sent. A null argument only wakes the writer thread.
@@ -118,7 +127,7 @@ namespace talteTro{
 		{
 
 			ReqWriteWork_Stop = false;
-			if (Sout != null)
+			if (Sout != null) lock (SendOutArray)
 			{
 				Array.Clear(SendOutArray, 0, SendOutArray.Length);
 				Sout.CopyTo(SendOutArray, 0);

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,6 +27,54 @@ namespace talteTro.Tests
                 Assert.False(Comm_Mix.IsPortOpen);
                 Assert.Equal("Not linked", TestSupport.Field<Label>(main, "label_linkstatus").Text);
                 Assert.Equal("Link", TestSupport.Field<Button>(main, "button_mLink").Text);
+            }
+        }
+
+        // The link's stream: Write waits at the gate, then keeps what the buffer holds by then.
+        class GatedStream : MemoryStream
+        {
+            public readonly ManualResetEventSlim Gate = new ManualResetEventSlim(true);
+            public volatile bool Entered;
+
+            public override void Write(byte[] buffer, int offset, int count)
+            {
+                Entered = true;
+                Gate.Wait();
+                base.Write(buffer, offset, count);
+            }
+        }
+
+        [Fact]
+        public void Writer_RepeatsAMultiWrite_AndSendsAFrameHandedOnDuringASend()
+        {
+            var link = new GatedStream();
+            var wc = new WriteControl { LinkDevice_IsBT = true, BT_Strram = link };
+            var writer = new Thread(wc.Write_Work) { IsBackground = true };
+            byte[] a = WriteTable_ToRecord.Frame(new byte[] { 1 }), b = WriteTable_ToRecord.Frame(new byte[] { 2 });
+            writer.Start();
+            try
+            {
+                wc.MultiWrtie_Set(a, 3, 1);
+                SpinWait.SpinUntil(() => link.Length >= 3 * a.Length, 2000);
+                Assert.Equal(a.Concat(a).Concat(a), link.ToArray());
+
+                // b is handed on while a is being sent: a goes out whole, then b.
+                link.Gate.Reset();
+                link.Entered = false;
+                wc.Wrtie_out(a);
+                SpinWait.SpinUntil(() => link.Entered, 2000);
+                var other = new Thread(() => wc.Wrtie_out(b)) { IsBackground = true };
+                other.Start();
+                other.Join(200);
+                link.Gate.Set();
+                SpinWait.SpinUntil(() => link.Length >= 5 * a.Length, 2000);
+                Assert.Equal(a.Concat(a).Concat(a).Concat(a).Concat(b), link.ToArray());
+            }
+            finally
+            {
+                writer.Abort();
+                link.Gate.Set();
+                Comm_Mix.ReadyEvent.Reset();
             }
         }
 
