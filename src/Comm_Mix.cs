@@ -212,15 +212,18 @@ namespace talteTro{
 			byte[] array1 = new byte[5000];
 			int num1 = 0;
 			int num2 = 0;
-			if (Listening)
-				return;
+			lock (ReadBuffer)
+			{
+				if (Listening)
+					return;
+				Listening = true;
+			}
 			try
 			{
 				if (PortClosing)
 					return;
 
 				Thread.Sleep(10);
-					Listening = true;
 				do
 				{
 					num1 = comPort.Read(array1, num2, 5000 - num2);
@@ -233,8 +236,6 @@ namespace talteTro{
 				{
 					Ary[i] = array1[i];
 				}
-				// ReadDataDetect reads rAry[2], so a reply shorter than 3 bytes throws. That
-				// exception is caught here.
 				ReadDataDetect(Ary);
 			}
 			catch (Exception ex)
@@ -402,19 +403,18 @@ namespace talteTro{
         public void send2424()
         {
             CHK = 0;
-            // Here the length is read from bytes 1 and 2 (0x24 = 36), so the loop reads past the
-            // end of this 4-byte array and throws.
-            byte[] SMsg = new byte[] { 0x42,0x24, 0x00, 0x00 };
-            for (int i = 0; i < (SMsg[2] * 256 + SMsg[1]); i++)
-                CHK += SMsg[i + 3];
-            SMsg[SMsg[2] * 256 + SMsg[1] + 3] = (byte)(-CHK);
+            // Framed as Send_ECUMemory_RedStop: length 2, the payload 0x42,0x24, the checksum in byte 4.
+            byte[] SMsg = new byte[] { 0x02, 0x00, 0x42, 0x24, 0x00 };
+            for (int i = 0; i < (SMsg[1] * 256 + SMsg[0]); i++)
+                CHK += SMsg[i + 2];
+            SMsg[SMsg[1] * 256 + SMsg[0] + 2] = (byte)(-CHK);
             WriteData(SMsg);
         }
 
 
 		public void Force_LogStop()
 		{
-			byte[] SMsg = new byte[] { 02, 0x00, 0x00, 0x7E ,0x04};
+			byte[] SMsg = new byte[] { 02, 0x00, 0x00, 0x7E ,0x82};
 		
 			WriteData(SMsg);
 
@@ -432,18 +432,10 @@ namespace talteTro{
 		public void ReadDataDetect(byte[] rAry)
 		{
 			ReturnReadStream EventReturnStream = this.EventReturnDataStream;
-			// A reply carrying the expected command unsubscribes the current handlers instead of
-			// notifying them. Any other reply is passed on.
-			if (rAry[2] == this.ExpectCMD)
+			// Every reply, one carrying the expected command too, is passed on; the handlers stay.
+			if (EventReturnStream != null)
 			{
-				this.EventReturnDataStream -= EventReturnStream;
-			}
-			else
-			{
-				if (EventReturnStream != null)
-				{
-					EventReturnStream(rAry);
-				}
+				EventReturnStream(rAry);
 			}
 
 		}
@@ -458,7 +450,7 @@ namespace talteTro{
 
 			Array.Clear(ReadBuffer, 0, ReadBuffer.Length);
 			MForm.port_status.Image = Main.Conventional._ResourceRW.port_red;
-			while (!MForm.IsDisposed)
+			while (!MForm.IsDisposed && !PortClosing)
 			{
 				try
 				{

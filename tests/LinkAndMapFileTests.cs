@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -27,6 +28,46 @@ namespace talteTro.Tests
                 Assert.False(Comm_Mix.IsPortOpen);
                 Assert.Equal("Not linked", TestSupport.Field<Label>(main, "label_linkstatus").Text);
                 Assert.Equal("Link", TestSupport.Field<Button>(main, "button_mLink").Text);
+            }
+        }
+
+        [Fact]
+        public void Unlink_EndsTheReadThread()
+        {
+            using (Main main = TestSupport.StartMain())
+            {
+                TestSupport.FakeLink(main);
+                var comm = TestSupport.Field<Comm_Mix>(main, "comm");
+                var reader = new Thread(() => TestSupport.Call(comm, "ReadData_Thread")) { IsBackground = true };
+                reader.Start(); // as OpenPort starts it
+                TestSupport.Click(main, "button_mLink_Click");
+                Assert.False(Comm_Mix.IsPortOpen);
+                Assert.True(reader.Join(2000));
+            }
+        }
+
+        [Fact]
+        public void LinkCommands_AreFramed_WithAZeroSumChecksum()
+        {
+            using (Main main = TestSupport.StartMain())
+            {
+                byte[] sent = TestSupport.Field<byte[]>(TestSupport.FakeLink(main), "SendOutArray");
+                var comm = TestSupport.Field<Comm_Mix>(main, "comm");
+                try
+                {
+                    foreach (Action send in new Action[] { comm.send2424, comm.Force_LogStop })
+                    {
+                        send();
+                        // 16-bit little-endian length, payload, checksum: payload plus checksum is 0 mod 256.
+                        Assert.Equal(2, sent[0] + sent[1] * 256);
+                        Assert.Equal(0, sent.Skip(2).Take(3).Sum(b => b) % 256);
+                    }
+                }
+                finally
+                {
+                    Comm_Mix.IsPortOpen = false;
+                    Comm_Mix.ReadyEvent.Reset();
+                }
             }
         }
 

@@ -70,11 +70,11 @@ namespace talteTro.Tests
             Assert.Equal("T_Eng", box.Text);
             Assert.Equal("T_Eng", Grid.CurrentRow.Cells["VName"].Value);
 
-            // A reply from the link reaches the form through Main. Frame: length 7, command,
-            // T_Eng's record (ID, ID, raw 100), TPS_Percent's (ID, ID, raw 50) right before the
-            // checksum, then the zero that the port reader appends.
-            byte[] frame = { 7, 0, 0x55, 0x04, 0x04, 100, 0x06, 0x06, 50, 1, 0 };
-            TestSupport.Call(main, "comm_EventReturnDataStream", frame);
+            // A reply from the link reaches the form through Main. Frame: length 7, command (0, the
+            // link's expected reply command), T_Eng's record (ID, ID, raw 100), TPS_Percent's (ID,
+            // ID, raw 50) right before the checksum, then the zero that the port reader appends.
+            byte[] frame = { 7, 0, 0, 0x04, 0x04, 100, 0x06, 0x06, 50, 0x56, 0 };
+            TestSupport.Field<Comm_Mix>(main, "comm").ReadDataDetect(frame);
             Application.DoEvents();
             Assert.Equal("60", Row("T_Eng").Cells["Value"].Value);
             Assert.Equal("25", Row("TPS_Percent").Cells["Value"].Value);
