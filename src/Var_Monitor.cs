@@ -28,7 +28,7 @@ namespace talteTro {
         }
         #region DGV Edit
         private void dgv_Var_KeyPress(object sender, KeyPressEventArgs e) {
-            if (dgv_Var.CurrentCell.RowIndex == -1) return;
+            if (dgv_Var.CurrentCell == null || dgv_Var.CurrentCell.RowIndex == -1) return;
             else if (dgv_Var.CurrentCell.ColumnIndex == -1) return;
 
             string cellname = dgv_Var.Columns[dgv_Var.CurrentCell.ColumnIndex].HeaderText;
@@ -36,7 +36,7 @@ namespace talteTro {
                 if (dgv_Var.CurrentRow.Cells["VarType"].Value.ToString() == "Enum") {
                     MessageBox.Show(MForm.ShareSet.LanMsg(22), MForm.ShareSet.LanMsg(39));
                 } else if ((e.KeyChar == 13) && (MForm.ecu_D.SysMonTimer.Enabled == false)) {
-                    float start_Tick = System.Environment.TickCount;
+                    int start_Tick = System.Environment.TickCount;
                     bool sndpass = false;
                     if (dgv_Var.CurrentRow.Cells["VarType"].Value.ToString() == "ASCII_1") {
                         string cellvalue_2 = dgv_Var.CurrentRow.Cells["Value"].Value.ToString() + e.KeyChar;
@@ -45,7 +45,11 @@ namespace talteTro {
                     else {
                         CommDataV.Gain = Convert.ToSingle(dgv_Var.CurrentRow.Cells["VGain"].Value);
                         CommDataV.Offset = Convert.ToSingle(dgv_Var.CurrentRow.Cells["VOffset"].Value);
-                        float cellvalue = Convert.ToSingle(dgv_Var.CurrentCell.Value);
+                        float cellvalue;
+                        if (!float.TryParse(Convert.ToString(dgv_Var.CurrentCell.Value), out cellvalue)) {
+                            this.textBox_Status.Text = MForm.ShareSet.LanMsg(20);
+                            return;
+                        }
                         int[] convertvalue2 = CellValueToInternal2Byte(cellvalue);
                         sndpass = MForm.CmdFormWR_UpdateVariale(0x0100, convertvalue2, MForm.ShareSet.Form_DebugEN);
                     }

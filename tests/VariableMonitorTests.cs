@@ -122,6 +122,8 @@ namespace talteTro.Tests
             try
             {
                 main.ecu_D.SysMonTimer.Enabled = false;
+                PressEnterOnValue("SA", "x"); // not a number: refused, nothing sent
+                Assert.Equal(0, sent[0]);
                 PressEnterOnValue("SA", "30");
                 // SA: gain 0.5, offset -20, so 30 is raw 100; id 0x0100 low byte first.
                 Assert.Equal(new byte[] { 4, 0, 0x00, 0x01, 100, 0, unchecked((byte)-(1 + 100)) }, new ArraySegment<byte>(sent, 0, 7));
