@@ -101,14 +101,12 @@ namespace talteTro.PeripheralCheck
             float x = ((float) obj.Width) / 2f;
             float ex = ((float) obj.Height) / 2f;
             PointF ptfLocation = new PointF(((float) obj.Left) + x, ((float) obj.Top) + ex);
-            ptfLocation = obj.Parent.PointToScreen(Point.Round(ptfLocation));
-            ptfLocation = this.BGPictureBox.PointToClient(Point.Round(ptfLocation));
             // Anchors sit 20 px outside each edge, on the centre lines, in parent space; the
             // conversion below takes them to picture-box space.
-            PointF ptfLeft = new PointF(((float) obj.Left) - 20f, ((float) obj.Top) + ex);
-            PointF ptfTop = new PointF(((float) obj.Left) + x, ((float) obj.Top) - 20f);
-            PointF ptfRight = new PointF(((float) obj.Right) + 20f, ((float) obj.Top) + ex);
-            PointF ptfBottom = new PointF(((float) obj.Left) + x, ((float) obj.Bottom) + 20f);
+            PointF ptfLeft = new PointF(((float) obj.Left) - 20f, ptfLocation.Y);
+            PointF ptfTop = new PointF(ptfLocation.X, ((float) obj.Top) - 20f);
+            PointF ptfRight = new PointF(((float) obj.Right) + 20f, ptfLocation.Y);
+            PointF ptfBottom = new PointF(ptfLocation.X, ((float) obj.Bottom) + 20f);
             // Point.Round drops the fraction at each step, so odd sizes give half-pixel centres
             // rounded to whole pixels.
             ptfLeft = obj.Parent.PointToScreen(Point.Round(ptfLeft));
