@@ -15,7 +15,7 @@ namespace talteTro.Tests
 {
     public class ModulesAndDialogsTests
     {
-        // J7: Setting > Set Key Number opens the modal RegisterForm; a timer drives it from inside its loop.
+        // Setting > Set Key Number opens the modal RegisterForm; a timer drives it from inside its loop.
         [Fact]
         public void Register_WrongLicence_ShowsErrorAndDoesNotPass()
         {
@@ -43,7 +43,7 @@ namespace talteTro.Tests
             main.Dispose();
         }
 
-        // J8: Windows > Message; closing hides, and the same window shows again.
+        // Windows > Message; closing hides, and the same window shows again.
         [Fact]
         public void MessageWindow_CloseHides_ShowsSameAgain()
         {
@@ -67,7 +67,7 @@ namespace talteTro.Tests
             return Field<PeripheralForm>(main, "mPeripheralForm");
         }
 
-        // J9: the module is online only for an old or new function box.
+        // The module is online only for an old or new function box.
         [Theory]
         [InlineData(Main.DetectFunBox_UnDetect, false)]
         [InlineData(Main.DetectFunBox_Empty, false)]
@@ -84,7 +84,7 @@ namespace talteTro.Tests
             main.Dispose();
         }
 
-        // J9: a module's link anchors sit 20 px outside its edges, and the link line is drawn between the boxes.
+        // A module's link anchors sit 20 px outside its edges, and the link line is drawn between the boxes.
         [Fact]
         public void ModuleList_AnchorsOutsideEdges_LineDrawn()
         {
