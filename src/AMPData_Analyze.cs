@@ -63,13 +63,11 @@ namespace talteTro
 		public const int PID_Super2TMax530 = 150;
 		public const int PID_Super2_2Cyl = 153;
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
 		}
 		// Allow your Dispose method to be called multiple times.
 		// Dispose of resources only if Dispose has not yet been called.
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected virtual void Dispose(bool disposing)
 		{
 			if (!disposed)
@@ -86,13 +84,11 @@ namespace talteTro
 		/// </summary>
 		private static AMPData_Analyze _instance = null;
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static AMPData_Analyze instance()
 		{
 			return _instance;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static AMPData_Analyze initial(Form mF)
 		{
 			// Each call builds a new object and replaces the previous one that instance() returns.
@@ -266,7 +262,6 @@ namespace talteTro
 		/// </summary>
 		public int SelectCal_Threshold = 3;
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public AMPData_Analyze(Form mF)
 		{
 			// Table values span rows 10 to 18; knock and ISG values both start and end on row 19.
@@ -281,13 +276,11 @@ namespace talteTro
 			OpenFile();
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool OpenFile()
 		{
 			return true;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool OpenFile(string Fpath)
 		{
 			try
@@ -302,7 +295,6 @@ namespace talteTro
 			return true;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void Reload_SearchEditText()
 		{
 			main_searchEdit_src = new List<string>();
@@ -369,35 +361,29 @@ namespace talteTro
 			}
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void Get_AMP_ID(string[] Ldata)
 		{
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public string Get_AMP_CalID()
 		{
 			return "";
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private string getStringNumber(int Value, int length)
 		{
 			return "";
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public uint8_t LoadValue_D1End_Inj_Angle()
 		{
 			return (byte)0;
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Get_TableValue(string Tname, Table_Information Tinf, ref DataGridView dgv, ref int Tvalue_startrow)
 		{
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public double Get_K_TableValue(string Tname, Table_Information Tinf, ref int Tvalue_startrow)
 		{
 			// Throws IndexOutOfRangeException if Offset + Length goes past the end of BMPSi_Data.
@@ -435,7 +421,6 @@ namespace talteTro
 			return tempval;
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public float[][] Get_TableValue(Table_Information Tinf)
 		{
 			int rows = 1;
@@ -617,7 +602,6 @@ namespace talteTro
 			return tempval;
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public uint8_t[][] Get_Raw_TableValue(Table_Information Tinf)
 		{
 			uint8_t[][] tempval;
@@ -755,7 +739,6 @@ namespace talteTro
 			return tempval;
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public uint8_t[][] Get_RawISG_TableValue(Table_Information Tinf)
 		{
 			int rows = 1;
@@ -806,7 +789,6 @@ namespace talteTro
 			return tempval;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int Get_K_BitValue(string Tname, Table_Information Tinf, ref DataGridView dgv, ref int Tvalue_startrow)
 		{
 
@@ -838,18 +820,15 @@ namespace talteTro
 			return tempval;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Save_TableValue(string Tname, Table_Information Tinf, ref DataGridView dgv, int startrow)
 		{
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Save_TableValue(Table_Information Tinf, ref float[][] TableValue)
 		{
 
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Save_TableValue(Table_Information Tinf, ref float KValue)
 		{
 			// The buffer starts zero-filled, so for lengths other than 1, 2 and 4 that many zero
@@ -895,7 +874,6 @@ namespace talteTro
 				BMPSi_Data[Tinf.Offset + l] = BMP_Data_temp[l];
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Save_K_BitValue(string Tname, Table_Information Tinf, int Kvalue, int startrow)
 		{
 
@@ -928,24 +906,20 @@ namespace talteTro
 				BMPSi_Data[Tinf.Offset + l] = BMP_Data_temp[l];
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Save_GearRange_Value(string Tname, int Kvalue)
 		{
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int B12CellValueToInternal(float cellvalue, Table_Information Tinf)
 		{
 			return 0;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public long B4CellValueToInternal(double cellvalue, Table_Information Tinf)
 		{
 			return (long)0;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public VarInf getVarInf(string varname)
 		{
 			// First throws InvalidOperationException when no variable has this name; if several
@@ -953,42 +927,35 @@ namespace talteTro
 			return LogVarList.First(v=>v.VarName==varname);
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void setMonitorValue(uint8_t[] bytedata)
 		{
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SaveDatToFile()
 		{
 			System.IO.File.WriteAllBytes(CurAMP_FilePath, BMPSi_Data);
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int FindStartRowOfTableValue(string Pname)
 		{
 			return 0;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ArrayList GetFlashTableArray()
 		{
 			return new ArrayList();
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool Check_IsROMTable(Table_Information Tinf)
 		{
 			return true;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public string[] GetSeleCalItem(string EndPara)
 		{
 			return new string[]{""};
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void AddKnockPara(KeyValuePair<string, string[]> D)
 		{
 			// Entries of type "#" are never added. A key already present keeps its first value.
@@ -998,7 +965,6 @@ namespace talteTro
 			}
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void AddIsgPara(KeyValuePair<string, string[]> D)
 		{
 			if (D.Value[(int)MemoryShare_info.Type] != "#")

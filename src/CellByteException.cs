@@ -7,14 +7,12 @@ namespace talteTro
 	/// </summary>
 	public class CellByteException : ApplicationException
 	{
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void CellOverSize()
 		{
 			// This only writes to the console; it does not throw.
 			Console.WriteLine("CellValue out of range!!!");
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public CellByteException()
 			: base()
 		{

@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 
 namespace talteTro{
 	internal class Comm_Mix

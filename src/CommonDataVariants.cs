@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace talteTro
@@ -115,12 +114,10 @@ namespace talteTro
 
         private bool disposed;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Dispose(bool disposing)
         {
         }
@@ -255,12 +252,10 @@ namespace talteTro
 
         private bool disposed;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Dispose(bool disposing)
         {
         }

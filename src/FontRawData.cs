@@ -8,7 +8,6 @@ namespace talteTro
         public static byte[] Euro_Caps;
         public static byte[] Square721_BT;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FontRawData()
         {
         }

@@ -20,14 +20,12 @@ using talteTro.Hex;
 using Microsoft.Win32;
 using static talteTro.QB_DataControl;
 using talteTro.PeripheralCheck;
-using System.Runtime.CompilerServices;
 
 namespace talteTro
 {
     public partial class Main : Form
     {
         //Singleton
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Main instance()
         {
             return null;
@@ -61,7 +59,6 @@ namespace talteTro
 
 
         private Thread T_PortSarch;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void TSComboBox_Port_MouseEnter(object sender, EventArgs e)
         {
 
@@ -322,7 +319,6 @@ private static extern IntPtr AddFontMemResourceEx(IntPtr pbFont, uint cbFont, In
 
 
 //----Constructor---
-[MethodImpl(MethodImplOptions.NoInlining)]
 public Main(string[] arg)
 {
 InitializeComponent();
@@ -336,13 +332,11 @@ _instance = this;
 
 //Selection of language  "zh-CN"
 /// <param name="Culture">such as zh-CN, en-US</param>
-[MethodImpl(MethodImplOptions.NoInlining)]
 private int Get_ParaDescription_idx(string Culture)
 {
 return 0;
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Main_FormClosing(object sender, FormClosingEventArgs e)
 {
 if (Comm_Mix.IsPortOpen)
@@ -355,7 +349,6 @@ if (Comm_Mix.IsPortOpen)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripTextBox_PINCodeSet_TextChanged(object sender, EventArgs e)
 {
 
@@ -363,7 +356,6 @@ private void toolStripTextBox_PINCodeSet_TextChanged(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_OpQB_Click(object sender, EventArgs e)
 {
 Melti_Table.QuickShift_Form QSForm = new Melti_Table.QuickShift_Form(this, ref LocRM);
@@ -372,7 +364,6 @@ QSForm.MdiParent = this;
 QSForm.Show();
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_OpLapIv_Click(object sender, EventArgs e)
 {
 
@@ -380,18 +371,15 @@ private void toolStripMenuItem_OpLapIv_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_LapViewPRO_Click(object sender, EventArgs e)
 {
 
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_OpIv_Click(object sender, EventArgs e)
 {
 
 }
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_Online_Click(object sender, EventArgs e)
 {
 if (QB_DataControl.Initial() != null)
@@ -404,14 +392,12 @@ QB_DataControl.Instance().FileDownload_CompletedEvent += new FileDownload_Comple
 QB_DataControl.Instance().Load_ReleaseInfFile();
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Program_Start(string ProName, bool NeedCheck = false, bool killReopen = false)
 {
 }
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private string Remove_Zh_Text(string Rowdata)
 {
 return null;
@@ -424,7 +410,6 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Main_Load(object sender, EventArgs e)
 {
 LocRM = new System.Resources.ResourceManager("talteTro.Language", typeof(Main).Assembly);
@@ -439,7 +424,6 @@ if (StartArgs != null && StartArgs.Length > 0)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void OSRPMChanged(double osrpm)
 {
 
@@ -450,7 +434,6 @@ public void OSRPMChanged(double osrpm)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void CalTable_PreLoading()
 {
 
@@ -458,7 +441,6 @@ private void CalTable_PreLoading()
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void CalTable_Close()
 {
 foreach (Form f in MdiChildren)
@@ -467,14 +449,12 @@ CalTabe_Dic.Clear();
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool Create_ReadAll_OE_CMD()
 {
 return true;
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void LicenceChek_Timer_Tick(object sender, EventArgs e)
 {
 
@@ -482,7 +462,6 @@ private void LicenceChek_Timer_Tick(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool MACAddressMiss()
 {
 
@@ -495,7 +474,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Functions_HideSetting()
 {
 
@@ -505,7 +483,6 @@ private void Functions_HideSetting()
 
 
 //-------------FFile----------------
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void OpenDAT_Click(object sender, EventArgs e)
 {
 if (openFileDialog.ShowDialog() == DialogResult.OK)
@@ -514,7 +491,6 @@ if (openFileDialog.ShowDialog() == DialogResult.OK)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool DO_FileOpen(String path)
 {
 if (!MFile.OpenFile(path))
@@ -532,21 +508,18 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void tStripMenuItem_SaveAs_Click(object sender, EventArgs e)
 {
 if (MFile.BMPSi_Data != null && saveFileDialog.ShowDialog() == DialogResult.OK)
     SaveTableToAMSFile(saveFileDialog.FileName);
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void Save_ECU_internal_AMS(AMPData_DummyAnalyze MFileDummy)
 {
 
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public Dictionary<string, QbVersion> Analyze_XML(string filepath)
 {
 return null;
@@ -555,7 +528,6 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void SaveAll_Click(object sender, EventArgs e)
 {
 if (MFile.BMPSi_Data != null)
@@ -564,7 +536,6 @@ if (MFile.BMPSi_Data != null)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void SaveTableValueToFile()
 {
 
@@ -572,14 +543,12 @@ public void SaveTableValueToFile()
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void tStripMenuItem_Close_Click(object sender, EventArgs e)
 {
 CalTable_Close();
 CleanAllMPAInf();
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Create_FileMessageForm()
 {
 
@@ -588,7 +557,6 @@ private void Create_FileMessageForm()
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void ForceClose()
 {
 
@@ -596,13 +564,11 @@ public void ForceClose()
 
 
 //--------KEY-----------
-[MethodImpl(MethodImplOptions.NoInlining)]
 public string String_UnLock(string RawData, ref int lockID, string F_Ext)
 {
 return null;
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public string String_Lock(string EncodeData)
 {
 return null;
@@ -611,19 +577,16 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void TSMenuItem_Set_KeyNumber_Click(object sender, EventArgs e)
 {
 using (RegisterForm RegForm = new RegisterForm(this, ref LocRM)) RegForm.ShowDialog(this);
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void TStripMenuItem_tableDebug_Click(object sender, EventArgs e)
 {
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void TStripMenuItem_VariableDebug_Click(object sender, EventArgs e)
 {
 MFile.Var_DebugForm = new Var_DebugForm(this);
@@ -634,20 +597,17 @@ ShareSet.Form_VarEN = true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void Show_Message(int msgID)
 {
 
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private string ByteToHex(byte[] comByte)
 {
 return null;
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void SVarForm_LogVariables_Return(Single LogSpeed_ms, int LogTime, string LogPath)
 {
 
@@ -656,7 +616,6 @@ private void SVarForm_LogVariables_Return(Single LogSpeed_ms, int LogTime, strin
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_LogRecord_Click(object sender, EventArgs e)
 {
 
@@ -665,13 +624,11 @@ private void button_LogRecord_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_LogStop_Click(object sender, EventArgs e)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Do_LogStop(bool wait)
 {
 }
@@ -679,20 +636,17 @@ private void Do_LogStop(bool wait)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_LogStart_Click(object sender, EventArgs e)
 {
 }
 
 
 //--Malf--
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ReadAll_Malf(string status)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void MalfBit_Analyze(byte[] rxdata)
 {
 
@@ -707,14 +661,12 @@ private void MalfBit_Analyze(byte[] rxdata)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private byte[] GetReadVarCmd(string[] vinf)
 {
 return null;
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private float Set_DgvLogValue(DataGridViewRow dgvrow, ref byte[] ReceivedData, ref int seq, ref long vCount)
 {
 return 0;
@@ -724,7 +676,6 @@ return 0;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private float Set_DgvLogValueBit(DataGridViewRow dgvrow, long vCount)
 {
 return 0;
@@ -735,7 +686,6 @@ return 0;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Log_Button_Control(string status)
 {
 }
@@ -747,7 +697,6 @@ private void Log_Button_Control(string status)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void LogFileHeadSet()
 {
 }
@@ -756,7 +705,6 @@ private void LogFileHeadSet()
 
 
 //-------Update table----
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void toolStripButton_TbUpdate_Click(object sender, EventArgs e)
 {
 
@@ -769,7 +717,6 @@ public void toolStripButton_TbUpdate_Click(object sender, EventArgs e)
 
 
 //-------FLASH-------------------------------
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void FlashAMP_DoWork(object sender, DoWorkEventArgs e)
 {
 }
@@ -777,13 +724,11 @@ private void FlashAMP_DoWork(object sender, DoWorkEventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void FlashAMP_ProgressChanged(object sender, ProgressChangedEventArgs e)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void FlashAMP_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 {
 }
@@ -793,7 +738,6 @@ private void FlashAMP_RunWorkerCompleted(object sender, RunWorkerCompletedEventA
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void GetFlashByteArrayAndID(ArrayList ByteArrayList)
 {
 }
@@ -803,7 +747,6 @@ private void GetFlashByteArrayAndID(ArrayList ByteArrayList)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void FlashAMP_CMD_Return(byte[] ReceivedData)
 {
 
@@ -811,7 +754,6 @@ private void FlashAMP_CMD_Return(byte[] ReceivedData)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private byte[] Get_Flash_CMD()
 {
 return null;
@@ -827,14 +769,12 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void TStripMenuItem_ReadAll_Click(object sender, EventArgs e)
 {
 }
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool Create_ReadAll_CMD()
 {
 return true;
@@ -843,14 +783,12 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private int GetRowidxOfSendArray()
 {
 return 0;
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private int GetRowidxOfSendArray_OE()
 {
 return 0;
@@ -859,7 +797,6 @@ return 0;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Sratr_Read_All_Paras()
 {
 }
@@ -870,7 +807,6 @@ private void Sratr_Read_All_Paras()
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ReadAll_DoWork(object sender, DoWorkEventArgs e)
 {
 }
@@ -880,13 +816,11 @@ private void ReadAll_DoWork(object sender, DoWorkEventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ReadAll_ProgressChanged(object sender, ProgressChangedEventArgs e)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ReadAll_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 {
 }
@@ -894,7 +828,6 @@ private void ReadAll_RunWorkerCompleted(object sender, RunWorkerCompletedEventAr
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ReadALL_CMD_Return(byte[] ReceivedData)
 {
 }
@@ -902,14 +835,12 @@ private void ReadALL_CMD_Return(byte[] ReceivedData)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void CloaseAllWindows()
 {
 }
 
 
 //Injection test
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_InjTest_Click(object sender, EventArgs e)
 {
 
@@ -918,7 +849,6 @@ private void toolStripMenuItem_InjTest_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripButton_ShowDash_Click(object sender, EventArgs e)
 {
 }
@@ -926,21 +856,18 @@ private void toolStripButton_ShowDash_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Dashboard_FormClosing(object sender, FormClosingEventArgs e)
 {
 
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_H_Click(object sender, EventArgs e)
 {
 LayoutMdi(MdiLayout.TileHorizontal);
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_V_Click(object sender, EventArgs e)
 {
 LayoutMdi(MdiLayout.TileVertical);
@@ -948,14 +875,12 @@ LayoutMdi(MdiLayout.TileVertical);
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_S_Click(object sender, EventArgs e)
 {
 LayoutMdi(MdiLayout.Cascade);
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void tSMenuItem_About_Click(object sender, EventArgs e)
 {
 MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, "About");
@@ -965,14 +890,12 @@ MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, "Abo
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void TSMenuItem_DisablePMonitor_Click(object sender, EventArgs e)
 {
 }
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_Msg_Click(object sender, EventArgs e)
 {
 if (MsgForm == null) MsgForm = new MessageForm(this);
@@ -986,14 +909,12 @@ MsgForm.Show();
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripButton_AT_Click(object sender, EventArgs e)
 {
 
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Timer_AT_index_Tick(object sender, EventArgs e)
 {
 }
@@ -1002,7 +923,6 @@ private void Timer_AT_index_Tick(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void TStripMenuItem_MiniECU_Click(object sender, EventArgs e)
 {
 
@@ -1011,20 +931,17 @@ private void TStripMenuItem_MiniECU_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void TStripMenuItem_TPSReset_Click(object sender, EventArgs e)
 {
 
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void TStripMenuItem_M5ECU_Click(object sender, EventArgs e)
 {
 
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void TStripMenuItem_4CECU_Click(object sender, EventArgs e)
 {
 
@@ -1032,7 +949,6 @@ private void TStripMenuItem_4CECU_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ToolStripMenuItem_GearSetting_Click(object sender, EventArgs e)
 {
 
@@ -1041,34 +957,29 @@ private void ToolStripMenuItem_GearSetting_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_Gsensor_Click(object sender, EventArgs e)
 {
 
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_FinishLine_Click(object sender, EventArgs e)
 {
 
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripMenuItem_ModuleList_Click(object sender, EventArgs e)
 {
 OpenPeripheralForm();
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void set_MAP_StatusBar(int mode3value)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public Form[] Ower_And_MDIChlid_Form()
 {
 List<Form> forms = new List<Form>(OwnedForms);
@@ -1078,13 +989,11 @@ return forms.ToArray();
 
 
 //Read Malfunction code------Start 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_ReadMalfCode_Click(object sender, EventArgs e)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void RedMalfTimer_Tick(object sender, EventArgs e)
 {
 }
@@ -1092,20 +1001,17 @@ private void RedMalfTimer_Tick(object sender, EventArgs e)
 //-------Tab Mode selection-change page
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void label_Fuel_Tab1_Click(object sender, EventArgs e)
 {
 }
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void label_IGT_Tab2_Click(object sender, EventArgs e)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void label_Set_Tab3_Click(object sender, EventArgs e)
 {
 if (MFile.BMPSi_Data != null)
@@ -1114,7 +1020,6 @@ if (MFile.BMPSi_Data != null)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void label_Malf_Tab4_Click(object sender, EventArgs e)
 {
 }
@@ -1122,7 +1027,6 @@ private void label_Malf_Tab4_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void label_Chart_Tab5_Click(object sender, EventArgs e)
 {
 }
@@ -1131,7 +1035,6 @@ private void label_Chart_Tab5_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_Import_Click(object sender, EventArgs e)
 {
 if (openFileDialog.ShowDialog() == DialogResult.OK)
@@ -1141,7 +1044,6 @@ if (openFileDialog.ShowDialog() == DialogResult.OK)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Import_FileOpen(string path)
 {
 IP_MFile = new AMPData_Analyze(this);
@@ -1154,7 +1056,6 @@ if (IP_MFile.OpenFile(path))
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Import_Table_and_WriteOut(AMPData_Analyze imp_MFile)
 {
 foreach (Form form in Ower_And_MDIChlid_Form())
@@ -1169,7 +1070,6 @@ foreach (Form form in Ower_And_MDIChlid_Form())
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void CleanAllMPAInf()
 {
 MFile = AMPData_Analyze.initial(this);
@@ -1179,7 +1079,6 @@ label_mapStarus.Text = "";
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_mOpenMAP_Click(object sender, EventArgs e)
 {
 OpenDAT_Click(sender, e);
@@ -1188,7 +1087,6 @@ OpenDAT_Click(sender, e);
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_mReadAll_Click(object sender, EventArgs e)
 {
 }
@@ -1197,14 +1095,12 @@ private void button_mReadAll_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_WreiteAll_Click(object sender, EventArgs e)
 {
 Kick_Table_WriteOut();
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Kick_Table_WriteOut()
 {
 foreach (Form form in Ower_And_MDIChlid_Form())
@@ -1215,20 +1111,17 @@ foreach (Form form in Ower_And_MDIChlid_Form())
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Button_Port_UNLINK_Click(object sender, EventArgs e)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_mLink_Click(object sender, EventArgs e)
 {
 Start_Link();
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Run_AUPCheck(int delayT)
 {
 }
@@ -1237,19 +1130,16 @@ private void Run_AUPCheck(int delayT)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Reset_AUP()
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void RequestAutoVerConvert(string EcuCAL_ID)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public static void writeMsg(RichTextBox richTextBox, string msg, Color color)
 {
 
@@ -1257,7 +1147,6 @@ public static void writeMsg(RichTextBox richTextBox, string msg, Color color)
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 #region Windows Form Designer generated code
 protected override void Dispose(bool disposing)
 {
@@ -1272,7 +1161,6 @@ base.Dispose(disposing);
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void InitializeComponent()
 {
 this.components = new System.ComponentModel.Container();
@@ -1547,7 +1435,6 @@ this.PerformLayout();
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public static string CheckAndAddMark(string tablename)
 {
 return null;
@@ -1556,7 +1443,6 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private TreeNode FindNode(TreeNode tnParent, string strValue)
 {
 return null;
@@ -1567,7 +1453,6 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void OpenPeripheralForm()
 {
 if (mPeripheralForm == null || mPeripheralForm.IsDisposed) mPeripheralForm = new PeripheralForm();
@@ -1577,7 +1462,6 @@ mPeripheralForm.Show();
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void OpenTableForm(string TreeClickNodeName)
 {
 Form form;
@@ -1595,7 +1479,6 @@ form.Show();
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool ReqCheck_Injection_AngelControlType(string Tname)
 {
 
@@ -1606,7 +1489,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public Font Get_ResourcesFont(byte[] resource, float fontsize, ref FontFamily FF)
 {
 return null;
@@ -1619,7 +1501,6 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Load_FontData()
 {
 
@@ -1630,7 +1511,6 @@ private void Load_FontData()
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Port_Search()
 {
 string caption = "";
@@ -1643,7 +1523,6 @@ if (names != null)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void iLink_Communication_Start()
 {
 
@@ -1652,7 +1531,6 @@ private void iLink_Communication_Start()
 
 //-------------Fun-----------------
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Start_Link()
 {
 if (Comm_Mix.IsPortOpen)
@@ -1673,7 +1551,6 @@ Port_Button_Control(Comm_Mix.IsPortOpen ? "Link" : "Unlink");
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Timer_linkWatch_Tick(object sender, EventArgs e)
 {
 }
@@ -1681,7 +1558,6 @@ private void Timer_linkWatch_Tick(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void toolStripButton_PortRefresh_Click(object sender, EventArgs e)
 {
 }
@@ -1692,7 +1568,6 @@ private void toolStripButton_PortRefresh_Click(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Port_Button_Control(string status)
 {
 bool linked = status == "Link";
@@ -1703,7 +1578,6 @@ button_mLink.Text = linked ? "Unlink" : "Link";
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Insert_BTdeviceTo_PortComboBox(string BDev_inf)
 {
 }
@@ -1711,7 +1585,6 @@ private void Insert_BTdeviceTo_PortComboBox(string BDev_inf)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public bool Childer_CmdOut(byte[] wData, string Ftype, string ChilderID)
 {
 
@@ -1722,7 +1595,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void Send_CMD(int id)
 {
 
@@ -1732,7 +1604,6 @@ public void Send_CMD(int id)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private byte[] getLogCmd_0x10()
 {
 
@@ -1742,7 +1613,6 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void LogReset_Check()
 {
 
@@ -1758,7 +1628,6 @@ public void LogReset_Check()
 
 
 //Receive communication raw data(byte[] array)
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void comm_EventReturnDataStream(byte[] ReceivedData)
 {
 if (InvokeRequired)
@@ -1770,7 +1639,6 @@ else
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ReceivedData_Distributor(byte[] ReceivedData)
 {
 ecu_D.SysReadBuf = ReceivedData;
@@ -1792,7 +1660,6 @@ foreach (Form f in Ower_And_MDIChlid_Form())
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void GaugeValue_Update()
 {
 
@@ -1805,7 +1672,6 @@ private void GaugeValue_Update()
 
 //---FlashFail------------------
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool IsHEXFlashFailed(byte[] ReceivedData)
 {
 
@@ -1814,21 +1680,18 @@ return true;
 
 
 //--FlashFail------------------
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void GetFunBoxVer(byte[] ReceivedData)
 {
 }
 
 
 //-----------------
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ECU_Net_ChaekTimer_Tick(object sender, EventArgs e)
 {
 
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private string getStringNumber(int Value, int length)
 {
 return null;
@@ -1838,7 +1701,6 @@ return null;
 //---Air traffic---
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void AT_StatusControl()
 {
 
@@ -1849,7 +1711,6 @@ private void AT_StatusControl()
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Force_AT_Close()
 {
 
@@ -1862,7 +1723,6 @@ private void Force_AT_Close()
 
 
 //input form of KeyPanel
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void KeyPanel_Event_KeyEnter_Out(int keynumber, int oldNumber)
 {
 }
@@ -1871,7 +1731,6 @@ private void KeyPanel_Event_KeyEnter_Out(int keynumber, int oldNumber)
 
 //---TryKeyFunction---DEMO
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void PortClose_for_KeyTryAbort(int mode)
 {
 }
@@ -1879,7 +1738,6 @@ public void PortClose_for_KeyTryAbort(int mode)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Timer_TryLinkFail_Tick(object sender, EventArgs e)
 {
 }
@@ -1889,20 +1747,17 @@ private void Timer_TryLinkFail_Tick(object sender, EventArgs e)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void Send_ECU_UpgradeCode(byte[] UpgradeSerial)
 {
 }
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void ShowUpgradeSuccess()
 {
 }
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool Sof_AMS_TypeConfirm(int carID, string Calid)
 {
 return true;
@@ -1911,7 +1766,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private string Show_ECU_VehicleInf(int carid)
 {
 return null;
@@ -1919,7 +1773,6 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private string Show_MAP_VehicleInf(string carid)
 {
 return null;
@@ -1928,7 +1781,6 @@ return null;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_mSaveMAP_Click(object sender, EventArgs e)
 {
 SaveAll_Click(sender, e);
@@ -1936,7 +1788,6 @@ SaveAll_Click(sender, e);
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void SaveTableToAMSFile(string path)
 {
 MFile.CurAMP_FilePath = path;
@@ -1946,14 +1797,12 @@ label_mapStarus.Text = Path.GetFileName(path);
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_mFlashMAP_Click(object sender, EventArgs e)
 {
 }
 
 
 //Multi command
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Create_MultiCMD(ArrayList ByteArrayList)
 {
 
@@ -1961,7 +1810,6 @@ private void Create_MultiCMD(ArrayList ByteArrayList)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ReLinkECU(int ms)
 {
 }
@@ -1969,14 +1817,12 @@ private void ReLinkECU(int ms)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ReLinkTimer_Tick(object sender, EventArgs e)
 {
 }
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void label_HEXFlash_Click(object sender, EventArgs e)
 {
 }
@@ -1986,7 +1832,6 @@ private void label_HEXFlash_Click(object sender, EventArgs e)
 
 //---Ecu Flash test
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public bool S19DataInitial(string FilePath)
 {
 
@@ -1997,7 +1842,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool GetPageInf()
 {
 
@@ -2010,7 +1854,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool GetDEETotalByte()
 {
 
@@ -2023,7 +1866,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool GetBootKey()
 {
 
@@ -2033,7 +1875,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool GetS19MultiArray(string S19path)
 {
 
@@ -2047,7 +1888,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private bool Is_CarIDMatch(int ListCarid, int ECUCarid)
 {
 
@@ -2057,7 +1897,6 @@ return true;
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void ConfirmBootKeyMatch(byte[] ReceivedData)
 {
 
@@ -2066,7 +1905,6 @@ private void ConfirmBootKeyMatch(byte[] ReceivedData)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Confirm_PID_CarMode(byte[] ReceivedData)
 {
 }
@@ -2074,7 +1912,6 @@ private void Confirm_PID_CarMode(byte[] ReceivedData)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void E2sizeCheckWithECU()
 {
 
@@ -2083,7 +1920,6 @@ private void E2sizeCheckWithECU()
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void ConfirmE2sizeMatch(byte[] ReceivedData)
 {
 
@@ -2092,7 +1928,6 @@ public void ConfirmE2sizeMatch(byte[] ReceivedData)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void S19_Process_ProgressChanged(object sender, ProgressChangedEventArgs e)
 {
 
@@ -2101,14 +1936,12 @@ private void S19_Process_ProgressChanged(object sender, ProgressChangedEventArgs
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void S19_Process_DoWork(object sender, DoWorkEventArgs e)
 {
 }
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void S19_Process_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 {
 }
@@ -2117,7 +1950,6 @@ private void S19_Process_RunWorkerCompleted(object sender, RunWorkerCompletedEve
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void FlashS19ECUFeedback(byte[] ReceivedData)
 {
 
@@ -2125,7 +1957,6 @@ public void FlashS19ECUFeedback(byte[] ReceivedData)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void ConfirmPageAddressMatch(byte[] ReceivedData)
 {
 
@@ -2135,12 +1966,10 @@ public void ConfirmPageAddressMatch(byte[] ReceivedData)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void button_LogData_Click(object sender, EventArgs e)
 {
 }
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void Write_LogFile(byte[] ReceivedData)
 {
 }
@@ -2150,7 +1979,6 @@ private void Write_LogFile(byte[] ReceivedData)
 
 
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 private void LogData_WriteFinish()
 {
 }
@@ -2158,7 +1986,6 @@ private void LogData_WriteFinish()
 
 #endregion
 
-[MethodImpl(MethodImplOptions.NoInlining)]
 public void Button_SetDisable(Button button, bool isenable)
 {
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace talteTro
 {
@@ -67,12 +66,10 @@ namespace talteTro
 
 		public object Obj;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void Dispose(bool disposing)
 		{
 		}

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace talteTro{
 	internal class WriteControl
