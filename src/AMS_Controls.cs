@@ -53,7 +53,7 @@ namespace talteTro
         /// <summary>
         /// Raised by the control itself; outside code subscribes to AdjNeedle_Changed.
         /// </summary>
-        private _AdjNeedle_Changed gg;      //內部事件
+        private _AdjNeedle_Changed InnerNeedle_Changed;      //內部事件
         private int L_ScaleIndex;
         private int R_ScaleIndex;
         public string UnitShow;
@@ -146,11 +146,7 @@ namespace talteTro
         /// </summary>
         private bool AdjGapLimitCheck(float rate_L, float rate_R, float mingap)
         {
-            bool bb = true;
-
-
-
-            return bb;
+            return true;
         }
 
         /// <summary>

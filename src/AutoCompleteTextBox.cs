@@ -59,7 +59,7 @@ namespace talteTro
             WordFilter filter = new WordFilter();
             filter.owner = this;
             filter.word = x;
-            bool flag3 = this.Values.Where(filter.MatchesWord)
+            if (this.Values.Where(filter.MatchesWord)
                 .OrderByDescending(delegate(string s)
                 {
                     return s;
@@ -67,10 +67,9 @@ namespace talteTro
                 {
                     return s;
                 }).Take(15)
-                .Count() == 1;
-            if (flag3)
+                .Count() == 1)
             {
-                string text2 = this.Values.Where(filter.MatchesWord).OrderByDescending(delegate(string s)
+                string match = this.Values.Where(filter.MatchesWord).OrderByDescending(delegate(string s)
                 {
                     return s;
                 }).Select(delegate(string s)
@@ -78,10 +77,10 @@ namespace talteTro
                     return s;
                 }).Take(15)
                 .First<string>();
-                this._formerValue = text2;
+                this._formerValue = match;
                 base.BeginInvoke(new MethodInvoker(delegate
                 {
-                    base.Text = text2;
+                    base.Text = match;
                 }));
                 base.BeginInvoke(new MethodInvoker(delegate
                 {
@@ -104,8 +103,7 @@ namespace talteTro
 
         private void RunSearch()
         {
-            Boolean flag = this._SearchButton != null && this._listBox.SelectedItem != null;
-            if (flag)
+            if (this._SearchButton != null && this._listBox.SelectedItem != null)
             {
                 this._SearchButton.PerformClick();
             }
@@ -113,21 +111,18 @@ namespace talteTro
 
         private void _listBox_MouseMove(object sender, MouseEventArgs e)
         {
-            int num = e.Y / this._listBox.ItemHeight;
-            bool flag = this._listBox.Items.Count > 0;
-            if (flag)
+            int index = e.Y / this._listBox.ItemHeight;
+            if (this._listBox.Items.Count > 0)
             {
-                bool flag2 = num < this._listBox.Items.Count;
-                if (flag2)
+                if (index < this._listBox.Items.Count)
                 {
-                    this._listBox.SelectedIndex = num;
+                    this._listBox.SelectedIndex = index;
                     this._formerValue = base.Text;
-                    bool flag3 = num != this.ListMouseLeave.Y || num == 0;
-                    if (flag3)
+                    if (index != this.ListMouseLeave.Y || index == 0)
                     {
                         base.Text = this._listBox.SelectedItem.ToString();
                         this.ReqHide = false;
-                        this.ListMouseLeave.Y = num;
+                        this.ListMouseLeave.Y = index;
                     }
                 }
             }
@@ -144,15 +139,12 @@ namespace talteTro
 
         private void ShowListBox()
         {
-            bool flag = this._listBox.SelectedItem != null && this._listBox.SelectedItem.ToString().Equals(base.Text) && this._listBox.Items.Count == 1;
-            if (!flag)
+            if (!(this._listBox.SelectedItem != null && this._listBox.SelectedItem.ToString().Equals(base.Text) && this._listBox.Items.Count == 1))
             {
                 Point location = base.Parent.PointToScreen(new Point(base.Location.X, base.Location.Y + base.Height + 1));
-                Point location2 = base.FindForm().PointToClient(location);
-                this._listBox.Location = location2;
+                this._listBox.Location = base.FindForm().PointToClient(location);
                 Form form = base.FindForm();
-                Boolean flag2 = form != null && form.Controls.IndexOf(this._listBox) == -1;
-                if (flag2)
+                if (form != null && form.Controls.IndexOf(this._listBox) == -1)
                 {
                     form.Controls.Add(this._listBox);
                     this._listBox.BringToFront();
@@ -165,30 +157,25 @@ namespace talteTro
 
         private void this_KeyDown(object sender, KeyEventArgs e)
         {
-            bool flag = this._listBox.Visible && e.KeyCode == Keys.Down;
-            if (flag)
+            if (this._listBox.Visible && e.KeyCode == Keys.Down)
             {
                 this._listBox.Focus();
-                bool flag2 = this._listBox.Items.Count > 0;
-                if (flag2)
+                if (this._listBox.Items.Count > 0)
                 {
                     this._listBox.SelectedIndex = 0;
                 }
             }
-            bool flag3 = this._listBox.Visible && e.KeyCode == Keys.Up;
-            if (flag3)
+            if (this._listBox.Visible && e.KeyCode == Keys.Up)
             {
                 this._listBox.Focus();
                 this._listBox.SelectedIndex = this._listBox.Items.Count - 2;
             }
-            bool flag4 = this._listBox.Visible && e.KeyCode == Keys.Back;
-            if (flag4)
+            if (this._listBox.Visible && e.KeyCode == Keys.Back)
             {
                 this._listBox.Focus();
                 this._listBox.SelectedIndex = this._listBox.Items.Count - 1;
             }
-            bool flag5 = this._listBox.Visible && this._listBox.SelectedItem != null && e.KeyCode == Keys.Return;
-            if (flag5)
+            if (this._listBox.Visible && this._listBox.SelectedItem != null && e.KeyCode == Keys.Return)
             {
                 base.Text = this._listBox.SelectedItem.ToString();
                 this._listBox.SelectedItem = null;
@@ -201,8 +188,7 @@ namespace talteTro
 
         private void this_TextChanged(object sender, EventArgs e)
         {
-            bool flag = !base.Text.Equals(string.Empty);
-            if (flag)
+            if (!base.Text.Equals(string.Empty))
             {
                 this.UpdateListBox();
             }
@@ -214,30 +200,24 @@ namespace talteTro
 
         private void UpdateListBox()
         {
-            bool flag = this._formerValue.Equals(base.Text) || base.Text.Length == 0;
-            if (!flag)
+            if (!(this._formerValue.Equals(base.Text) || base.Text.Length == 0))
             {
                 this._formerValue = base.Text;
                 this._listBox.Items.Clear();
-                String[] values = this.Values;
-                for (int i = 0; i < values.Length; i++)
+                foreach (String text in this.Values)
                 {
-                    String text = values[i];
-                    Boolean flag2 = text.StartsWith(base.Text, true, null);
-                    if (flag2)
+                    if (text.StartsWith(base.Text, true, null))
                     {
                         this._listBox.Items.Add(text);
                     }
                 }
-                Boolean flag3 = this._listBox.Items.Count == 0;
-                if (flag3)
+                if (this._listBox.Items.Count == 0)
                 {
                     this.HideListBox();
                 }
                 else
                 {
-                    Boolean flag4 = this._listBox.SelectedItem != null && this._listBox.SelectedItem.ToString().Equals(base.Text) && this._listBox.Items.Count == 1;
-                    if (!flag4)
+                    if (!(this._listBox.SelectedItem != null && this._listBox.SelectedItem.ToString().Equals(base.Text) && this._listBox.Items.Count == 1))
                     {
                         this.ShowListBox();
                         this._listBox.BeginInvoke(new MethodInvoker(delegate
@@ -267,8 +247,7 @@ namespace talteTro
                 List<string> list = new List<string>();
                 for (int i = 0; i < this._listBox.Items.Count; i++)
                 {
-                    bool flag = this._listBox.GetSelected(i);
-                    if (flag)
+                    if (this._listBox.GetSelected(i))
                     {
                         list.Add(this._listBox.Items[i].ToString());
                     }

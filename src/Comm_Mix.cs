@@ -155,40 +155,40 @@ namespace talteTro{
 		public string[] SetPortNameValues(ref string PortCaption)
 		{
 
-			int num1 = 0;
+			int idx = 0;
 			PortCaption = "";
 			try
 			{
-				String[] PotNames = SerialPort.GetPortNames();
-				if (PotNames != null)
+				String[] PortNames = SerialPort.GetPortNames();
+				if (PortNames != null)
 				{
-					int num2 = PotNames.Length;
+					int portCount = PortNames.Length;
 					// Five fixed entries come before the detected ports, then the array is sorted.
 					// A system with no ports still returns the five fixed entries.
-					string[] array = new string[5 + num2];
-					array[num1] = "bluetooth*";
-					num1++;
-					array[num1] = "USB_COM01*";
-					num1++;
-					array[num1] = "USB_COM02*";
-					num1++;
-					array[num1] = "Com1";
-					num1++;
-					array[num1] = "Com3";
-					num1++;
-					if (num2 > 0)
+					string[] names = new string[5 + portCount];
+					names[idx] = "bluetooth*";
+					idx++;
+					names[idx] = "USB_COM01*";
+					idx++;
+					names[idx] = "USB_COM02*";
+					idx++;
+					names[idx] = "Com1";
+					idx++;
+					names[idx] = "Com3";
+					idx++;
+					if (portCount > 0)
 					{
-						int num4 = 0;
+						int portIdx = 0;
 						do
 						{
-							array[num1] = PotNames[num4];
-							num1++; num4++;
+							names[idx] = PortNames[portIdx];
+							idx++; portIdx++;
 						}
-						while (num4 < num2);
+						while (portIdx < portCount);
 					}
-					Array.Sort(array);
+					Array.Sort(names);
 
-					return array;
+					return names;
 
 				}
 				return new string[] { "Com1", "Com3" };
@@ -208,9 +208,9 @@ namespace talteTro{
 		/// </summary>
 		void comPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
 		{
-			byte[] array1 = new byte[5000];
-			int num1 = 0;
-			int num2 = 0;
+			byte[] buffer = new byte[5000];
+			int readCount = 0;
+			int total = 0;
 			lock (ReadBuffer)
 			{
 				if (Listening)
@@ -225,17 +225,17 @@ namespace talteTro{
 				Thread.Sleep(10);
 				do
 				{
-					num1 = comPort.Read(array1, num2, 5000 - num2);
-					num2 += num1;
+					readCount = comPort.Read(buffer, total, buffer.Length - total);
+					total += readCount;
 					Thread.Sleep(100);
 				}
-				while ((comPort.BytesToRead > 0) && (num2 < 5000));
-				var Ary = new byte[num2 + 1];
-				for (int i = 0; i < num2; i++)
+				while ((comPort.BytesToRead > 0) && (total < buffer.Length));
+				var received = new byte[total + 1];
+				for (int i = 0; i < total; i++)
 				{
-					Ary[i] = array1[i];
+					received[i] = buffer[i];
 				}
-				ReadDataDetect(Ary);
+				ReadDataDetect(received);
 			}
 			catch (Exception ex)
 			{

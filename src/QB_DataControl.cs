@@ -40,30 +40,16 @@ namespace talteTro
         }
         public static QB_DataControl Instance()
         {
-            QB_DataControl result;
-            if (QB_DataControl.instance == null)
-            {
-                result = null;
-            }
-            else
-            {
-                result = QB_DataControl.instance;
-            }
-            return result;
+            return QB_DataControl.instance;
         }
         public static QB_DataControl Initial()
         {
-            QB_DataControl result;
             if (QB_DataControl.instance == null)
             {
                 QB_DataControl.instance = new QB_DataControl();
-                result = QB_DataControl.instance;
+                return QB_DataControl.instance;
             }
-            else
-            {
-                result = null;
-            }
-            return result;
+            return null;
         }
         public QB_DataControl()
         {
@@ -76,10 +62,10 @@ namespace talteTro
         {
             if (File.Exists(QB_DataControl.ReleaseInfPath))
             {
-                string text = File.ReadAllText(QB_DataControl.ReleaseInfPath);
+                string releaseInf = File.ReadAllText(QB_DataControl.ReleaseInfPath);
                 if (this.Reload_QBDataEvent != null)
                 {
-                    this.Reload_QBDataEvent(text);
+                    this.Reload_QBDataEvent(releaseInf);
                 }
             }
         }
@@ -89,29 +75,22 @@ namespace talteTro
             {
                 string key = current.Key;
                 QB_DataControl.QbVersion value = current.Value;
-                bool flag = !this.RepeatCheck(key);
-                if (flag)
+                if (!this.RepeatCheck(key))
                 {
                     string folderpath = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, value.QBVerName);
                     this.set_Vtype_Download(folderpath, key);
                 }
                 else if (this.VType_DL_status == QB_DataControl.DL_IDLE && !this.VType_DL_Queue.Any(item => item.WebDL_Path.Contains(key)))
                 {
-                    string[] array = key.Split(new char[]
-					{
-						'/'
-					});
-                    string arg_E1_0 = array[array.Length - 2];
-                    string str = array[array.Length - 1];
-                    string[] array2 = arg_E1_0.Split(new char[]
-					{
-						'_'
-					});
-                    string text = array2[array2.Length - 2];
-                    string path = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, text + "_" + str);
+                    string[] keyParts = key.Split('/');
+                    string packageName = keyParts[keyParts.Length - 2];
+                    string release = keyParts[keyParts.Length - 1];
+                    string[] nameParts = packageName.Split('_');
+                    string namePrefix = nameParts[nameParts.Length - 2];
+                    string path = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, namePrefix + "_" + release);
                     this.DelStoreDirectory(path);
-                    string folderpath2 = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, value.QBVerName);
-                    this.set_Vtype_Download(folderpath2, key);
+                    string newFolderpath = Path.Combine(Application.StartupPath, QB_DataControl.QBPackage_Path, "qbp_" + key, value.QBVerName);
+                    this.set_Vtype_Download(newFolderpath, key);
                 }
             }
         }
@@ -120,20 +99,15 @@ namespace talteTro
             DirectoryInfo directoryInfo = Directory.CreateDirectory(folderpath);
             if (directoryInfo.Exists)
             {
-                FileSystemInfo[] fileSystemInfos = directoryInfo.GetFileSystemInfos();
-                for (int i = 0; i < fileSystemInfos.Length; i++)
+                foreach (FileSystemInfo fileSystemInfo in directoryInfo.GetFileSystemInfos())
                 {
-                    FileSystemInfo fileSystemInfo = fileSystemInfos[i];
                     if (fileSystemInfo is DirectoryInfo)
                     {
-                        DirectoryInfo directoryInfo2 = (DirectoryInfo)fileSystemInfo;
-                        string directoryName = directoryInfo2.FullName;
-                        Directory.Delete(directoryName, true);
+                        Directory.Delete(fileSystemInfo.FullName, true);
                     }
                     else
                     {
-                        FileInfo fileInfo = (FileInfo)fileSystemInfo;
-                        fileInfo.Delete();
+                        fileSystemInfo.Delete();
                     }
                 }
                 directoryInfo.Delete();
@@ -155,29 +129,18 @@ namespace talteTro
         }
         private bool RepeatCheck(string dlpath)
         {
-            bool result;
             if (this.CurDLItem != null && this.CurDLItem.Folder_Path.Contains(dlpath))
             {
-                result = true;
+                return true;
             }
-            else
+            foreach (QB_DataControl.DL_Item current in this.VType_DL_Queue)
             {
-                using (Queue<QB_DataControl.DL_Item>.Enumerator enumerator = this.VType_DL_Queue.GetEnumerator())
+                if (current.WebDL_Path.Contains(dlpath))
                 {
-                    while (enumerator.MoveNext())
-                    {
-                        QB_DataControl.DL_Item current = enumerator.Current;
-                        bool flag3 = current.WebDL_Path.Contains(dlpath);
-                        if (flag3)
-                        {
-                            result = true;
-                            return result;
-                        }
-                    }
+                    return true;
                 }
-                result = false;
             }
-            return result;
+            return false;
         }
         public void Next_VType_DL_ThreadPool()
         {
@@ -251,19 +214,16 @@ namespace talteTro
         }
         private void DownloadNextItem(object s)
         {
-            bool flag = this.VType_DL_Queue.Count == 0 || this.VType_DL_status == QB_DataControl.DL_Runing;
-            if (!flag)
+            if (!(this.VType_DL_Queue.Count == 0 || this.VType_DL_status == QB_DataControl.DL_Runing))
             {
                 this.VType_DL_status = QB_DataControl.DL_Runing;
                 this.CurDLItem = this.VType_DL_Queue.Dequeue();
-                System.Net.WebClient webClient = new System.Net.WebClient();
-                this.ForceDLClient = webClient;
+                this.ForceDLClient = new System.Net.WebClient();
                 this.ForceDLClient.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(this.ForceDLClient_DownloadProgressChanged);
                 this.ForceDLClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(this.ForceDLClient_DownloadFileCompleted);
                 try
                 {
-                    bool flag2 = !Directory.Exists(this.CurDLItem.Folder_Path);
-                    if (flag2)
+                    if (!Directory.Exists(this.CurDLItem.Folder_Path))
                     {
                         Directory.CreateDirectory(this.CurDLItem.Folder_Path);
                     }
@@ -278,13 +238,12 @@ namespace talteTro
                         mProgressBar.Value = mProgressBar.Maximum;
                     });
 
-                    string[] array = QBDataOps.Load_VModel_Details(this.CurDLItem.Folder_Path);
-                    bool flag3 = array[0].Equals("0");
-                    if (flag3)
+                    string[] details = QBDataOps.Load_VModel_Details(this.CurDLItem.Folder_Path);
+                    if (details[0].Equals("0"))
                     {
                         QB_DataControl.QBVer_Dict.Clear();
                     }
-                    string text2 = QB_DataControl.ReleaseServer + "/release/tuner_2/" + DateTime.Now.ToString("yyyy.MM.dd") + "/Image_Option_Detail.xml";
+                    string detailsUrl = QB_DataControl.ReleaseServer + "/release/tuner_2/" + DateTime.Now.ToString("yyyy.MM.dd") + "/Image_Option_Detail.xml";
                     SafeInvoke.Invoke(this.mLabel, delegate
                     {
                         this.mLabel.Text = MLanguage.ltRsString("UploadingXML");
@@ -294,9 +253,9 @@ namespace talteTro
                         mProgressBar.Value = 0;
                     });
 
-                    string fileName = Path.Combine(this.CurDLItem.Folder_Path, array[0] + "_details.xml");
+                    string fileName = Path.Combine(this.CurDLItem.Folder_Path, details[0] + "_details.xml");
                     this.ForceDLClient.CancelAsync();
-                    this.ForceDLClient.DownloadFileAsync(new Uri(text2), fileName);
+                    this.ForceDLClient.DownloadFileAsync(new Uri(detailsUrl), fileName);
                     this.ForceDLClient.Dispose();
                 }
                 catch (Exception ex)

@@ -98,15 +98,15 @@ namespace talteTro.PeripheralCheck
         {
             // These are half-sizes. A 40x20 control at (100,50) gets its centre at (120,60) in
             // parent coordinates.
-            float x = ((float) obj.Width) / 2f;
-            float ex = ((float) obj.Height) / 2f;
-            PointF ptfLocation = new PointF(((float) obj.Left) + x, ((float) obj.Top) + ex);
+            float halfWidth = obj.Width / 2f;
+            float halfHeight = obj.Height / 2f;
+            PointF ptfLocation = new PointF(obj.Left + halfWidth, obj.Top + halfHeight);
             // Anchors sit 20 px outside each edge, on the centre lines, in parent space; the
             // conversion below takes them to picture-box space.
-            PointF ptfLeft = new PointF(((float) obj.Left) - 20f, ptfLocation.Y);
-            PointF ptfTop = new PointF(ptfLocation.X, ((float) obj.Top) - 20f);
-            PointF ptfRight = new PointF(((float) obj.Right) + 20f, ptfLocation.Y);
-            PointF ptfBottom = new PointF(ptfLocation.X, ((float) obj.Bottom) + 20f);
+            PointF ptfLeft = new PointF(obj.Left - 20f, ptfLocation.Y);
+            PointF ptfTop = new PointF(ptfLocation.X, obj.Top - 20f);
+            PointF ptfRight = new PointF(obj.Right + 20f, ptfLocation.Y);
+            PointF ptfBottom = new PointF(ptfLocation.X, obj.Bottom + 20f);
             // Point.Round drops the fraction at each step, so odd sizes give half-pixel centres
             // rounded to whole pixels.
             ptfLeft = obj.Parent.PointToScreen(Point.Round(ptfLeft));

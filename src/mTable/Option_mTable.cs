@@ -39,8 +39,7 @@ namespace talteTro.mTable
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && this.components != null;
-            if (flag)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
@@ -267,8 +266,7 @@ namespace talteTro.mTable
 
         private void Check_SyncAllCell()
         {
-            bool flag = !this.aLabel_Tname.IsEmpty();
-            if (flag)
+            if (!this.aLabel_Tname.IsEmpty())
             {
                 this.aLabel_Tname.ForeColor = Color.Red;
             }
@@ -276,32 +274,27 @@ namespace talteTro.mTable
 
         private void dgv_K_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            bool flag = e.RowIndex < 0;
-            if (!flag)
+            if (e.RowIndex >= 0)
             {
                 this.Inf_Label_Initial();
                 this.dgv_Opt.FirstDisplayedScrollingRowIndex = e.RowIndex;
                 ManualSync manualSync = MExternDataPool.getInstance().get_Manual_Synchronous();
-                bool sOutputSame = this.Tset.sOutputSame;
-                if (sOutputSame)
+                if (this.Tset.sOutputSame)
                 {
-                    bool flag2 = manualSync == ManualSync.Manually;
-                    if (flag2)
+                    if (manualSync == ManualSync.Manually)
                     {
                         this.aLabel_Tname.IsEmpty();
                     }
                     else
                     {
-                        bool flag3 = !this.aLabel_Tname.IsEmpty();
-                        if (flag3)
+                        if (!this.aLabel_Tname.IsEmpty())
                         {
                             this.aLabel_Tname.Line_HValue = -1;
                         }
                         this.Check_SyncAllCell();
                     }
                 }
-                bool flag4 = !this.IsOnlySelectTable && this.OnTableValueChanged != null;
-                if (flag4)
+                if (!this.IsOnlySelectTable && this.OnTableValueChanged != null)
                 {
                     Table_Information tinf = new Table_Information(this.Tset.Tname, e.RowIndex, this.dgv_Opt.Rows.Count, this.Tset.tInf, this.Tset.pInf);
                     this.OnTableValueChanged(tinf);
@@ -311,8 +304,7 @@ namespace talteTro.mTable
 
         private void dgv_K_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            bool flag = e.RowIndex < 0;
-            if (!flag)
+            if (e.RowIndex >= 0)
             {
                 this.dgv_Opt.BeginEdit(true);
             }
@@ -329,31 +321,23 @@ namespace talteTro.mTable
                 this.label_MinValue.Text = this.Tset.tInf.minValue.ToString(this.Tset.tInf.ValueFormat);
                 this.label_MaxValue.Text = this.Tset.tInf.maxValue.ToString(this.Tset.tInf.ValueFormat);
             }
-            bool flag = !string.IsNullOrEmpty(this.Tset.TableDescription);
-            if (flag)
+            if (!string.IsNullOrEmpty(this.Tset.TableDescription))
             {
-                foreach (string current in Enum.GetNames(typeof(LanguageEnum)))
+                foreach (string language in Enum.GetNames(typeof(LanguageEnum)))
                 {
-                    bool flag2 = this.Tset.TableDescription.Contains(current);
-                    if (flag2)
+                    if (this.Tset.TableDescription.Contains(language))
                     {
-                        string[] array = this.Tset.TableDescription.Split(new string[]
-						{
-							current
-						}, StringSplitOptions.RemoveEmptyEntries);
-                        bool flag3 = array.Length != 0;
-                        if (flag3)
+                        string[] texts = this.Tset.TableDescription.Split(new string[] { language }, StringSplitOptions.RemoveEmptyEntries);
+                        if (texts.Length != 0)
                         {
-                            this.richTextBox_TabelDes.Text = array[0];
+                            this.richTextBox_TabelDes.Text = texts[0];
                         }
                     }
                 }
             }
-            bool flag4 = this.Tset.tInf == null;
-            if (!flag4)
+            if (this.Tset.tInf != null)
             {
-                bool flag5 = !string.IsNullOrEmpty(this.Tset.tInf.slew) && !this.Tset.tInf.slew.Equals("-");
-                if (flag5)
+                if (!string.IsNullOrEmpty(this.Tset.tInf.slew) && !this.Tset.tInf.slew.Equals("-"))
                 {
                     this.label_SlewValue.Text = this.Tset.tInf.slew;
                 }
@@ -367,12 +351,10 @@ namespace talteTro.mTable
         private Table_Information TableInf_Initial(string tname)
         {
             Table_Information result = null;
-            bool flag = this.Tset != null && this.Tset._mfile != null && this.Tset._mfile.selected != null;
-            if (flag)
+            if (this.Tset != null && this.Tset._mfile != null && this.Tset._mfile.selected != null)
             {
                 XmlClass xmlClass = this.Tset._mfile.selected.mtable.Find((XmlClass table) => tname.Equals(table.get("Name")));
-                bool flag2 = xmlClass != null;
-                if (flag2)
+                if (xmlClass != null)
                 {
                     result = new Table_Information(this.Tset.Tname, 0, 0, xmlClass);
                 }
@@ -382,13 +364,11 @@ namespace talteTro.mTable
 
         private void GetTableValueAndSacle(TableSet TS)
         {
-            bool flag = TS.tInf.XLength <= 0;
-            if (flag)
+            if (TS.tInf.XLength <= 0)
             {
                 TS.tInf.T_Info = "<XAxis><option>X(null)</option></XAxis>" + TS.tInf.T_Info;
             }
-            bool flag2 = TS.tInf.YLength <= 0;
-            if (flag2)
+            if (TS.tInf.YLength <= 0)
             {
                 TS.tInf.T_Info = "<YAxis><option>Y(null)</option></YAxis>" + TS.tInf.T_Info;
             }
