@@ -26,20 +26,20 @@ namespace talteTro
 		/// Signal IDs 0x00 to 0x0D; each value is unique, so a new signal needs the next unused
 		/// number.
 		/// </summary>
-		public const byte s_RPM = (byte)0x00;
-		public const byte s_Cyl1_Eng_AP = (byte)0x01;
-		public const byte s_AFR_WBO2_CAL = (byte)0x2;
-		public const byte s_TPSX = (byte)0x3;
-		public const byte s_T_Eng = (byte)0x4;
-		public const byte s_SA = (byte)0x5;
-		public const byte s_TPS_Percent = (byte)0x6;
-		public const byte s_AFR = (byte)0x07;
-		public const byte s_dTPS = (byte)0x08;
-		public const byte s_Fuel1 = (byte)0x09;
-		public const byte s_InputVarSt = (byte)0x0A;
-		public const byte s_Fuel5 = (byte)0x0B;
-		public const byte s_Mode3 = (byte)0x0C;
-		public const byte s_NBO2AD = (byte)0x0D;
+		public const byte s_RPM = 0x00;
+		public const byte s_Cyl1_Eng_AP = 0x01;
+		public const byte s_AFR_WBO2_CAL = 0x2;
+		public const byte s_TPSX = 0x3;
+		public const byte s_T_Eng = 0x4;
+		public const byte s_SA = 0x5;
+		public const byte s_TPS_Percent = 0x6;
+		public const byte s_AFR = 0x07;
+		public const byte s_dTPS = 0x08;
+		public const byte s_Fuel1 = 0x09;
+		public const byte s_InputVarSt = 0x0A;
+		public const byte s_Fuel5 = 0x0B;
+		public const byte s_Mode3 = 0x0C;
+		public const byte s_NBO2AD = 0x0D;
 
 		/// <summary>
 		/// Six names, matching Tone#1 to Tone#6 in WarmUp_ToneList by position, so both lists must
@@ -377,7 +377,7 @@ namespace talteTro
 		
 		public uint8_t LoadValue_D1End_Inj_Angle()
 		{
-			return (byte)0;
+			return 0;
 		}
 
 		public void Get_TableValue(string Tname, Table_Information Tinf, ref DataGridView dgv, ref int Tvalue_startrow)
@@ -405,7 +405,7 @@ namespace talteTro
 					{
 						// Byte 0 carries only the sign and byte 1 the value. For example, 0x80
 						// 0xFE gives -2 and 0x00 0xFE gives 254.
-						if ((BMP_Data_temp[0] & 0x80) == 0x80) tempval = (int)BMP_Data_temp[1] | unchecked((int)0xFFFFFF00);
+						if ((BMP_Data_temp[0] & 0x80) == 0x80) tempval = BMP_Data_temp[1] | unchecked((int)0xFFFFFF00);
 						else tempval = BMP_Data_temp[1];
 					}
 					break;
@@ -413,8 +413,8 @@ namespace talteTro
 					{
 						// Byte 0 is the sign flag and bytes 3..1 form a 24-bit value with byte 3
 						// most significant. For example, 00 03 02 01 gives 0x010203 = 66051.
-						if ((BMP_Data_temp[0] & 0x80) == 0x80) tempval = ((int)BMP_Data_temp[3] << 16) | ((int)BMP_Data_temp[2] << 8) | ((int)BMP_Data_temp[1]) | unchecked((int)0xFF000000);
-						else tempval = ((int)BMP_Data_temp[3] << 16) | ((int)BMP_Data_temp[2] << 8) | ((int)BMP_Data_temp[1]);
+						if ((BMP_Data_temp[0] & 0x80) == 0x80) tempval = (BMP_Data_temp[3] << 16) | (BMP_Data_temp[2] << 8) | (BMP_Data_temp[1]) | unchecked((int)0xFF000000);
+						else tempval = (BMP_Data_temp[3] << 16) | (BMP_Data_temp[2] << 8) | (BMP_Data_temp[1]);
 					}
 					break;
 			}
@@ -433,7 +433,7 @@ namespace talteTro
 			}
 			// The result is indexed [column][row]: column 0 holds the row axis and row 0 holds the
 			// column axis.
-			tempval = new float[(int)Tinf.Cols][];
+			tempval = new float[Tinf.Cols][];
 			for (int n = 0; n < Tinf.Cols; n++)
 				tempval[n] = new float[Tinf.Rows];
 			// The byte length selects the layout. Any other length returns a Cols x Rows array of
@@ -448,12 +448,12 @@ namespace talteTro
 						{
 							// Low byte first. The sign comes from the high byte, so 0x38 0xFF
 							// gives 0xFF38, or -200. With Mulv 1 and Divv 10 that is -20.
-							int tempdata = (int)BMP_Data_temp[offset] | ((int)BMP_Data_temp[offset + 1] << 8);
+							int tempdata = BMP_Data_temp[offset] | (BMP_Data_temp[offset + 1] << 8);
 							if ((BMP_Data_temp[offset + 1] & 0x80) == 0x80) tempdata = tempdata | unchecked((int)0xFFFF0000);
 							offset += 2;
 							// Every value is scaled as raw * Mul / Div - Off in float, so a Div of
 							// 0 yields Infinity or NaN instead of an exception.
-							tempval[0][j] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+							tempval[0][j] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 						}
 					} break;
 				case 74:
@@ -464,37 +464,37 @@ namespace talteTro
 						int offset = 0;
 						for (int j = 0; j < Tinf.Rows; j++)
 						{
-							int tempdata = (int)BMP_Data_temp[offset] | ((int)BMP_Data_temp[offset + 1] << 8);
+							int tempdata = BMP_Data_temp[offset] | (BMP_Data_temp[offset + 1] << 8);
 							if ((BMP_Data_temp[offset + 1] & 0x80) == 0x80) tempdata = tempdata | unchecked((int)0xFFFF0000);
 							offset += 2;
-							tempval[0][j] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+							tempval[0][j] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 						}
 						for (int i = 0; i < Tinf.Cols; i++)
 						{
-							int tempdata = (int)BMP_Data_temp[offset] | ((int)BMP_Data_temp[offset + 1] << 8);
+							int tempdata = BMP_Data_temp[offset] | (BMP_Data_temp[offset + 1] << 8);
 							if ((BMP_Data_temp[offset + 1] & 0x80) == 0x80) tempdata = tempdata | unchecked((int)0xFFFF0000);
 							offset += 2;
 							// Column-axis values use the horizontal factors (Mulh, Divh, Offh).
 							// Row-axis values and body cells use the vertical ones.
-							tempval[i][0] = (float)tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
+							tempval[i][0] = tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
 						}
 						for (rows = 0; rows < Tinf.Rows; rows++)
 						{
 							for (cols = 0; cols < Tinf.Cols; cols++)
 							{
-								int tempdata = (int)BMP_Data_temp[offset] | ((int)BMP_Data_temp[offset + 1] << 8);
+								int tempdata = BMP_Data_temp[offset] | (BMP_Data_temp[offset + 1] << 8);
 								if ((BMP_Data_temp[offset + 1] & 0x80) == 0x80) tempdata = tempdata | unchecked((int)0xFFFF0000);
 								offset += 2;
 								// The body loop also writes column 0 and row 0, so the stored
 								// value for those cells is the last one written.
-								tempval[cols][rows] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+								tempval[cols][rows] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 							}
 						}
 					} break;
 				case 1:
 					{
 						// A single signed byte: 0xF6 gives -10 before scaling.
-						tempval[0][0] = (float)(sbyte)BMP_Data_temp[0] * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+						tempval[0][0] = (sbyte)BMP_Data_temp[0] * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 					} break;
 				case 36:
 					{
@@ -506,21 +506,21 @@ namespace talteTro
 							int offset = 0; ;
 							for (int j = 0; j < Tinf.Rows; j++)
 							{
-								int tempdata = (int)BMP_Data_temp[offset++];
-								tempval[0][j] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+								int tempdata = BMP_Data_temp[offset++];
+								tempval[0][j] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 							}
 							for (int i = 0; i < Tinf.Cols; i++)
 							{
-								int tempdata = (int)BMP_Data_temp[offset];
+								int tempdata = BMP_Data_temp[offset];
 								offset += 2;
-								tempval[i][0] = (float)tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
+								tempval[i][0] = tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
 							}
 							for (rows = 0; rows < Tinf.Rows; rows++)
 							{
 								for (cols = 0; cols < Tinf.Cols; cols++)
 								{
-									int tempdata = (int)BMP_Data_temp[offset++];
-									tempval[cols][rows] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+									int tempdata = BMP_Data_temp[offset++];
+									tempval[cols][rows] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 								}
 							}
 						}
@@ -531,21 +531,21 @@ namespace talteTro
 							int offset = 0;
 							for (int j = 0; j < Tinf.Rows; j++)
 							{
-								int tempdata = (int)BMP_Data_temp[offset];
+								int tempdata = BMP_Data_temp[offset];
 								offset += 2;
-								tempval[0][j] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+								tempval[0][j] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 							}
 							for (int i = 0; i < Tinf.Cols; i++)
 							{
-								int tempdata = (int)BMP_Data_temp[offset++];
-								tempval[i][0] = (float)tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
+								int tempdata = BMP_Data_temp[offset++];
+								tempval[i][0] = tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
 							}
 							for (rows = 0; rows < Tinf.Rows; rows++)
 							{
 								for (cols = 0; cols < Tinf.Cols; cols++)
 								{
-									int tempdata = (int)BMP_Data_temp[offset++];
-									tempval[cols][rows] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+									int tempdata = BMP_Data_temp[offset++];
+									tempval[cols][rows] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 								}
 							}
 						}
@@ -557,20 +557,20 @@ namespace talteTro
 						int offset = 0;
 						for (int j = 0; j < Tinf.Rows; j++)
 						{
-							int tempdata = (int)BMP_Data_temp[offset++];
-							tempval[0][j] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+							int tempdata = BMP_Data_temp[offset++];
+							tempval[0][j] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 						}
 						for (int i = 0; i < Tinf.Cols; i++)
 						{
-							int tempdata = (int)BMP_Data_temp[offset++];
-							tempval[i][0] = (float)tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
+							int tempdata = BMP_Data_temp[offset++];
+							tempval[i][0] = tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
 						}
 						for (rows = 0; rows < Tinf.Rows; rows++)
 						{
 							for (cols = 0; cols < Tinf.Cols; cols++)
 							{
-								int tempdata = (int)BMP_Data_temp[offset++];
-								tempval[cols][rows] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+								int tempdata = BMP_Data_temp[offset++];
+								tempval[cols][rows] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 							}
 						}
 					} break;
@@ -580,20 +580,20 @@ namespace talteTro
 						int offset = 0;
 						for (int j = 0; j < Tinf.Rows; j++)
 						{
-							int tempdata = (int)BMP_Data_temp[offset++];
-							tempval[0][j] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+							int tempdata = BMP_Data_temp[offset++];
+							tempval[0][j] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 						}
 						for (int i = 0; i < Tinf.Cols; i++)
 						{
-							int tempdata = (int)BMP_Data_temp[offset++];
-							tempval[i][0] = (float)tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
+							int tempdata = BMP_Data_temp[offset++];
+							tempval[i][0] = tempdata * Tinf.Mulh / Tinf.Divh - Tinf.Offh;
 						}
 						for (rows = 0; rows < Tinf.Rows; rows++)
 						{
 							for (cols = 0; cols < Tinf.Cols; cols++)
 							{
-								int tempdata = (int)BMP_Data_temp[offset++];
-								tempval[cols][rows] = (float)tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
+								int tempdata = BMP_Data_temp[offset++];
+								tempval[cols][rows] = tempdata * Tinf.Mulv / Tinf.Divv - Tinf.Offv;
 							}
 						}
 					} break;
@@ -606,7 +606,7 @@ namespace talteTro
 		{
 			uint8_t[][] tempval;
 			int offset = 0;
-			tempval = new uint8_t[(int)Tinf.Cols][];
+			tempval = new uint8_t[Tinf.Cols][];
 			for (int n = 0; n < Tinf.Cols; n++)
 				tempval[n] = new byte[Tinf.Rows];
 			switch (Tinf.Length)
@@ -617,32 +617,32 @@ namespace talteTro
 						{
 							// For the 16-bit layouts only the first, low byte of each word is
 							// kept.
-							uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset];
+							uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset];
 							offset += 2;
-							tempval[0][j] = (byte)tempdata;
+							tempval[0][j] = tempdata;
 						}
 					} break;
 				case 74:
 					{
 						for (int j = 0; j < Tinf.Rows; j++)
 						{
-							uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset];
+							uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset];
 							offset += 2;
-							tempval[0][j] = (byte)tempdata;
+							tempval[0][j] = tempdata;
 						}
 						for (int i = 0; i < Tinf.Cols; i++)
 						{
-							uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset];
+							uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset];
 							offset += 2;
-							tempval[i][0] = (byte)tempdata;
+							tempval[i][0] = tempdata;
 						}
 						for (int rows = 0; rows < Tinf.Rows; rows++)
 						{
 							for (int cols = 0; cols < Tinf.Cols; cols++)
 							{
-								uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset];
+								uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset];
 								offset += 2;
-								tempval[cols][rows] = (byte)tempdata;
+								tempval[cols][rows] = tempdata;
 							}
 						}
 					} break;
@@ -652,21 +652,21 @@ namespace talteTro
 						{
 							for (int j = 0; j < Tinf.Rows; j++)
 							{
-								uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-								tempval[0][j] = (byte)tempdata;
+								uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+								tempval[0][j] = tempdata;
 							}
 							for (int i = 0; i < Tinf.Cols; i++)
 							{
-								uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset];
+								uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset];
 								offset += 2;
-								tempval[i][0] = (byte)tempdata;
+								tempval[i][0] = tempdata;
 							}
 							for (int rows = 0; rows < Tinf.Rows; rows++)
 							{
 								for (int cols = 0; cols < Tinf.Cols; cols++)
 								{
-									uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-									tempval[cols][rows] = (byte)tempdata;
+									uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+									tempval[cols][rows] = tempdata;
 								}
 							}
 						}
@@ -674,21 +674,21 @@ namespace talteTro
 						{
 							for (int j = 0; j < Tinf.Rows; j++)
 							{
-								uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset];
+								uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset];
 								offset += 2;
-								tempval[0][j] = (byte)tempdata;
+								tempval[0][j] = tempdata;
 							}
 							for (int i = 0; i < Tinf.Cols; i++)
 							{
-								uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-								tempval[i][0] = (byte)tempdata;
+								uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+								tempval[i][0] = tempdata;
 							}
 							for (int rows = 0; rows < Tinf.Rows; rows++)
 							{
 								for (int cols = 0; cols < Tinf.Cols; cols++)
 								{
-									uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-									tempval[cols][rows] = (byte)tempdata;
+									uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+									tempval[cols][rows] = tempdata;
 								}
 							}
 						}
@@ -697,20 +697,20 @@ namespace talteTro
 					{
 						for (int j = 0; j < Tinf.Rows; j++)
 						{
-							uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-							tempval[0][j] = (byte)tempdata;
+							uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+							tempval[0][j] = tempdata;
 						}
 						for (int i = 0; i < Tinf.Cols; i++)
 						{
-							uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-							tempval[i][0] = (byte)tempdata;
+							uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+							tempval[i][0] = tempdata;
 						}
 						for (int rows = 0; rows < Tinf.Rows; rows++)
 						{
 							for (int cols = 0; cols < Tinf.Cols; cols++)
 							{
-								uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-								tempval[cols][rows] = (byte)tempdata;
+								uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+								tempval[cols][rows] = tempdata;
 							}
 						}
 					} break;
@@ -718,20 +718,20 @@ namespace talteTro
 					{
 						for (int j = 0; j < Tinf.Rows; j++)
 						{
-							uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-							tempval[0][j] = (byte)tempdata;
+							uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+							tempval[0][j] = tempdata;
 						}
 						for (int i = 0; i < Tinf.Cols; i++)
 						{
-							uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-							tempval[i][0] = (byte)tempdata;
+							uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+							tempval[i][0] = tempdata;
 						}
 						for (int rows = 0; rows < Tinf.Rows; rows++)
 						{
 							for (int cols = 0; cols < Tinf.Cols; cols++)
 							{
-								uint8_t tempdata = (byte)BMPSi_Data[Tinf.Offset + offset++];
-								tempval[cols][rows] = (byte)tempdata;
+								uint8_t tempdata = BMPSi_Data[Tinf.Offset + offset++];
+								tempval[cols][rows] = tempdata;
 							}
 						}
 					} break;
@@ -749,7 +749,7 @@ namespace talteTro
 			{
 				BMP_Data_temp[l] = BMPSi_Data[Tinf.Offset + l];
 			}
-			tempval = new uint8_t[(int)Tinf.Cols][];
+			tempval = new uint8_t[Tinf.Cols][];
 			for (int n = 0; n < Tinf.Cols; n++)
 				tempval[n] = new byte[Tinf.Rows];
 			switch (Tinf.Length)
@@ -762,25 +762,25 @@ namespace talteTro
 						// each.
 						for (int j = 0; j < Tinf.Rows - 1; j++)
 						{
-							tempval[0][j] = (byte)BMP_Data_temp[offset];
+							tempval[0][j] = BMP_Data_temp[offset];
 							offset += 2;
 						}
 						for (int i = 0; i < Tinf.Cols - 1; i++)
 						{
-							tempval[i][0] = (byte)BMP_Data_temp[offset];
+							tempval[i][0] = BMP_Data_temp[offset];
 							offset += 1;
 						}
 						// Column 8 is indexed directly, so the table needs at least 9 columns.
 						// These two bytes fill rows 1 and 0 of that column, in that order.
-						tempval[8][0] = (byte)BMP_Data_temp[offset + 1];
-						tempval[8][1] = (byte)((((int)BMP_Data_temp[offset] >> 0) & 0xff) + (((int)BMP_Data_temp[offset + 1]) & 0xff00));
+						tempval[8][0] = BMP_Data_temp[offset + 1];
+						tempval[8][1] = (byte)(((BMP_Data_temp[offset] >> 0) & 0xff) + ((BMP_Data_temp[offset + 1]) & 0xff00));
 						offset += 2;
 						// The body starts at row 2 because rows 0 and 1 are already filled above.
 						for (rows = 2; rows < Tinf.Rows; rows++)
 						{
 							for (cols = 0; cols < Tinf.Cols; cols++)
 							{
-								tempval[cols][rows] = (byte)BMP_Data_temp[offset];
+								tempval[cols][rows] = BMP_Data_temp[offset];
 								offset += 1;
 							}
 						}
@@ -802,18 +802,18 @@ namespace talteTro
 			switch (Tinf.Length)
 			{
 				case 1:
-					tempval = (int)BMP_Data_temp[0];
+					tempval = BMP_Data_temp[0];
 					break;
 				case 2:
 					{
-						if ((BMP_Data_temp[0] & 0x80) == 0x80) tempval = (int)BMP_Data_temp[1] | unchecked((int)0xFFFFFF00);
+						if ((BMP_Data_temp[0] & 0x80) == 0x80) tempval = BMP_Data_temp[1] | unchecked((int)0xFFFFFF00);
 						else tempval = BMP_Data_temp[1];
 					}
 					break;
 				case 4:
 					{
-						if ((BMP_Data_temp[0] & 0x80) == 0x80) tempval = ((int)BMP_Data_temp[3] << 16) | ((int)BMP_Data_temp[2] << 8) | ((int)BMP_Data_temp[1]) | unchecked((int)0xFF000000);
-						else tempval = ((int)BMP_Data_temp[3] << 16) | ((int)BMP_Data_temp[2] << 8) | ((int)BMP_Data_temp[1]);
+						if ((BMP_Data_temp[0] & 0x80) == 0x80) tempval = (BMP_Data_temp[3] << 16) | (BMP_Data_temp[2] << 8) | (BMP_Data_temp[1]) | unchecked((int)0xFF000000);
+						else tempval = (BMP_Data_temp[3] << 16) | (BMP_Data_temp[2] << 8) | (BMP_Data_temp[1]);
 					}
 					break;
 			}
@@ -917,7 +917,7 @@ namespace talteTro
 		
 		public long B4CellValueToInternal(double cellvalue, Table_Information Tinf)
 		{
-			return (long)0;
+			return 0;
 		}
 		
 		public VarInf getVarInf(string varname)

@@ -501,8 +501,7 @@ namespace talteTro
         {
             byte[] SingleReadCMD = new byte[]{Main.Conventional._ORom.PE2, byte.MinValue, byte.MinValue, byte.MinValue, 
 			byte.MinValue, byte.MinValue, byte.MinValue, byte.MinValue, byte.MaxValue};
-            byte[] ShortData = new byte[2];
-            ShortData = BitConverter.GetBytes(Tinf.Xida_ID);
+            byte[] ShortData = BitConverter.GetBytes(Tinf.Xida_ID);
             SingleReadCMD[2] = ShortData[1];
             SingleReadCMD[3] = ShortData[0];
             if (WR == 1)

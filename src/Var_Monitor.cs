@@ -77,8 +77,8 @@ namespace talteTro {
         public int[] CellValueToInternal2Byte(float cellvalue) {
             int[] bytebuf = new int[2];
             int convertvalue = (int)((cellvalue - CommDataV.Offset) / CommDataV.Gain);
-            bytebuf[1] = (int)(convertvalue >> 8);
-            bytebuf[0] = (int)((convertvalue) - (bytebuf[1] << 8));
+            bytebuf[1] = convertvalue >> 8;
+            bytebuf[0] = convertvalue - (bytebuf[1] << 8);
             return bytebuf;
         }
         public int[] CellValueToInternal4Byte(long cellvalue) {
@@ -86,11 +86,11 @@ namespace talteTro {
             int[] bytebuf = new int[4];
             bytebuf[0] = v32 & 0xFF;
             v32 >>= 8;
-            bytebuf[1] = (int)v32 & 0xFF;
+            bytebuf[1] = v32 & 0xFF;
             v32 >>= 8;
-            bytebuf[2] = (int)v32 & 0xFF;
+            bytebuf[2] = v32 & 0xFF;
             v32 >>= 8;
-            bytebuf[3] = (int)v32 & 0xFF;
+            bytebuf[3] = v32 & 0xFF;
             return bytebuf;
         }
         #region TextBoxEdit

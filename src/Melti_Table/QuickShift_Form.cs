@@ -161,8 +161,8 @@ namespace talteTro.Melti_Table
             Y_RPM_max = (float)Convert.ToDouble(textBox_M_AD.Text);
             Y_RPM_min = (float)Convert.ToDouble(textBox_M_NDO.Text);
 
-            X_Knock_max = (float)(SliderBar_QS.BAR_R.BarMax);
-            X_Knock_min = (float)(SliderBar_QS.BAR_L.BarMin);
+            X_Knock_max = SliderBar_QS.BAR_R.BarMax;
+            X_Knock_min = SliderBar_QS.BAR_L.BarMin;
 
             //讀取值域資訊
             GetValueLimitInfo();
@@ -196,8 +196,8 @@ namespace talteTro.Melti_Table
         private void MaxMin_Info_ShowSetting()
         {
             //字串=「(實際數值=ascii數值)」的結果。
-            textBox_M_AD.Text = string.Format("{0}", (float)(CardinalsTune.CellContent[QSS_IDs["QSS1"] * CardinalsTune.AxisMax + 7] * NBO2_ADx_CC._ADvalueScale));
-            textBox_M_NDO.Text = string.Format("{0}", (float)(CardinalsTune.CellContent[QSS_IDs["QSS1"] * CardinalsTune.AxisMax + 8] * NBO2_ADx_CC._ADvalueScale));
+            textBox_M_AD.Text = string.Format("{0}", CardinalsTune.CellContent[QSS_IDs["QSS1"] * CardinalsTune.AxisMax + 7] * NBO2_ADx_CC._ADvalueScale);
+            textBox_M_NDO.Text = string.Format("{0}", CardinalsTune.CellContent[QSS_IDs["QSS1"] * CardinalsTune.AxisMax + 8] * NBO2_ADx_CC._ADvalueScale);
             textBox_Ten_AD.Text = string.Format("{0}", CardinalsTune.CellContent[QSS_IDs["K65"] * CardinalsTune.AxisMax + 5]);
             textBox_Ten_NDO.Text = string.Format("{0}", CardinalsTune.CellContent[QSS_IDs["K65"] * CardinalsTune.AxisMax + 4]);
             textBox_Base_AD.Text = string.Format("{0}", CardinalsTune.CellContent[QSS_IDs["K67"] * CardinalsTune.AxisMax + 7]);
@@ -972,7 +972,7 @@ namespace talteTro.Melti_Table
                 // - 8.
                 for (int i = 8; i < dgv.Columns.Count; i++)
                 {
-                    ((DataGridViewCell)dgv.Rows[0].Cells[i]).Style.BackColor = ColorFilling.VerticalColor[i - 8];
+                    dgv.Rows[0].Cells[i].Style.BackColor = ColorFilling.VerticalColor[i - 8];
                 }
             }
             if (Tinf.TableName == "NBO_AD_2")
@@ -1206,7 +1206,7 @@ namespace talteTro.Melti_Table
                     // Spreads the x positions evenly from Y_RPM_min to Y_RPM_max, e.g. min 0, max
                     // 6000 and 4 values give 0, 2000, 4000, 6000. With a single value the divisor
                     // RawArray.Length - 1 is zero, so TSButton_Slope_Click passes no such table.
-                    xary[index] = (float)(Y_RPM_min + index * ((Y_RPM_max - Y_RPM_min) / (RawArray.Length - 1)));
+                    xary[index] = Y_RPM_min + index * ((Y_RPM_max - Y_RPM_min) / (RawArray.Length - 1));
                     index++;
                 }
             }
