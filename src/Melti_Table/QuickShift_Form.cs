@@ -953,7 +953,7 @@ namespace talteTro.Melti_Table
             {   //create_K_CMD
                 // K tables are read with one fixed three-byte command that does not depend on the
                 // table or row.
-                CMD = new byte[] { 0x74, 0x00, 04 };
+                CMD = new byte[] { (byte)CD_.Read, 0x00, 04 };
             }
             SendOut_TS = TS;
             SendOut_ReTryCMD = CMD;
