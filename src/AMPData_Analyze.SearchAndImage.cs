@@ -7,8 +7,8 @@ namespace talteTro
     {
         public List<string> main_searchEdit_src;
         public List<string> parameters_searchEdit_src;
-        public List<string> Knock_payrametes_searchEdit_src;
-        public List<string> ISG_payrameter_searchEdit_src;
+        public List<string> Knock_parameters_searchEdit_src;
+        public List<string> ISG_parameter_searchEdit_src;
         public AMPData_Analyze AMPData;
         public Dictionary<string, string[]> TableCategoryName = new Dictionary<string, string[]>();
 
@@ -18,7 +18,7 @@ namespace talteTro
         public byte[] BMPSi_Data;
 
         public float[][] WarmupPull_AvgAFR, WarmupPull_SysAFR;
-        public float[][] Tansient_AvgAFR, Tansient_SysAFR;
+        public float[][] Transient_AvgAFR, Transient_SysAFR;
         public float[][] VE_AvgAFR, VE_SysAFR;
         public float[][] WB2_AvgAFR, WB2_SysAFR;
         public float[][] Power_AvgAFR, Power_SysAFR;

@@ -45,7 +45,7 @@ namespace talteTro
 		/// Six names, matching Tone#1 to Tone#6 in WarmUp_ToneList by position, so both lists must
 		/// be kept the same length and order.
 		/// </summary>
-		public static string[] WarrmUp_Table = new string[] { "Tone#1: TQ Enrich Temp mapping",
+		public static string[] WarmUp_Table = new string[] { "Tone#1: TQ Enrich Temp mapping",
 			"Tone#2: Pump Timing mapping", "Tone#3: TQ Limiter Temp Level Down rate",
 			"Tone#4: Fuel Pressure mapping", "Tone#5: Fuel Injection Timing mapping",
 			"Tone#6: High CLT Retard mapping" };
@@ -101,7 +101,7 @@ namespace talteTro
 		public string[] EE_TableName;
 		public int TableValue_StartRow;
 		public int TableValue_EndRow;
-		public int KanckValue_StartRow;
+		public int KnockValue_StartRow;
 		public int KnockValue_EndRow;
 		public int ISGValue_StartRow;
 		public int ISGValue_EndRow;
@@ -267,7 +267,7 @@ namespace talteTro
 			// Table values span rows 10 to 18; knock and ISG values both start and end on row 19.
 			TableValue_StartRow = 10;
 			TableValue_EndRow = 18;
-			KanckValue_StartRow = 19;
+			KnockValue_StartRow = 19;
 			KnockValue_EndRow = 19;
 			ISGValue_StartRow = 19;
 			ISGValue_EndRow = 19;
@@ -299,8 +299,8 @@ namespace talteTro
 		{
 			main_searchEdit_src = new List<string>();
 			parameters_searchEdit_src = new List<string>();
-			Knock_payrametes_searchEdit_src = new List<string>();
-			ISG_payrameter_searchEdit_src = new List<string>();
+			Knock_parameters_searchEdit_src = new List<string>();
+			ISG_parameter_searchEdit_src = new List<string>();
 
 			AMPData = CAMPData.instance();
 			// The filter is built from CAMPData's Para_Dict, not from this object's Para_Dict.
@@ -347,7 +347,7 @@ namespace talteTro
 			foreach (var k in AMPData.Knock_Group)
 				if (AMPData.Para_Dict.ContainsKey(k))
 				{
-					Knock_payrametes_searchEdit_src.Add(k);
+					Knock_parameters_searchEdit_src.Add(k);
 				}
 			
 			foreach (var k in AMPData.ISG_Para_Dict)
@@ -355,8 +355,8 @@ namespace talteTro
 				// Unlike the main list, ISG entries add their trailing texts with no length check.
 				if (k.Value[(int)MemoryShare_info.OffsetInfo] != "NA")
 				{
-					ISG_payrameter_searchEdit_src.Add(k.Key);
-					ISG_payrameter_searchEdit_src.AddRange(k.Value.Skip((int)MemoryShare_info.first_Text));
+					ISG_parameter_searchEdit_src.Add(k.Key);
+					ISG_parameter_searchEdit_src.AddRange(k.Value.Skip((int)MemoryShare_info.first_Text));
 				}
 			}
 		}

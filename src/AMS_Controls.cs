@@ -86,7 +86,7 @@ namespace talteTro
             MouseMove += ASliderBar_QS_MouseMove;
             MouseUp += ASliderBar_QS_MouseUp;
             Paint += ASliderBar_QS_Paint;
-            Resize += delegate { Position_int(); };
+            Resize += delegate { Position_Init(); };
         }
         #endregion
 
@@ -94,7 +94,7 @@ namespace talteTro
         public ASliderBar_Drag()
         {
             InitializeComponent();
-            Position_int();
+            Position_Init();
         }
         #endregion
 
@@ -218,7 +218,7 @@ namespace talteTro
         /// <summary>
         /// 初始化位置
         /// </summary>
-        private void Position_int()
+        private void Position_Init()
         {
             BaseLine.st_P = new Point(AdjBar_L.Adj_Half_Height, Height / 2);
             BaseLine.end_P = new Point(Width - AdjBar_L.Adj_Half_Height, Height / 2);

@@ -342,7 +342,7 @@ namespace talteTro{
 				// written. Join waits at most 500 ms.
 				if (this.WriteThread.ThreadState != System.Threading.ThreadState.Aborted)
 				{
-					Wcontrol.WriteWrok_Disable();
+					Wcontrol.WriteWork_Disable();
 					this.WriteThread.Abort();
 					this.WriteThread.Join(500);
 				}
@@ -361,7 +361,7 @@ namespace talteTro{
 			{
 				if (comPort.IsOpen)
 				{
-					Wcontrol.Wrtie_out(Msg);
+					Wcontrol.Write_out(Msg);
 				
 				}
 				else
@@ -376,7 +376,7 @@ namespace talteTro{
 			{
 				if (comPort.IsOpen)
 				{
-					Wcontrol.Wrtie_out(LastSendOutData);
+					Wcontrol.Write_out(LastSendOutData);
 
 				}
 				else

@@ -32,7 +32,7 @@ namespace talteTro {
         /// <summary>
         /// 矩陣大小
         /// </summary>
-        public string[] TavleInf;
+        public string[] TableInf;
         /// <summary>
         /// 矩陣值
         /// </summary>
@@ -140,7 +140,7 @@ namespace talteTro {
         public string[] SynPara;          //不同表格的同步設定
 
         //===============SmartTuning相關修改===============
-        public bool GatAvgAFRData;
+        public bool GetAvgAFRData;
         public bool SetSmartTuningButton;
         /// <summary>
         /// Outer index is the table and inner index the cell, the same layout as D3SysAFR.
@@ -159,7 +159,7 @@ namespace talteTro {
         //========================================//
 
         public byte ShowAFR_Status;    //顯示 AFR 狀態(0:remove 1:New,2:Old,3:Show,4:Load)
-        public bool InSTuninValueCal;  //目前正在ST數值計算中
+        public bool InSTuningValueCal;  //目前正在ST數值計算中
         public bool KpressEn; //K鍵開關
         public bool Old_WBO2CL_status; //switchtype中，原本的WBO2CL狀態
         public bool Is_EETable; //switchtype是否為EEPTable

@@ -35,7 +35,7 @@ namespace talteTro
 
 		public int TbValueStart_RowCount;
 
-		public string[] TavleInf;
+		public string[] TableInf;
 
 		public float[,] GF3MultiArray;
 
@@ -90,12 +90,12 @@ namespace talteTro
 		public bool Syn_iView;
 		public int IconSwapidx;
 
-		public bool GatAvgAFRData;
+		public bool GetAvgAFRData;
 		public bool SetSmartTuningButton;
 		
 		public bool IsAutoSendTransing;
 		/// <summary>
-		/// True while an auto-send cycle is in progress. Reset_AutoWR_Falg clears it so the next
+		/// True while an auto-send cycle is in progress. Reset_AutoWR_Flag clears it so the next
 		/// cycle can run.
 		/// </summary>
 		public bool AutoSend_waiting;
@@ -103,7 +103,7 @@ namespace talteTro
 		public float [][]D3AvgAFR;
 		public float [][]D3SysAFR;
 		public byte ShowAFR_Status;
-		public bool InSTuninValueCal;
+		public bool InSTuningValueCal;
 		public bool KpressEn;
         public bool Old_WBO2CL_status;
         public bool Is_EETable;

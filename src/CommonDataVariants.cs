@@ -84,7 +84,7 @@ namespace talteTro
 
         public string[] SynPara;
 
-        public bool GatAvgAFRData;
+        public bool GetAvgAFRData;
 
         public bool SetSmartTuningButton;
 
@@ -104,7 +104,7 @@ namespace talteTro
 
         public byte ShowAFR_Status;
 
-        public bool InSTuninValueCal;
+        public bool InSTuningValueCal;
 
         public bool KpressEn;
 
@@ -132,7 +132,7 @@ namespace talteTro
 
         public int TbValueStart_RowCount;
 
-        public string[] TavleInf;
+        public string[] TableInf;
 
         public float[,] GF3MultiArray;
 
@@ -224,7 +224,7 @@ namespace talteTro
 
         public string[] SynPara;
 
-        public bool GatAvgAFRData;
+        public bool GetAvgAFRData;
 
         public bool SetSmartTuningButton;
 
@@ -242,7 +242,7 @@ namespace talteTro
 
         public byte ShowAFR_Status;
 
-        public bool InSTuninValueCal;
+        public bool InSTuningValueCal;
 
         public bool KpressEn;
 

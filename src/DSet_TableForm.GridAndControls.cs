@@ -58,13 +58,13 @@ namespace talteTro
         private void toolStripButton_CellTrack_Click(object sender, EventArgs e)
         {
             ComData.CellTrackEn = toolStripButton_CellTrack.Checked;
-            Kick_AutoRuning();
+            Kick_AutoRunning();
         }
 
         private void toolStripButton_SynIview_Click(object sender, EventArgs e)
         {
             ComData.Syn_iView = toolStripButton_SynIview.Checked;
-            Kick_AutoRuning();
+            Kick_AutoRunning();
         }
     }
 }

@@ -87,10 +87,10 @@ namespace talteTro
             DataGridViewStyle _DataGridViewStyle = new DataGridViewStyle();
 
             // ComData is the shared Main.Conventional.ComData instance, not a copy, so setting
-            // CurTableName and TavleInf here changes state that other forms read too.
+            // CurTableName and TableInf here changes state that other forms read too.
             this.ComData =Main.Conventional.ComData;
             this.ComData.CurTableName = tablename;
-            this.ComData.TavleInf = Main.Conventional.t2BytesTable[tablename];
+            this.ComData.TableInf = Main.Conventional.t2BytesTable[tablename];
             _DataGridViewStyle.DataGridView_Style(ref dataTable,ref Scope3D, ref ComData);
             try
             {
@@ -156,18 +156,18 @@ namespace talteTro
         {
             TStextBox_adj.Text = "";
             TStextBox_adj.Text = Main.Conventional._Settings.TSAdj;
-            // Tinfs has exactly four entries, read from TavleInf slots 23, 16, 17 and 18.
-            // WriteAll_TableValue and the cell-track loop walk all four, so TavleInf needs at
+            // Tinfs has exactly four entries, read from TableInf slots 23, 16, 17 and 18.
+            // WriteAll_TableValue and the cell-track loop walk all four, so TableInf needs at
             // least 24 entries.
             Tinfs = new Table_Information[4];
-            Tinfs[0] = stock.gettableinf(ComData.TavleInf[23]);//通用  D1
-            Tinfs[1] = stock.gettableinf(ComData.TavleInf[16]);//AE
-            Tinfs[2] = stock.gettableinf(ComData.TavleInf[17]);//oxygen
-            Tinfs[3] = stock.gettableinf(ComData.TavleInf[18]);//CL
+            Tinfs[0] = stock.gettableinf(ComData.TableInf[23]);//通用  D1
+            Tinfs[1] = stock.gettableinf(ComData.TableInf[16]);//AE
+            Tinfs[2] = stock.gettableinf(ComData.TableInf[17]);//oxygen
+            Tinfs[3] = stock.gettableinf(ComData.TableInf[18]);//CL
 
 
-            Tinf_TPSZero = stock.gettableinf(ComData.TavleInf[21]);//TPS ZERO  D2
-            Tinf_TPSZero.TP = ComData.TavleInf[22];
+            Tinf_TPSZero = stock.gettableinf(ComData.TableInf[21]);//TPS ZERO  D2
+            Tinf_TPSZero.TP = ComData.TableInf[22];
 
 			// These two fields are static, so this assignment affects every open instance. Waiting
 			// must stay different from Learning, or button_TPSZero_Click can never stop a learning
@@ -190,12 +190,12 @@ namespace talteTro
         /// </summary>
         private void TableInf_Initial()
         {
-            // By default the X range is 0 to TavleInf[15] with no slew. float.Parse throws if that
+            // By default the X range is 0 to TableInf[15] with no slew. float.Parse throws if that
             // slot is empty or not numeric.
-            ComData.DrawMaxValue_X = float.Parse(ComData.TavleInf[15]);
+            ComData.DrawMaxValue_X = float.Parse(ComData.TableInf[15]);
             ComData.DrawMinValue_X = 0F;
             ComData.DrawSlewValue_X = 0F;
-            ComData.GatAvgAFRData = false;
+            ComData.GetAvgAFRData = false;
             ComData.SetSmartTuningButton = false;
             this.toolStripButton_Screenshot.Visible = false;
             label_RPMLimit.Visible = false;
@@ -207,16 +207,16 @@ namespace talteTro
                 case "Warmup_AFR":
                     ComData.D3AvgAFR = _MFile.WarmupPull_AvgAFR;
                     ComData.D3SysAFR = _MFile.WarmupPull_SysAFR;
-                    ComData.GatAvgAFRData = true;
+                    ComData.GetAvgAFRData = true;
                     this.toolStripButton_smarttuning.Image = global::talteTro.Resource.warmupST;
                     ComData.SetSmartTuningButton = true;
                     this.toolStripButton_Screenshot.Visible = true;
 
                     break;
                 case "Accel_AFR":
-                    ComData.D3AvgAFR = _MFile.Tansient_AvgAFR;
-                    ComData.D3SysAFR = _MFile.Tansient_SysAFR;
-                    ComData.GatAvgAFRData = true;
+                    ComData.D3AvgAFR = _MFile.Transient_AvgAFR;
+                    ComData.D3SysAFR = _MFile.Transient_SysAFR;
+                    ComData.GetAvgAFRData = true;
                     this.toolStripButton_smarttuning.Image = global::talteTro.Resource.accelST;
                     ComData.SetSmartTuningButton = true;
                     this.toolStripButton_Screenshot.Visible = true;
@@ -225,7 +225,7 @@ namespace talteTro
                 case "VE":
                     ComData.D3AvgAFR = _MFile.VE_AvgAFR;
                     ComData.D3SysAFR = _MFile.VE_SysAFR;
-                    ComData.GatAvgAFRData = true;
+                    ComData.GetAvgAFRData = true;
                     this.toolStripButton_smarttuning.Image = global::talteTro.Resource.veST;
                     ComData.SetSmartTuningButton = true;
                     this.toolStripButton_Screenshot.Visible = true;
@@ -233,7 +233,7 @@ namespace talteTro
                 case "Lambda":
                     ComData.D3AvgAFR = _MFile.WB2_AvgAFR;
                     ComData.D3SysAFR = _MFile.WB2_SysAFR;
-                    ComData.GatAvgAFRData = true;
+                    ComData.GetAvgAFRData = true;
                     this.toolStripButton_smarttuning.Image = global::talteTro.Resource.o2ST;
                     ComData.SetSmartTuningButton = true;
                     this.toolStripButton_Screenshot.Visible = true;
@@ -242,7 +242,7 @@ namespace talteTro
                 case "Warmup_Power":
                     ComData.D3AvgAFR = _MFile.Power_AvgAFR;
                     ComData.D3SysAFR = _MFile.Power_SysAFR;
-                    ComData.GatAvgAFRData = true;
+                    ComData.GetAvgAFRData = true;
                     break;
                 case "Main_INJ":
                 case "Main_INJ_ftrim":
@@ -253,10 +253,10 @@ namespace talteTro
                     break;
                 case ECUDB_STD.NAB_SP1:
                 case ECUDB_STD.G_SP1:
-                    // The two SP1 tables use an explicit X window from TavleInf[13] and [14] with
+                    // The two SP1 tables use an explicit X window from TableInf[13] and [14] with
                     // a fixed step of 10. For example, 0 to 100 gives 10 steps.
-                    ComData.DrawMaxValue_X = float.Parse(ComData.TavleInf[13]);
-                    ComData.DrawMinValue_X = float.Parse(ComData.TavleInf[14]);
+                    ComData.DrawMaxValue_X = float.Parse(ComData.TableInf[13]);
+                    ComData.DrawMinValue_X = float.Parse(ComData.TableInf[14]);
                     ComData.DrawSlewValue_X = 10F;
                     textBox_D1_VSS.Visible = true;
                     textBox_D1_VVA.Visible = true;
@@ -316,35 +316,35 @@ namespace talteTro
                         ComData.CurTableName = "AirFU_R_DSet";
                     }
                 }
-                List<EE_TableEditor> EditManger = (List<EE_TableEditor>)Main.Conventional._ManageFileRW.List_Manager[ComData.TbValueStart_RowCount-1];
-                EditManger[17]._ECU_EETableName = ComData.CurTableName;
-                EditManger[17]._NAB_CurIndx = ModifyIdx;
+                List<EE_TableEditor> EditManager = (List<EE_TableEditor>)Main.Conventional._ManageFileRW.List_Manager[ComData.TbValueStart_RowCount-1];
+                EditManager[17]._ECU_EETableName = ComData.CurTableName;
+                EditManager[17]._NAB_CurIndx = ModifyIdx;
                 // The stored values are cloned so that the editor's changes do not alter the
                 // settings array.
-                EditManger[17]._TableValues =Main.Conventional._Settings.VE_D2_1.Clone() as byte[];
+                EditManager[17]._TableValues =Main.Conventional._Settings.VE_D2_1.Clone() as byte[];
                 // Base address 0xBF8. NAB units add 0x400, and 0x200 more for SP1, giving 0xFF8 or
                 // 0x11F8. Other units add 0x600, and 0x200 more for G SP1, giving 0x11F8 or
                 // 0x13F8.
-                EditManger[17]._ECU_Indx_Address = 0xBF8;
+                EditManager[17]._ECU_Indx_Address = 0xBF8;
                 if(CoFile.IS_NAB_ECU(comboBox_SAE_MotorType.SelectedIndex))
                 {
-                    EditManger[17]._ECU_Indx_Address += 0x400;
+                    EditManager[17]._ECU_Indx_Address += 0x400;
                     if (CoFile.IS_NABSP1_ECU(comboBox_SAE_MotorType.SelectedIndex))
-                        EditManger[17]._ECU_Indx_Address += 0x200;
+                        EditManager[17]._ECU_Indx_Address += 0x200;
                 }
                 else
                 {
-                    EditManger[17]._ECU_Indx_Address += 0x600;
+                    EditManager[17]._ECU_Indx_Address += 0x600;
                     if (CoFile.IS_GSP1_ECU(comboBox_SAE_MotorType.SelectedIndex))
-                        EditManger[17]._ECU_Indx_Address += 0x200;
+                        EditManager[17]._ECU_Indx_Address += 0x200;
                 }
-                EditManger[17]._SIZE = 4;
-                EditManger[17]._CheckEditValue = 0;
-                EditManger[17]._CheckEditIndex = 0;
+                EditManager[17]._SIZE = 4;
+                EditManager[17]._CheckEditValue = 0;
+                EditManager[17]._CheckEditIndex = 0;
                 ReadEE_Config Reec = new ReadEE_Config();
                 Reec._ReadFlag = false;
                 Reec._WriteFlag = true;
-                Main.Conventional.EE_MAP_Edit_ExtraPara(ref _MFile, ref ComData, ref EditManger, ModifyIdx,  ref Reec);
+                Main.Conventional.EE_MAP_Edit_ExtraPara(ref _MFile, ref ComData, ref EditManager, ModifyIdx,  ref Reec);
             }
             MForm.Update();
             ComData.Scope_En = true;
@@ -352,9 +352,9 @@ namespace talteTro
             button_DifCal.Visible = false;
             label36_DifCal.Visible = false;
             Main.Conventional.Re_DrawScopecenter(ref _MFile, ref ComData);
-            // Restores CurTableName from TavleInf[0], because the index mapping above may have
+            // Restores CurTableName from TableInf[0], because the index mapping above may have
             // replaced it with "AirFU_R_DSet" for the edit call.
-            ComData.CurTableName = ComData.TavleInf[0];
+            ComData.CurTableName = ComData.TableInf[0];
         }
 
         /// <summary>
@@ -399,38 +399,38 @@ namespace talteTro
                         ComData.CurTableName = "AirFU_R_DSet";
                     }
                 }
-                List<EE_TableEditor> EditManger = (List<EE_TableEditor>)Main.Conventional._ManageFileRW.List_Manager[ComData.TbValueStart_RowCount - 1];
-                EditManger[17]._ECU_EETableName = ComData.CurTableName;
-                EditManger[17]._NAB_CurIndx = ModifyIdx;
-                EditManger[17]._TableValues = Main.Conventional._Settings.VE_D2_1.Clone() as byte[];
-                EditManger[17]._ECU_Indx_Address = 0xBF8;
+                List<EE_TableEditor> EditManager = (List<EE_TableEditor>)Main.Conventional._ManageFileRW.List_Manager[ComData.TbValueStart_RowCount - 1];
+                EditManager[17]._ECU_EETableName = ComData.CurTableName;
+                EditManager[17]._NAB_CurIndx = ModifyIdx;
+                EditManager[17]._TableValues = Main.Conventional._Settings.VE_D2_1.Clone() as byte[];
+                EditManager[17]._ECU_Indx_Address = 0xBF8;
                 if (CoFile.IS_NAB_ECU(comboBox_SAE_MotorType.SelectedIndex))
                 {
-                    EditManger[17]._ECU_Indx_Address += 0x400;
+                    EditManager[17]._ECU_Indx_Address += 0x400;
                     if (CoFile.IS_NABSP1_ECU(comboBox_SAE_MotorType.SelectedIndex))
-                        EditManger[17]._ECU_Indx_Address += 0x200;
+                        EditManager[17]._ECU_Indx_Address += 0x200;
                 }
                 else
                 {
-                    EditManger[17]._ECU_Indx_Address += 0x600;
+                    EditManager[17]._ECU_Indx_Address += 0x600;
                     if (CoFile.IS_GSP1_ECU(comboBox_SAE_MotorType.SelectedIndex))
-                        EditManger[17]._ECU_Indx_Address += 0x200;
+                        EditManager[17]._ECU_Indx_Address += 0x200;
                 }
-                EditManger[17]._SIZE = 4;
-                EditManger[17]._CheckEditValue = 0;
-                EditManger[17]._CheckEditIndex = 0;
+                EditManager[17]._SIZE = 4;
+                EditManager[17]._CheckEditValue = 0;
+                EditManager[17]._CheckEditIndex = 0;
                 ReadEE_Config Reec = new ReadEE_Config();
                 Reec._ReadFlag = false;
                 Reec._WriteFlag = true;
-                Main.Conventional.EE_MAP_Edit_ExtraPara(ref _MFile, ref ComData, ref EditManger, ModifyIdx, ref Reec);
-                ComData.CurTableName = ComData.TavleInf[0];
+                Main.Conventional.EE_MAP_Edit_ExtraPara(ref _MFile, ref ComData, ref EditManager, ModifyIdx, ref Reec);
+                ComData.CurTableName = ComData.TableInf[0];
             }
         }
         /// <summary>
         /// Starts the background loop only once. AutoSend_Enable works as both the start guard and
         /// the loop condition, and clearing it stops the task after its current sleep.
         /// </summary>
-        private void Kick_AutoRuning()
+        private void Kick_AutoRunning()
         {
           
             if (!ComData.AutoSend_Enable)
@@ -572,7 +572,7 @@ namespace talteTro
             }
         }
 
-        public void Reset_AutoWR_Falg()
+        public void Reset_AutoWR_Flag()
         {
             ComData.AutoSend_waiting = false;
         }
@@ -593,8 +593,8 @@ namespace talteTro
         {
             Resize_to_SidebySide();
             toolStripButton_IviewSbyS.Checked = false;
-            Main.Conventional.SetIvieWTables.AddRange(ComData.TavleInf);
-            Main.Conventional.Set_TableIndexDebug(ref ComData.TavleInf);
+            Main.Conventional.SetIviewTables.AddRange(ComData.TableInf);
+            Main.Conventional.Set_TableIndexDebug(ref ComData.TableInf);
             MForm.Select();
             MForm.Activate();
             this.Dispose();
@@ -654,7 +654,7 @@ namespace talteTro
             }
         }
 
-		private void TpsLearmTimer_Tick(object sender, EventArgs e)
+		private void TpsLearnTimer_Tick(object sender, EventArgs e)
 		{
             // The combo index selects from MultiParas, which has 5 entries. An index outside 0 to
             // 4, including -1 when nothing is selected, throws.
@@ -763,7 +763,7 @@ namespace talteTro
                     // the name must end in a digit from 1 to 9. Base.MdiParent must be a Main.
                     List<EE_TableEditor> list_Manager = (List<EE_TableEditor>)(base.MdiParent as Main).
                         _ManageFileRW.List_Manager[int.Parse(base.Name.Substring(base.Name.Length - 1, 1)) - 1];
-                    list_Manager[0]._ECU_EETableName = ComData.TavleInf[0];
+                    list_Manager[0]._ECU_EETableName = ComData.TableInf[0];
                     // Writes ReqEmCode.Init into fixed byte offsets across editors 0 and 3 to 6,
                     // then sends 7 editors. Every list must be long enough for its offset.
                     list_Manager[0]._TableValues[10] = (byte)ReqEmCode.Init;
@@ -776,7 +776,7 @@ namespace talteTro
                     list_Manager[0]._SIZE = 0x14;
                     WriteTable_ToRecord writer = new WriteTable_ToRecord();
                     writer.FormSetTable_Process(ref _Comm_Mix1, ref _MFile, ref ComData, list_Manager, 7);
-                    Main.Conventional.Set_TableIndexDebug(ref ComData.TavleInf); ;
+                    Main.Conventional.Set_TableIndexDebug(ref ComData.TableInf); ;
                 }
             }
             Set_ISC_Button_Status();
@@ -978,7 +978,7 @@ namespace talteTro
             this.Scope3D.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.Scope3D.Height = 100;
             this.Tps_LearningTimer.Interval = 1000;
-            this.Tps_LearningTimer.Tick += new System.EventHandler(this.TpsLearmTimer_Tick);
+            this.Tps_LearningTimer.Tick += new System.EventHandler(this.TpsLearnTimer_Tick);
             this.textBox_D1_VSS.Name = "textBox_D1_VSS";
             this.textBox_D1_VSS.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_D1_N_KeyPress);
             this.textBox_D1_VSS.LostFocus += new System.EventHandler(this.textBox_D1_N_LostFocus);

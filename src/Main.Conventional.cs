@@ -22,7 +22,7 @@ namespace talteTro
             internal static bool IsSaveDebugForm_En;
             internal static bool IsScope3D_writeback_Onetime;
             internal static MsgAccept IsMsgAcceptDelegate;
-            internal static List<string> SetIvieWTables = new List<string>();
+            internal static List<string> SetIviewTables = new List<string>();
 
             internal static void update_TableIndexDebug(bool enable)
             {

@@ -58,7 +58,7 @@ namespace talteTro
         // os information--end
 
 
-        private Thread T_PortSarch;
+        private Thread T_PortSearch;
         private void TSComboBox_Port_MouseEnter(object sender, EventArgs e)
         {
 
@@ -132,7 +132,7 @@ public static string[] AllSupportTabs = {"Fuel Table","Ignition Table","Setting"
 /// Holds calibration forms keyed by tab name. The default string comparer is case-sensitive, so
 /// keys must match the tab names in CustomerTabs / AllSupportTabs exactly.
 /// </summary>
-private Dictionary<string, Form> CalTabe_Dic = new Dictionary<string, Form>();
+private Dictionary<string, Form> CalTable_Dic = new Dictionary<string, Form>();
 //Tab pare--end
 
 
@@ -445,7 +445,7 @@ private void CalTable_Close()
 {
 foreach (Form f in MdiChildren)
     f.Close();
-CalTabe_Dic.Clear();
+CalTable_Dic.Clear();
 }
 
 
@@ -499,7 +499,7 @@ if (!MFile.OpenFile(path))
     return false;
 }
 label_mapStarus.Text = Path.GetFileName(path);
-foreach (Form form in Ower_And_MDIChlid_Form())
+foreach (Form form in Owner_And_MDIChild_Form())
     if (form is OE_Interface)
         (form as OE_Interface).Refresh_TabValue();
 return true;
@@ -797,7 +797,7 @@ return 0;
 
 
 
-private void Sratr_Read_All_Paras()
+private void Start_Read_All_Paras()
 {
 }
 
@@ -835,7 +835,7 @@ private void ReadALL_CMD_Return(byte[] ReceivedData)
 
 
 
-private void CloaseAllWindows()
+private void CloseAllWindows()
 {
 }
 
@@ -980,7 +980,7 @@ private void set_MAP_StatusBar(int mode3value)
 }
 
 
-public Form[] Ower_And_MDIChlid_Form()
+public Form[] Owner_And_MDIChild_Form()
 {
 List<Form> forms = new List<Form>(OwnedForms);
 forms.AddRange(MdiChildren);
@@ -1058,7 +1058,7 @@ if (IP_MFile.OpenFile(path))
 
 private void Import_Table_and_WriteOut(AMPData_Analyze imp_MFile)
 {
-foreach (Form form in Ower_And_MDIChlid_Form())
+foreach (Form form in Owner_And_MDIChild_Form())
     if (form is OE_Interface)
         (form as OE_Interface).Import_TableValue(imp_MFile);
 }
@@ -1103,7 +1103,7 @@ Kick_Table_WriteOut();
 
 private void Kick_Table_WriteOut()
 {
-foreach (Form form in Ower_And_MDIChlid_Form())
+foreach (Form form in Owner_And_MDIChild_Form())
     if (form is OE_Interface)
         (form as OE_Interface).WriteAll_TableValue();
 }
@@ -1465,7 +1465,7 @@ mPeripheralForm.Show();
 private void OpenTableForm(string TreeClickNodeName)
 {
 Form form;
-if (CalTabe_Dic.TryGetValue("Setting", out form) && !form.IsDisposed)
+if (CalTable_Dic.TryGetValue("Setting", out form) && !form.IsDisposed)
 {
     form.Activate();
     return;
@@ -1474,7 +1474,7 @@ form = new DSet_TableForm(this, TreeClickNodeName, ref MFile, ref LocRM);
 // button_resetISC_Click picks its editor list by the name's last digit: Setting is tab 3.
 form.Name += 3;
 form.MdiParent = this;
-CalTabe_Dic["Setting"] = form;
+CalTable_Dic["Setting"] = form;
 form.Show();
 }
 
@@ -1643,7 +1643,7 @@ private void ReceivedData_Distributor(byte[] ReceivedData)
 {
 ecu_D.SysReadBuf = ReceivedData;
 ecu_D.DGV_row = ReceivedData.Length - ecu_D.mOBD.datastartidx - 4;
-foreach (Form f in Ower_And_MDIChlid_Form())
+foreach (Form f in Owner_And_MDIChild_Form())
 {
     if (f is DSet_TableForm)
         ((DSet_TableForm)f).Received_FormECU(ReceivedData);
@@ -1686,7 +1686,7 @@ private void GetFunBoxVer(byte[] ReceivedData)
 
 
 //-----------------
-private void ECU_Net_ChaekTimer_Tick(object sender, EventArgs e)
+private void ECU_Net_CheckTimer_Tick(object sender, EventArgs e)
 {
 
 }

@@ -54,8 +54,8 @@ namespace talteTro
         /// <summary>
         /// These store the mouse-down point on the header label, used to drag this form around.
         /// </summary>
-        private int Don_x;
-        private int Don_y;
+        private int Down_x;
+        private int Down_y;
         private bool Form_Move;
         public bool Version_NotMatched;
         /// <summary>

@@ -24,7 +24,7 @@ namespace talteTro
         private System.Net.WebClient ForceDLClient;
         private System.Windows.Forms.ProgressBar mProgressBar;
         private System.Windows.Forms.Label mLabel;
-        private static int DL_IDLE = 0, DL_Runing = 1;
+        private static int DL_IDLE = 0, DL_Running = 1;
         private int VType_DL_status;
         private QB_DataControl.DL_Item CurDLItem;
         public static int fst_Empty = 0, fst_Downloading = 1, fst_Exists = 2;
@@ -214,9 +214,9 @@ namespace talteTro
         }
         private void DownloadNextItem(object s)
         {
-            if (!(this.VType_DL_Queue.Count == 0 || this.VType_DL_status == QB_DataControl.DL_Runing))
+            if (!(this.VType_DL_Queue.Count == 0 || this.VType_DL_status == QB_DataControl.DL_Running))
             {
-                this.VType_DL_status = QB_DataControl.DL_Runing;
+                this.VType_DL_status = QB_DataControl.DL_Running;
                 this.CurDLItem = this.VType_DL_Queue.Dequeue();
                 this.ForceDLClient = new System.Net.WebClient();
                 this.ForceDLClient.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(this.ForceDLClient_DownloadProgressChanged);

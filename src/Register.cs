@@ -252,7 +252,7 @@ namespace talteTro {
         /// </summary>
         public string CurTableName = "";
         public int TbValueStart_RowCount = 17;
-        public string[] TavleInf;
+        public string[] TableInf;
         public bool IsCalDraw_position = false;
         public float startX = 4;
         public float GapX = 6;

@@ -32,7 +32,7 @@ namespace talteTro
 
 		public string Scale_Y;
 
-		public double Maximun;
+		public double Maximum;
 
 		public double Minimum;
 

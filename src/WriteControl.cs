@@ -22,7 +22,7 @@ namespace talteTro{
 				this._comPort = value;
 			}
 		}
-		public Stream BT_Strram
+		public Stream BT_Stream
 		{
 			set
 			{
@@ -105,7 +105,7 @@ namespace talteTro{
 
         }
 
-		public void Wrtie_out(byte[] Sout)
+		public void Write_out(byte[] Sout)
 		{
 			ReqWriteWork_Stop =false;
 			if (Sout != null) lock (SendOutArray)
@@ -122,7 +122,7 @@ namespace talteTro{
             }
 			Comm_Mix.ReadyEvent.Set();
         }
-		public void MultiWrtie_Set(byte[] Sout, int times,int ms_gap)
+		public void MultiWrite_Set(byte[] Sout, int times,int ms_gap)
 		{
 
 			ReqWriteWork_Stop = false;
@@ -139,7 +139,7 @@ namespace talteTro{
 		}
 
 
-		public void WriteWrok_Disable()
+		public void WriteWork_Disable()
 		{
 			ReqWriteWork_Stop = true;
 		}

@@ -89,22 +89,22 @@ namespace talteTro.Tests
         public void Writer_RepeatsAMultiWrite_AndSendsAFrameHandedOnDuringASend()
         {
             var link = new GatedStream();
-            var wc = new WriteControl { LinkDevice_IsBT = true, BT_Strram = link };
+            var wc = new WriteControl { LinkDevice_IsBT = true, BT_Stream = link };
             var writer = new Thread(wc.Write_Work) { IsBackground = true };
             byte[] a = WriteTable_ToRecord.Frame(new byte[] { 1 }), b = WriteTable_ToRecord.Frame(new byte[] { 2 });
             writer.Start();
             try
             {
-                wc.MultiWrtie_Set(a, 3, 1);
+                wc.MultiWrite_Set(a, 3, 1);
                 SpinWait.SpinUntil(() => link.Length >= 3 * a.Length, 2000);
                 Assert.Equal(a.Concat(a).Concat(a), link.ToArray());
 
                 // b is handed on while a is being sent: a goes out whole, then b.
                 link.Gate.Reset();
                 link.Entered = false;
-                wc.Wrtie_out(a);
+                wc.Write_out(a);
                 SpinWait.SpinUntil(() => link.Entered, 2000);
-                var other = new Thread(() => wc.Wrtie_out(b)) { IsBackground = true };
+                var other = new Thread(() => wc.Write_out(b)) { IsBackground = true };
                 other.Start();
                 other.Join(200);
                 link.Gate.Set();

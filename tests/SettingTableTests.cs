@@ -43,7 +43,7 @@ namespace talteTro.Tests
         {
             TestSupport.Call(main, "DO_FileOpen", MapFile("a.map", map));
             TestSupport.Click(main, "label_Set_Tab3_Click");
-            return (DSet_TableForm)TestSupport.Field<Dictionary<string, Form>>(main, "CalTabe_Dic")["Setting"];
+            return (DSet_TableForm)TestSupport.Field<Dictionary<string, Form>>(main, "CalTable_Dic")["Setting"];
         }
 
         static string[] Grid(Form form)
@@ -66,7 +66,7 @@ namespace talteTro.Tests
             WriteControl wc = TestSupport.FakeLink(main);
             var written = new MemoryStream();
             wc.LinkDevice_IsBT = true;
-            wc.BT_Strram = written;
+            wc.BT_Stream = written;
             var writer = new System.Threading.Thread(wc.Write_Work) { IsBackground = true };
             writer.Start();
             try
@@ -148,12 +148,12 @@ namespace talteTro.Tests
             Assert.False(timer.Enabled); // LED 4 off
             ((bool[])led.GetType().GetField("Item").GetValue(led))[4] = true;
             TestSupport.Click(form, "button_TPSZero_Click");
-            TestSupport.Call(form, "TpsLearmTimer_Tick", null, EventArgs.Empty);
+            TestSupport.Call(form, "TpsLearnTimer_Tick", null, EventArgs.Empty);
             Assert.True(timer.Enabled);
             Assert.Equal(1, TpsLearnState.Counter);
 
             TpsLearnState.Counter = 0x2bc;
-            TestSupport.Call(form, "TpsLearmTimer_Tick", null, EventArgs.Empty);
+            TestSupport.Call(form, "TpsLearnTimer_Tick", null, EventArgs.Empty);
             Assert.Equal((false, true, caption, 0), (timer.Enabled, button.Enabled, button.Text, TpsLearnState.Counter));
 
             TestSupport.Click(form, "button_TPSZero_Click");

@@ -42,7 +42,7 @@ namespace talteTro.Melti_Table
         bool Table_Modified = false;
 
         bool ByPassAutoSendOneTimes;
-        bool NBO2_Updateing;
+        bool NBO2_Updating;
         int ASO_DelayTime;
         bool In_AutoSend_Processing;
         byte[] SendOut_ReTryCMD;
@@ -1062,7 +1062,7 @@ namespace talteTro.Melti_Table
 
 
 
-        public void D1_TableValueChange_FromOutSide(string Tname, DataGridViewCell ChangeCell, string optionvlue)
+        public void D1_TableValueChange_FromOutSide(string Tname, DataGridViewCell ChangeCell, string optionvalue)
         {
             //跳出 (因為當WE_FV更動時 , NBO_AD_1 cell 0 Value 等於 0 = => 所以不用更動)
             if (Tname == "NBO_AD_1")
@@ -1072,7 +1072,7 @@ namespace talteTro.Melti_Table
 
             TrimValue_WriteBackToEditBox(TableSet_Dict[Tname]);                         // << ---------修正
             TableSet_Dict[Tname].Dgv_CellValue_Update(ChangeCell, false);               // << ---------將值傳回tbs
-            Synchronization_ChildWindows(TableSet_Dict["QSS1"].inf, float.Parse(optionvlue));    // << ---------將值傳給QS表
+            Synchronization_ChildWindows(TableSet_Dict["QSS1"].inf, float.Parse(optionvalue));    // << ---------將值傳給QS表
         }
 
         public void Synchronization_GetAllCell_FromOutSide(DataGridView D23dgv, string Tname)
@@ -1113,8 +1113,8 @@ namespace talteTro.Melti_Table
 
             Erase_AutoRW_Flag();
             // Text that is empty, not a number, or outside -32768..32767 changes no table.
-            short energy;
-            if (!short.TryParse(TStextBox_adj.Text, out energy)) return;
+            short step;
+            if (!short.TryParse(TStextBox_adj.Text, out step)) return;
             float Cvalue;
 
             foreach (string s in QS_Tables)
@@ -1126,19 +1126,19 @@ namespace talteTro.Melti_Table
                     case "Plus":
                         // The current value is truncated to an int before the step is applied,
                         // e.g. 12.7 + 5 gives 17, not 17.7.
-                        Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]) + energy; break;
+                        Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]) + step; break;
                     case "Min":
-                        Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]) - energy; break;
+                        Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]) - step; break;
                     case "X":
-                        Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]) * energy; break;
+                        Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]) * step; break;
                     case "D":
                         // A divisor of zero leaves the whole method at once, so tables earlier in
                         // the loop keep the values already computed while later ones stay
                         // unchanged.
-                        if (energy == 0) return;
+                        if (step == 0) return;
                         // This is integer division, so the fraction is dropped, e.g. 17 / 5 gives
                         // 3.
-                        Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]) / energy; break;
+                        Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]) / step; break;
                     default:
                         Cvalue = (int)(TableSet_Dict[s].EditDataArray[0]); break;
                 }

@@ -362,7 +362,7 @@ namespace talteTro.mTable
             return result;
         }
 
-        private void GetTableValueAndSacle(TableSet TS)
+        private void GetTableValueAndScale(TableSet TS)
         {
             if (TS.tInf.XLength <= 0)
             {
