@@ -59,24 +59,9 @@ namespace talteTro
             WordFilter filter = new WordFilter();
             filter.owner = this;
             filter.word = x;
-            if (this.Values.Where(filter.MatchesWord)
-                .OrderByDescending(delegate(string s)
-                {
-                    return s;
-                }).Select(delegate(string s)
-                {
-                    return s;
-                }).Take(15)
-                .Count() == 1)
+            if (this.Values.Where(filter.MatchesWord).OrderByDescending(s => s).Take(15).Count() == 1)
             {
-                string match = this.Values.Where(filter.MatchesWord).OrderByDescending(delegate(string s)
-                {
-                    return s;
-                }).Select(delegate(string s)
-                {
-                    return s;
-                }).Take(15)
-                .First<string>();
+                string match = this.Values.Where(filter.MatchesWord).OrderByDescending(s => s).Take(15).First();
                 this._formerValue = match;
                 base.BeginInvoke(new MethodInvoker(delegate
                 {
